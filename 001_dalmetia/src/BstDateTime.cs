@@ -1,0 +1,80 @@
+using DevExpress.XtraEditors;
+using System;
+
+namespace dalmetia
+{
+    public partial class BstDateTime : XtraUserControl
+    {
+        private System.ComponentModel.IContainer m_Rules;
+        private DateEdit _Decorator;
+        /// <summary>
+        /// The @ prefix is needed because params is a C# keyword.
+        /// </summary>
+        private TimeEdit @params;
+        private static BstDateTime PushProducer;
+        public BstDateTime()
+        {
+            InitializeComponent();
+        }
+        private void ViewPool(object first, System.EventArgs b)
+        {
+        }
+        /// <summary>
+        /// The new modifier hides object.ToString instead of overriding it. A call through an
+        /// object or base-class reference, including string formatting, runs the inherited version.
+        /// </summary>
+        public new string ToString()
+        {
+            return default;
+        }
+        public DateTime BestDateTime
+        {
+            get => default;
+            set
+            {
+            }
+        }
+        protected override void Dispose(bool islast)
+        {
+        }
+        private void ReflectPool()
+        {
+        }
+        /// <summary>
+        /// Runs once before the type is first used, with the thread-status setup ahead of the three
+        /// hooks.
+        /// </summary>
+        static BstDateTime()
+        {
+            States.WrapperThreadStatus.InsertParam();
+            CheckProducer();
+            RestartProducer();
+            AssetProducer();
+        }
+
+        internal static void RestartProducer() { }
+
+        internal static void ReadProducer() { }
+
+        internal static bool FillProducer() => true;
+
+        internal static BstDateTime NewProducer()
+        {
+            return default;
+        }
+
+        internal static object InstantiateProducer(int length_param)
+        {
+            return default;
+        }
+
+        internal static object SearchProducer(object a)
+        {
+            return default;
+        }
+
+        internal static void CheckProducer() { }
+
+        internal static void AssetProducer() { }
+    }
+}

@@ -1,0 +1,90 @@
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using static System.Runtime.CompilerServices.MethodImplOptions;
+using System.Runtime.CompilerServices;
+
+
+namespace dalmetia
+{
+    public static class GridViewExtensions
+    {
+        /// <summary>
+        /// 取消所有选中的行操作
+        /// </summary>
+        /// <param name="view"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void UnselectAll(this GridView view)
+        {
+            // Handles are captured first because unselecting changes the selection being read.
+            var list = view.GetSelectedRows();
+
+            // Batching the changes means selection-changed notifications are raised once at
+            // EndSelection rather than per row.
+            view.BeginSelection();
+            
+            foreach (var item in list)
+            {
+                // Negative handles are group rows, not data rows, so they are skipped.
+                if (item >= 0)
+                {
+                    view.UnselectRow(item);
+                }
+            }
+
+            view.EndSelection();
+
+            view.SelectRow(-1);
+
+        }
+
+        /// <summary>
+        /// 自动添加统计记录行
+        /// </summary>
+        /// <param name="instance"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void AutoAddStatColumn(this GridView instance)
+        {
+            instance.OptionsView.ShowFooter = true;
+            instance.OptionsCustomization.AllowGroup = false;
+            instance.OptionsNavigation.EnterMoveNextColumn = true;
+
+            GridColumn[] colArray = new GridColumn[instance.Columns.Count];
+            for (int i = 0; i < colArray.Length; i++)
+            {
+                // Every column gets a Count summary, shown in the footer enabled above.
+                instance.Columns[i].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Count;
+                colArray[i] = instance.Columns[i];
+            }
+        }
+
+        /// <summary>
+        /// 刷新数据源
+        /// </summary>
+        /// <param name="def"></param>
+        /// <param name="vis"></param>
+        /// <param name="serv_Ptr"></param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void BestRefreshDataSource(this GridView def, object vis, int serv_Ptr = -1)
+        {
+            def.Focus();
+
+            // Sorting is held off while the data source is swapped and resumes at EndSort.
+            def.BeginSort();
+
+
+            def.GridControl.DataSource = vis;
+
+
+            // Only a row index that exists after rebinding is focused. The default -1 leaves focus
+            // where the grid puts it.
+            if (serv_Ptr >= 0 && serv_Ptr < def.RowCount)
+            {
+                def.FocusedRowHandle = serv_Ptr;
+            }
+
+
+            def.EndSort();
+        }
+    }
+}

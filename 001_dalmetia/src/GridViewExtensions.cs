@@ -1,0 +1,269 @@
+using DevExpress.Data;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using dalmetia.States;
+
+namespace dalmetia
+{
+    /// <summary>
+    /// Lets a GridView call back for more rows as the user scrolls.
+    /// </summary>
+    public static class GridViewExtensions_BindEvent_AjaxDataRequest
+    {
+        /// <summary>
+        /// cfg takes no arguments, so it must reach any grid state it needs itself.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void BindEvent_AjaxDataRequest(this GridView info,
+            Action cfg)
+        {
+        }
+
+        /// <summary>
+        /// Stores the GridView with the callback, so one handler belongs to one grid.
+        /// </summary>
+        private sealed class AjaxDataRequestHandler
+        {
+            public GridView m_ResolverProccesor;
+            public Action m_HelperProccesor;
+
+            /// <summary>
+            /// Matches the EventHandler signature, so it fits any plain event of the view.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void RevertProccesor(object sender, EventArgs e)
+            {
+            }
+            private static AjaxDataRequestHandler RemoveRule;
+
+            /// <summary>
+            /// Runs once. InsertParam precedes DisableParam, and both come before NewRule and
+            /// RestartRule.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            static AjaxDataRequestHandler()
+            {
+                WrapperThreadStatus.InsertParam();
+                WrapperThreadStatus.DisableParam();
+                NewRule();
+                RestartRule();
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void PushRule()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static bool InvokeRule()
+            {
+                return true;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static AjaxDataRequestHandler ValidateRule()
+            {
+                return default;
+            }
+
+            /// <summary>
+            /// Takes an object state, the shape used by thread-pool and timer callbacks.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void FillRule(object state)
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void NewRule()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void RestartRule()
+            {
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static GridViewExtensions_BindEvent_AjaxDataRequest()
+        {
+            WrapperThreadStatus.InsertParam();
+            StopConnection();
+            ManageConnection();
+            ConnectConnection();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool PatchConnection()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void StopConnection()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ManageConnection()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ConnectConnection()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Extension that stops a GridView's columns from being moved.
+    /// </summary>
+    public static class GridViewExtensions_ColumnMoveForbid
+    {
+        /// <summary>
+        /// Returns true for every view passed.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool ColumnMoveForbid(this GridView first)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// InvokeParam sits between ListConnection and VisitConnection. Keep it there when
+        /// reordering.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static GridViewExtensions_ColumnMoveForbid()
+        {
+            WrapperThreadStatus.InsertParam();
+            ListConnection();
+            WrapperThreadStatus.InvokeParam();
+            VisitConnection();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool GetConnection()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ListConnection()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void VisitConnection()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Keeps a real and an empty data source for a grid, plus a refresh time, under string keys.
+    /// </summary>
+    public static class GridViewExtensions_DataSource
+    {
+        public const string _real_data_source = "_real_data_source";
+        /// <summary>
+        /// The value drops the underscore between data and source. Look it up only through this
+        /// constant, never by retyping the name.
+        /// </summary>
+        public const string _empty_data_source = "_empty_datasource";
+        public const string _refresh_time = "_refresh_time";
+
+        /// <summary>
+        /// second is the list kept as the real data source.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void XC_SetRealDataSourceObj<T>(this GridView param,
+            List<T> second)
+        {
+        }
+
+        /// <summary>
+        /// T needs a public parameterless constructor. info2 is optional and may be null.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void XC_BestShowRecord<T>(this GridView res,
+            T cust,
+            XtraForm control, Action<int> info2 = null) where T : new()
+        {
+        }
+
+        /// <summary>
+        /// sumsetup2 defaults to 1 when omitted. cfg3 is optional and may be null.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void XC_BestShowRecordList<T>(this GridView info,
+            List<T> reg,
+            XtraForm serv, int sumsetup2 = 1, Action<int> cfg3 = null)
+            where T : new()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void XC_BestRefreshDataSource<T>(this GridView reference, XtraForm b)
+        {
+        }
+
+        /// <summary>
+        /// The new() constraint lets this method create T values without being handed any.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void XC_SwitchDataSource<T>(this GridView param)
+            where T : new()
+        {
+        }
+
+        /// <summary>
+        /// Returns null, not an empty list. Check the result before enumerating.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static List<T> XC_GetRealDataSource<T>(this GridView info)
+        {
+            return default;
+        }
+
+        /// <summary>
+        /// Also returns null, so the result cannot be iterated unchecked.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static List<T> XC_GetEmptyDataSource<T>(this GridView info)
+        {
+            return default;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ComputeConnection()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool ResetConnection()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Runs once. InsertParam, DisableParam and InvokeParam go in that order, all before
+        /// ComputeConnection.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static GridViewExtensions_DataSource()
+        {
+            WrapperThreadStatus.InsertParam();
+            WrapperThreadStatus.DisableParam();
+            WrapperThreadStatus.InvokeParam();
+            ComputeConnection();
+        }
+    }
+}

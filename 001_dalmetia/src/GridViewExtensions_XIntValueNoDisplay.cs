@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Drawing;
+using DevExpress.Utils;
+using DevExpress.Skins;
+using DevExpress.LookAndFeel;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Navigation;
+using System.Windows.Forms;
+using dalmetia;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace dalmetia
+{
+    public static class GridViewExtensions_XIntValueNoDisplay
+    {
+        /// <summary>
+        /// Hides listed columns whose value equals max_cfg by painting both text and background
+        /// white.
+        /// </summary>
+        public static void BindEvent_XIntValueNoDisplay(this GridView item, int max_cfg, List<string> temp)
+        {
+            GridView _CodeProccesor = item as GridView;
+            _CodeProccesor.OptionsPrint.ShowPrintExportProgress = true;
+            _CodeProccesor.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler((object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) =>
+            {
+                GridView view = sender as GridView;
+
+                // Invalid and group rows are skipped before conversion. Convert.ToInt32 turns null
+                // into 0, throws on non-numeric text, and rounds halves to even (2.5 → 2, 3.5 →
+                // 4).
+                if (e.RowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle && !view.IsGroupRow(e.RowHandle)
+                    && (temp.Where(o => o == e.Column.FieldName).Count() > 0)
+                    && (Convert.ToInt32(view.GetRowCellValue(e.RowHandle, e.Column)) == max_cfg))
+                {
+                    e.Appearance.ForeColor = Color.White;
+                    e.Appearance.BackColor = Color.White;
+                }
+            });
+            
+        }
+    }
+
+}

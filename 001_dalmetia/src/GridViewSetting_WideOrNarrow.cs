@@ -1,0 +1,30 @@
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.WinExplorer;
+
+namespace dalmetia
+{
+    /// <summary>
+    /// Extension methods on GridView, called as view.SetWideTable() or view.SetNarrowTable() to
+    /// apply a layout preset.
+    /// </summary>
+    public static class GridViewSetting_WideOrNarrow
+    {
+        /// <summary>
+        /// 宽りのTABLE
+        /// </summary>
+        /// <param name="value"></param>
+        public static void SetWideTable(this GridView value)
+        {
+        }
+        /// <summary>
+        /// 设置瘦长的TABLE
+        /// </summary>
+        /// <param name="item"></param>
+        public static void SetNarrowTable(this GridView item)
+        {
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using DevExpress.XtraEditors.DXErrorProvider;
+
+namespace dalmetia
+{
+    /// <summary>
+    /// チェックコンボボックスグリッドの各行データ
+    /// </summary>
+    public class MyCheckedComboItem
+    {
+        //メンバ
+        private object m_obj;         //値
+        private bool m_bCheck;        //選択状態
+
+        internal static MyCheckedComboItem RunConnection;
+        static MyCheckedComboItem()
+        {
+            dalmetia.States.WrapperThreadStatus.InsertParam();
+            PostConnection();
+            SortConnection();
+            dalmetia.States.StatusThreadStatus.NewGetter();
+        }
+
+        //テキスト
+        public string sText
+        {
+            get;
+            set;
+        }
+
+        //値
+        public object Value
+        {
+            get { return m_obj; }
+            set { m_obj = value; }
+        }
+
+        //選択状態
+        public bool bChecked
+        {
+            get { return m_bCheck; }
+            set { m_bCheck = value; }
+        }
+
+        /// <summary>
+        /// Leaves sText and Value null and bChecked false.
+        /// </summary>
+        public MyCheckedComboItem()
+        {
+        }
+
+        /// <summary>
+        /// The new item starts unchecked.
+        /// </summary>
+        public MyCheckedComboItem(string first, object second, bool istemp)
+        {
+            sText = first;
+            Value = second;
+        }
+        /// <summary>
+        /// Texts equal to the language text of true or false are returned as they are; every other
+        /// text is passed through LangText.
+        /// </summary>
+        public override string ToString() { string result; result = sText.Equals(true.LangText()) || sText.Equals(false.LangText()) ? sText : (sText?.LangText() ?? null); return result; }
+        internal static bool CalcConnection() => true;
+        internal static MyCheckedComboItem ResolveConnection() => null;
+        internal static void SortConnection() { }
+        internal static void CloneConnection() { }
+        internal static void PostConnection() { }
+    }
+}

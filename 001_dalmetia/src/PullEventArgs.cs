@@ -1,0 +1,83 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using Newtonsoft.Json;
+using System.Security.Cryptography;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace dalmetia
+{
+    public class PullEventArgs : System.EventArgs
+    {
+        bool predicateStatus;
+
+        int m_InitializerStatus;
+
+        /// <summary>
+        /// Starts as null until something assigns it.
+        /// </summary>
+        internal static PullEventArgs VisitAccount;                  
+        
+        public bool IsToLeft
+        {
+            get { return true; }
+            set { }
+        }
+
+        public int PullLength
+        {
+            get { return 0; }
+            set { }
+        }
+
+        public PullEventArgs(bool havetask, int selection_X)                  
+        {                                                              
+                                                              
+		}                                                               
+
+					 		 
+		/// <summary>
+		/// Runs once, before the first instance is created or any static member is used. If any
+		/// call here throws, every later use of the type throws TypeInitializationException.
+		/// </summary>
+		static PullEventArgs()                                          
+        {   
+            // These calls run in a fixed order: InsertParam before DisableParam, then SetupAccount
+            // before DestroyAccount.
+            States.WrapperThreadStatus.InsertParam();                                              
+            States.WrapperThreadStatus.DisableParam();                                             
+            SetupAccount();                                         
+            DestroyAccount();                                       
+        }
+        
+		 		  
+        internal static bool EnableAccount()                     
+        {                                                               
+            return true;                                               
+		}                                                               
+        
+		 		  
+        /// <summary>
+        /// For a class type, default is null, so callers always get null here, never an instance.
+        /// </summary>
+        internal static PullEventArgs ResetAccount()                
+        {                                                               
+            return default;                                        
+		}                                                                                             
+        
+		 		  
+        internal static void SetupAccount()                    
+        {                                                               
+		}												                
+
+         		  
+        internal static void ComputeAccount()                  
+        {                                                               
+		}												                
+
+         		  
+        internal static void DestroyAccount()                  
+        {                                                               
+		}												                
+    }
+}

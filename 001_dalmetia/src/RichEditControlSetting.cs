@@ -1,0 +1,52 @@
+using System.Windows.Forms;               
+using DevExpress.XtraRichEdit;
+using DevExpress.XtraLayout;
+using System.Runtime.CompilerServices;
+
+namespace dalmetia
+{
+    public  class RichEditControlSetting
+    {
+        /// <summary>
+        /// Static, so one value is shared by every RichEditControl, not held per control.
+        /// </summary>
+        private static RichEditControlSetting ReadConnection;
+
+        /// <summary>
+        /// Returns true for any control passed, null included. Callers cannot use the result to
+        /// tell one control from another.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool Setting(RichEditControl i)
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool InstantiateConnection()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static RichEditControlSetting SearchConnection()
+        {
+            return default;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void CheckConnection()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void AssetConnection()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void CancelConnection()
+        {
+        }
+    }
+}

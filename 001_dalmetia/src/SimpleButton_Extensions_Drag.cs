@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using System.Runtime.CompilerServices;
+using dalmetia.States;
+
+namespace dalmetia
+{
+    /// <summary>
+    /// Extensions that let a SimpleButton take files dropped onto it, as one path or as a list.
+    /// </summary>
+    public static class SimpleButton_Extensions_Drag
+    {
+        /// <summary>
+        /// Single-file variant. cont takes one path and returns a bool, and res takes one path.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void BindEvent_DragFile(this SimpleButton item,
+            Func<string, bool> cont,
+            Action<string> res)
+        {
+        }
+
+        /// <summary>
+        /// Holds the two delegates as instance fields. Each binding then keeps its own pair and
+        /// does not overwrite another button's.
+        /// </summary>
+        private sealed class DragFileHandler
+        {
+            public Func<string, bool> m_ContainerProccesor;
+            public Action<string> structProccesor;
+
+            /// <summary>
+            /// Matches the DragEventHandler signature, so it can be subscribed to a drag event
+            /// directly.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void ExcludeProccesor(object sender, DragEventArgs e)
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void AddProccesor(object sender, DragEventArgs e)
+            {
+            }
+            private static DragFileHandler VisitSchema;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void SetupSchema()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void ComputeSchema()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static bool EnableSchema()
+            {
+                return true;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static DragFileHandler ResetSchema()
+            {
+                return default;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void DestroySchema()
+            {
+            }
+        }
+
+        /// <summary>
+        /// List variant. pred and third each get all dropped paths together as one
+        /// List&lt;string&gt;, not one call per file.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void BindEvent_DragFileList(this SimpleButton i,
+            Func<List<string>, bool> pred,
+            Action<List<string>> third)
+        {
+        }
+
+        /// <summary>
+        /// Same role as DragFileHandler, but its delegates take List&lt;string&gt;. The two
+        /// handlers cannot be swapped.
+        /// </summary>
+        private sealed class DragFileListHandler
+        {
+            public Func<List<string>, bool> _SystemProccesor;
+            public Action<List<string>> m_WatcherProccesor;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void ResetProccesor(object sender, DragEventArgs e)
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void DefineProccesor(object sender, DragEventArgs e)
+            {
+            }
+            internal static DragFileListHandler TestSchema;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void MapSchema()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static bool SetSchema()
+            {
+                return true;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static DragFileListHandler FlushSchema()
+            {
+                return default;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void CallSchema()
+            {
+            }
+        }
+
+        /// <summary>
+        /// Runs once, before the first extension call. InsertParam goes first, then the three
+        /// connection steps in this order.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static SimpleButton_Extensions_Drag()
+        {
+            WrapperThreadStatus.InsertParam();
+            PrintConnection();
+            PopConnection();
+            ForgotConnection();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void PrintConnection()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void PopConnection()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ForgotConnection()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool LogoutConnection()
+        {
+            return true;
+        }
+    }
+}

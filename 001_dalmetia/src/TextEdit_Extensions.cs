@@ -1,0 +1,261 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using System.Runtime.CompilerServices;
+using dalmetia.Shared;
+using dalmetia.States;
+
+namespace dalmetia
+{
+    /// <summary>
+    /// TextEdit helpers: run an action on Enter, accept dropped files, and switch typing to
+    /// English.
+    /// </summary>
+    public static class TextEdit_Extensions
+    {
+        /// <summary>
+        /// map takes one string. Each call builds its own binding, so two calls on one editor give
+        /// two separate handlers.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void BindEvent_EnterDoSomething(this TextEdit key,
+            Action<string> map
+        )
+        {
+        }
+
+        /// <summary>
+        /// Keeps the bound TextEdit next to the callback, so each handler instance serves exactly
+        /// one editor.
+        /// </summary>
+        private sealed class EnterKeyHandler
+        {
+            public Action<string> m_ValProccesor;
+            public TextEdit descriptorProccesor;
+
+            /// <summary>
+            /// Matches the KeyEventHandler signature, so it can be attached to a key event of the
+            /// editor.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void PopProccesor(object sender, KeyEventArgs e)
+            {
+            }
+            internal static EnterKeyHandler CountSchema;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void RunRule()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void CalcRule()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static bool DefineSchema()
+            {
+                return true;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static EnterKeyHandler RevertSchema()
+            {
+                return default;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void ResolveRule()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void SortRule()
+            {
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void BindEvent_DragFile(this TextEdit value, Func<string, bool> second,
+            Action<string> third
+        )
+        {
+        }
+
+        /// <summary>
+        /// Private to this class, so it shares no state with the SimpleButton DragFileHandler of
+        /// the same name.
+        /// </summary>
+        private sealed class DragFileHandler
+        {
+            public Func<string, bool> algoProccesor;
+            public Action<string> customerProccesor;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void NewProccesor(object sender, DragEventArgs e)
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void RegisterProccesor(object sender, DragEventArgs e)
+            {
+            }
+            private static DragFileHandler CloneRule;
+
+            /// <summary>
+            /// Runs once per type. The order is LoginRule, QueryRule, then DisableRule, which is
+            /// not the order they are declared in, so keep the calls as listed.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            static DragFileHandler()
+            {
+                WrapperThreadStatus.InsertParam();
+                LoginRule();
+                QueryRule();
+                DisableRule();
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void QueryRule()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void ExcludeRule()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static bool PostRule()
+            {
+                return true;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static DragFileHandler AwakeRule()
+            {
+                return default;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void LoginRule()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void DisableRule()
+            {
+            }
+        }
+
+        /// <summary>
+        /// Takes no callback. The same shared handler can serve every editor bound this way.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void BindEvent_SwitchToEnglishInput(this TextEdit key)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static TextEdit_Extensions()
+        {
+            WrapperThreadStatus.InsertParam();
+            VerifyConnection();
+            RegisterConnection();
+            InterruptConnection();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool IncludeConnection()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void VerifyConnection()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void RegisterConnection()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void InterruptConnection()
+        {
+        }
+
+        /// <summary>
+        /// One shared instance lives in identifierProccesor. The class is marked Serializable, so
+        /// it can go through .NET serialization.
+        /// </summary>
+        [Serializable]
+        private sealed class SwitchInputHandler
+        {
+            public static readonly SwitchInputHandler identifierProccesor;
+            /// <summary>
+            /// Static, so one EventHandler value is shared across all editors.
+            /// </summary>
+            public static EventHandler composerProccesor;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void EnableProccesor(object sender, EventArgs e)
+            {
+            }
+            internal static SwitchInputHandler OrderRule;
+
+            /// <summary>
+            /// identifierProccesor is assigned last. It is still null while CompareRule,
+            /// InvokeParam, PublishRule and PostParameter run, so those steps must not read it.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            static SwitchInputHandler()
+            {
+                WrapperThreadStatus.InsertParam();
+                CompareRule();
+                WrapperThreadStatus.InvokeParam();
+                PublishRule();
+                ContextInvocation.PostParameter();
+                identifierProccesor = new SwitchInputHandler();
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void CompareRule()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void PublishRule()
+            {
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static bool ViewRule()
+            {
+                return true;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static SwitchInputHandler FindRule()
+            {
+                return default;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void WriteRule()
+            {
+            }
+
+            /// <summary>
+            /// Returns null for every length_param.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static object CreateRule(int length_param)
+            {
+                return default;
+            }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using DevExpress.XtraEditors;
+using DevExpress.Utils;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+
+namespace dalmetia
+{
+    /// <summary>
+    /// Extension that shows a hint pop-up through a DevExpress ToolTipController.
+    /// </summary>
+    public static class ToolTipContainerExtensions
+    {
+        /// <summary>
+        /// c is optional, so every call that passes only cont gets the same fixed default for it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void ShowHintEx(this DevExpress.Utils.ToolTipController _this, string cont, string c = "温馨提示")
+        {
+        }
+
+        #region internal
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool CheckDescriptor()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void CancelDescriptor()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ReflectDescriptor()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void LogoutDescriptor()
+        {
+        }
+        #endregion
+    }
+}

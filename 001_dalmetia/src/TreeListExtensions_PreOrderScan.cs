@@ -1,0 +1,29 @@
+using System;
+using DevExpress.XtraTreeList.Nodes;
+using DevExpress.XtraTreeList;
+
+namespace dalmetia {
+	public static class TreeListExtensions_PreOrderScan {
+
+		/// <summary>
+		/// 遍訪所有node的時候進行一些事情，selection的第二個參數就是depth，第三個參數是起始編號，往下是1，以此類推。
+		/// </summary>
+		public static void PreOrderScan(this TreeList t, Action<TreeListNode, int, int> selection) {
+			var idx = 0;
+			void _(TreeListNode current, int level) {
+				idx++;
+				foreach (TreeListNode node in current.Nodes) {
+					// Only the first root's subtree is visited, and only level-0 nodes get a
+					// number. Example: if the first child has two children, the second child gets
+					// 4.
+					selection(node, level, level == 0 ? idx: 0);
+					_(node, level + 1);
+				}
+			}
+			t.Invoke((System.Action)(() => {
+				if (t.Nodes.Count == 0) return;
+				_(t.Nodes[0], 0);
+			}));
+		}
+	}
+}

@@ -1,0 +1,142 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraWaitForm;
+using System.Threading.Tasks;
+
+namespace dalmetia
+{
+    public class WaitFormDialog : XtraForm
+    {
+        public class SCrossPageData
+        {
+            public string Caption { get; set; }
+            public string Desc { get; set; }
+            public Func<WaitFormDialog, Task> DoingAction { get; set; }
+        }
+
+        private SCrossPageData m_Annotation;
+        private IContainer components = null;
+        private ProgressPanel progressPanel1;
+        public SCrossPageData CrossPageData { get => m_Annotation; set => m_Annotation = value; }
+
+        /// <summary>
+        /// Protected, so callers outside the class hierarchy go through OpenWaitFormDialog.
+        /// </summary>
+        protected WaitFormDialog()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Runs the job once the form is visible. Its exceptions are discarded, so Close always
+        /// follows.
+        /// </summary>
+        async void WaitFormDialog_Shown(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_Annotation != null && m_Annotation.DoingAction != null)
+                    await m_Annotation.DoingAction(this);
+            }
+            catch (Exception)
+            {
+            }
+            Close();
+        }
+
+        protected void SetCaption(string ident)
+        {
+            Action act = () =>
+            {
+                if (progressPanel1 != null)
+                    progressPanel1.Caption = ident;
+            };
+            // The job may run off the UI thread; Invoke applies the change there and waits for it.
+            if (InvokeRequired)
+                Invoke(act);
+            else
+                act();
+        }
+
+        protected void SetDesc(string def)
+        {
+            Action act = () =>
+            {
+                if (progressPanel1 != null)
+                    progressPanel1.Description = def;
+            };
+            if (InvokeRequired)
+                Invoke(act);
+            else
+                act();
+        }
+
+        /// <summary>
+        /// Public entry for the job to update the description from any thread.
+        /// </summary>
+        public void BestSetDesc(string instance)
+        {
+            SetDesc(instance);
+        }
+        /// <summary>
+        /// 打开全局等待窗
+        /// </summary>
+        /// <param name="iskey2">指定为true是为了测试一下畸形波</param>
+        public static WaitFormDialog OpenWaitFormDialog(Func<WaitFormDialog, Task> item, string visitor = "请等待", string pool = "正在加载中...", bool iskey2 = false)
+        {
+            WaitFormDialog dlg = new WaitFormDialog();
+            dlg.CrossPageData = new SCrossPageData
+            {
+                Caption = visitor,
+                Desc = pool,
+                DoingAction = item
+            };
+            // Set before ShowDialog so the first frame shows the given texts.
+            dlg.SetCaption(visitor);
+            dlg.SetDesc(pool);
+            // ShowDialog blocks until the job ends and Close runs, so the returned dialog is
+            // already closed.
+            dlg.ShowDialog();
+            return dlg;
+        }
+
+        protected override void Dispose(bool injectasset)
+        {
+            if (injectasset)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(injectasset);
+        }
+
+        private void InitializeComponent()
+        {
+            progressPanel1 = new ProgressPanel();
+            SuspendLayout();
+
+            progressPanel1.Description = ".....请等待.......";
+            progressPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            progressPanel1.Location = new System.Drawing.Point(0, 0);
+            progressPanel1.Name = "progressPanel1";
+            progressPanel1.Size = new System.Drawing.Size(325, 65);
+            progressPanel1.TabIndex = 3;
+
+            Text = "WaitForm";
+            Size = new System.Drawing.Size(325, 65);
+            FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            Appearance.BackColor = System.Drawing.Color.White;
+            Appearance.Options.UseBackColor = true;
+            ShowInTaskbar = false;
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            Controls.Add(progressPanel1);
+            Shown += new EventHandler(WaitFormDialog_Shown);
+            ResumeLayout(false);
+        }
+    }
+}

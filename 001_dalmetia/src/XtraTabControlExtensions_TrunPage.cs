@@ -1,0 +1,72 @@
+using DevExpress.XtraTab;
+using System.Runtime.CompilerServices;
+
+namespace dalmetia
+{
+    /// <summary>
+    /// Extension methods on XtraTabControl that move between pages and test the current position.
+    /// </summary>
+    public static class XtraTabControlExtensions_TrunPage
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool GotoPreviousPageEx(this XtraTabControl init)
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool GotoNextPageEx(this XtraTabControl res)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// IsFirstPageEx and IsLastPageEx take only the control and return a bool.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool IsFirstPageEx(this XtraTabControl instance)
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool IsLastPageEx(this XtraTabControl init)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Runs once per AppDomain before any page method is used. InsertParam precedes ReadList,
+        /// InstantiateList and SearchList.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static XtraTabControlExtensions_TrunPage()
+        {
+            States.WrapperThreadStatus.InsertParam();
+            ReadList();
+            InstantiateList();
+            SearchList();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static bool NewList()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void ReadList()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void InstantiateList()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SearchList()
+        {
+        }
+    }
+}

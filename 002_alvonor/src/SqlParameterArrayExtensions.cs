@@ -1,0 +1,75 @@
+using System.Data.SqlClient;
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Readers for SQL Server parameter sets. Unlike the MySQL version, every return reader has a
+/// default name.
+/// </summary>
+public static class SqlParameterArrayExtensions
+{
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static bool GetReturnBool(this SqlParameter[] sets, string param_name = SqlParameterFactory.ReturnValueParam)
+    {
+        return true;
+
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static int GetReturnInt(this SqlParameter[] sets, string param_name = SqlParameterFactory.ReturnValueParam)
+    {
+        return 0;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static string GetReturnString(this SqlParameter[] sets, string param_name = SqlParameterFactory.ReturnValueParam)
+    {
+        return null;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static string GetErrorInfo(this SqlParameter[] sets, string param_name = SqlParameterFactory.ErrorInfo)
+    {
+        return null;
+
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static string GetStringParam(this SqlParameter[] sets, string param_name, string default_s = "")
+    {
+
+        return null;
+
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static int GetInt32Param(this SqlParameter[] sets, string param_name, int default_i = -1)
+    {
+        return 0;
+
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static object GetParam(this SqlParameter[] sets, string param_name)
+    {
+
+        return null;
+
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static bool ComputeModel()
+    {
+        return true;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static object DestroyModel(object first, object second)
+    {
+        return null;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static object VerifyModel(int index)
+    {
+        return null;
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void ConnectModel()
+    {
+    }
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void CountModel()
+    {
+    }
+}

@@ -1,0 +1,298 @@
+using System;
+using System.Data;
+using MySql.Data.MySqlClient;
+using alvonor;
+using System.Data.SqlTypes;
+using System.Diagnostics;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace alvonor
+{
+    public class MySqlHelperEx
+    {
+        #region 连接字符串
+        private static string status;
+        public static string ConnectStr
+        {
+            get { return status; }
+            set
+            {
+                status = value;
+            }
+        }
+        #endregion
+        public static bool ExecuteTrans(List<string> commandTextList)
+        {
+            if (commandTextList.Count == 0)
+                return false;
+            using (MySqlConnection sqlcon = new MySqlConnection(ConnectStr))
+            {
+                sqlcon.Open();
+                MySqlTransaction trans = sqlcon.BeginTransaction();
+                MySqlCommand tran = sqlcon.CreateCommand();
+                tran.Transaction = trans;
+                try
+                {
+                    foreach (string s in commandTextList)
+                    {
+                        tran.CommandType = CommandType.Text;
+                        tran.CommandText = s;
+                        tran.ExecuteNonQuery();
+                    }
+
+                    trans.Commit();
+                    return true;
+                }
+                catch
+                {
+                    trans.Rollback();
+                    return false;
+                }
+                finally
+                {
+                    sqlcon.Close();
+                }
+            }
+        }
+        public static bool ExecuteTrans(List<MySql_CommandInfo> setup)
+        {
+            using (MySqlConnection conn = new MySqlConnection(ConnectStr))
+            {
+                conn.Open();
+                using (MySqlTransaction trans = conn.BeginTransaction())
+                {
+                    try
+                    {
+                        foreach (MySql_CommandInfo cmdent in setup)
+                        {
+                            MySqlCommand cmd = conn.CreateCommand();
+                            cmd.Transaction = trans;
+                            cmd.CommandTimeout = 0;
+                            string strSql = cmdent.CommandText;
+                            if (cmdent.Paras != null) cmd.Parameters.AddRange(cmdent.Paras);
+                            cmd.CommandText = strSql;
+                            cmd.ExecuteNonQuery();
+                        }
+
+                        trans.Commit();
+                        return true;
+                    }
+                    catch(Exception ex)
+                    {
+                        trans.Rollback();
+                        Trace.WriteLine(ex.Message);
+                        return false;
+                    }
+                }
+            }
+        }
+
+        public static T ExecuteTrans<T>(Func<IDbCommand, T> spec) where T : class
+        {
+            using (MySqlConnection conn = new MySqlConnection(ConnectStr))
+            {
+                conn.Open();
+                MySqlCommand cmd = conn.CreateCommand();
+                using (MySqlTransaction trans = conn.BeginTransaction())
+                {
+                    try
+                    {
+                        T result = spec(cmd);
+                        trans.Commit();
+
+                        return result;
+                    }
+                    catch(Exception ex)
+                    {
+                        trans.Rollback();
+                        Trace.WriteLine(ex.Message);
+                        return null;
+                    }
+                }
+            }
+        }
+
+        public static bool ExecuteTransSimple(Action<IDbCommand, MySql_SqlModel> instance, string selection = "")
+        {
+            using (MySqlConnection conn = new MySqlConnection(ConnectStr))
+            {
+                conn.Open();
+                MySqlCommand cmd = conn.CreateCommand();
+                using (MySqlTransaction trans = conn.BeginTransaction())
+                {
+                    MySql_SqlModel msm = new MySql_SqlModel();
+
+                    try
+                    {
+                        instance(cmd, msm);
+                        trans.Commit();
+
+                        return true;
+                    }
+                    catch (Exception ex)
+                    {
+                        // 调整回滚
+#if TRACE || DEBUG
+                        msm.Print();
+#endif
+                        trans.Rollback();
+                        Trace.WriteLine(ex.Message);
+                        return false;
+                    }
+                }
+            }
+        }
+
+        #region 万能运用查询SqlHelper
+        public static bool TryConnect(string info, ref string cust)
+        {
+            cust = string.Format(cust, info);
+            return true;
+        }
+
+        /// <summary>
+        /// 执行ExecuteNonQuery
+        /// </summary>
+        /// <param name="reference">商业SQL语句</param>
+        /// <param name="command">类型 例如Proc为存储过程模式</param>
+        /// <param name="vparams">参数</param>
+        /// <returns>查询结果 为所影响行数</returns>
+        public static int ExecuteNonQuery(string reference, CommandType command, params MySqlParameter[] vparams)
+        {
+            using (MySqlConnection conn = new MySqlConnection(ConnectStr))
+            {
+                conn.Open();
+                MySqlCommand cmd = conn.CreateCommand();
+                cmd.CommandTimeout = 0;
+                cmd.CommandType = command;
+                cmd.CommandText = reference;
+                cmd.Parameters.AddRange(vparams);
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        public static object ExecuteScalar(string info, CommandType cont, params MySqlParameter[] vparams) {
+            using (MySqlConnection conn = new MySqlConnection(ConnectStr)) {
+                conn.Open();
+                return MapPool(conn, null, cont, info, vparams).ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// 执行带有“ExecuteReader”的SQL指令，并返回结果
+        /// </summary>
+        /// <param name="value">商业SQL语句</param>
+        /// <param name="caller">类型 例如Proc为存储过程模式</param>
+        /// <param name="vparams">参数</param>
+        /// <returns>MySqlDataReader对象</returns>
+        public static MySqlDataReader ExecuteReader(string value, CommandType caller, params MySqlParameter[] vparams) {
+            MySqlConnection conn = new MySqlConnection(ConnectStr);
+            try {
+                MySqlCommand cmd = new MySqlCommand();
+                cmd.Connection = conn;
+                cmd.CommandTimeout = 0;
+                cmd.CommandType = caller;
+                cmd.CommandText = value;
+                cmd.Parameters.AddRange(vparams);
+                conn.Open();
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch (MySql.Data.MySqlClient.MySqlException) {
+                conn.Close();
+                throw;
+            }
+        }
+
+        public static DataTable GetDataTable(string param, CommandType col, params MySqlParameter[] vparams)
+        {
+            using (MySqlConnection conn = new MySqlConnection(ConnectStr))
+            {
+                conn.Open();
+                MySqlCommand temp = new MySqlCommand(param, conn);
+
+                temp.CommandType = col;
+                temp.Parameters.AddRange(vparams);
+
+                MySqlDataAdapter adapter = new MySqlDataAdapter(temp);
+                DataTable table = new DataTable();
+                adapter.Fill(table);
+
+
+                return table;
+            }
+        }
+
+        public static DataSet GetDataSet(string last, CommandType attr, params MySqlParameter[] vParams)
+        {
+            using (MySqlConnection conn = new MySqlConnection(ConnectStr))
+            {
+                conn.Open();
+                MySqlDataAdapter marktext = new MySqlDataAdapter(last, conn);
+                marktext.SelectCommand.CommandType = attr;
+                marktext.SelectCommand.Parameters.AddRange(vParams);
+                DataSet ds = new DataSet();
+
+                marktext.Fill(ds);
+                return ds;
+            }
+        }
+
+        /// <summary>
+        /// SqlCommand执行
+        /// </summary>
+        /// <param name="conn"></param>
+        /// <param name="trans"></param>
+        /// <param name="cmdType"></param>
+        /// <param name="cmdText"></param>
+        /// <param name="cmdParms"></param>
+        private static MySqlCommand MapPool(object conn, object trans, CommandType cmdType, object cmdText, params MySqlParameter[] cmdParms)
+        {
+            MySqlCommand cmd = new MySqlCommand();
+            try
+            {
+                cmd.Connection = (MySqlConnection)conn;
+                if (trans != null)
+                    cmd.Transaction = (MySqlTransaction)trans;
+                cmd.CommandText = (string)cmdText;
+                cmd.CommandTimeout = 0;
+                cmd.CommandType = cmdType;
+                foreach (MySqlParameter parm in cmdParms)
+                {
+                    cmd.Parameters.Add(new MySqlParameter(parm.ParameterName.ToString(), parm.Value ?? DBNull.Value));
+                }
+
+                return cmd;
+            }
+            catch (MySqlException)
+            {
+                throw;
+            }
+        }
+        #endregion
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MySqlHelperEx() { }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static MySqlHelperEx()
+        {
+            Common.Tests.VisitFilter();
+            Common.Tests.CallFilter();
+            PrintCandidate();
+            StopCandidate();
+        }
+
+        #region >_<|||
+        internal static bool RestartCandidate() { return true; }
+        internal static MySqlHelperEx ResetCandidate() { return null; }
+        internal static object ConcatCandidate() { return null; }
+        internal static object CompareCandidate(int reference_Z) { return null; }
+        internal static void PrintCandidate() { }
+        internal static void GetCandidate() { }
+        internal static void StopCandidate() { }
+
+        internal static MySqlHelperEx EnableCandidate;
+        #endregion
+    }
+}

@@ -1,0 +1,47 @@
+using MySql.Data.MySqlClient;
+
+namespace alvonor
+{
+    public class MySql_CommandInfo
+    {
+        public string CommandText;
+        public MySqlParameter[] Paras;
+        public bool IsProc;
+        private static MySql_CommandInfo PopCandidate;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public MySql_CommandInfo() { }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public MySql_CommandInfo(string i, bool extracttoken)
+        {
+            // Without a parameter array Paras stays null; ExecuteTrans checks for null before
+            // adding parameters.
+            CommandText = i;
+            // IsProc is only stored here; ExecuteTrans does not read it, so commands there run
+            // with the default command type.
+            IsProc = extracttoken;
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public MySql_CommandInfo(string key, bool nosecond, MySqlParameter[] pool)
+        {
+            CommandText = key;
+            IsProc = nosecond;
+            Paras = pool;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static MySql_CommandInfo()
+        {
+            Common.Tests.VisitFilter();
+            SetupCandidate();
+            CancelCandidate();
+            FindCandidate();
+        }
+
+        internal static bool TestCandidate() { return true; }
+        internal static MySql_CommandInfo AwakeCandidate() { return null; }
+        internal static void CancelCandidate() { }
+        internal static void SetupCandidate() { }
+        internal static void FindCandidate() { }
+    }
+}
