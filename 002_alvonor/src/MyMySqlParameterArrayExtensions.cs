@@ -1,3 +1,4 @@
+using System;
 using MySql.Data.MySqlClient;
 using System.Collections.Generic;
 using System.Linq;
@@ -69,44 +70,40 @@ public static class MyMySqlParameterArrayExtensions
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool GetReturnBool(this MySqlParameter[] arms, string param_name = MySqlParameterFactory.ReturnValueParam)
     {
-        return true;
-
+        return Convert.ToBoolean(arms.GetParam(param_name));
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetErrorInfo(this MySqlParameter[] sets, string param_name = MySqlParameterFactory.ErrorInfo)
     {
-        return null;
-
+        return Convert.ToString(sets.GetParam(param_name));
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static int GetReturnInt(this MySqlParameter[] sets, string param_name)
     {
-        return 0;
+        return Convert.ToInt32(sets.GetParam(param_name));
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetReturnString(this MySqlParameter[] sets, string param_name)
     {
-        return null;
+        return Convert.ToString(sets.GetParam(param_name));
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetStringParam(this MySqlParameter[] sets, string param_name, string default_s = "")
     {
-
-        return null;
-
+        object v = sets.GetParam(param_name);
+        return alvonor.DBUtility.IsDBNull(v) ? default_s : v.ToString();
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static int GetInt32Param(this MySqlParameter[] sets, string param_name, int default_i = -1)
     {
-        return 0;
-
+        object v = sets.GetParam(param_name);
+        return alvonor.DBUtility.IsDBNull(v) ? default_i : Convert.ToInt32(v);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static object GetParam(this MySqlParameter[] sets, string param_name)
     {
-
-        return null;
-
+        // 按名字找参数,没有时为null
+        return sets.FirstOrDefault(p => p.ParameterName == param_name)?.Value;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static object ValidateModel(int index)

@@ -10,15 +10,14 @@ namespace alvonor
     public class BaseBLL<T> : BQuery<T> where T : class
     {
 		/// <summary>
-		/// Data-access object for T. Nothing shown here sets it.
+		/// Data-access object for T; each call is handed on to it.
 		/// </summary>
-		private BaseDAL<T> dal;
+		private BaseDAL<T> dal = new BaseDAL<T>();
         internal static object UpdateModel;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Add(T model, string token)
         {
-
-            return true;
+            return dal.Add(model, token) > 0;
         }
        
         /// <summary>
@@ -27,7 +26,7 @@ namespace alvonor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int Add<M>(M model, string token, ERetunType pred = ERetunType.ReturnNormal)
         {
-            return 0;
+            return dal.Add<M>(model, token, pred);
         }
 
         /// <summary>
@@ -36,8 +35,7 @@ namespace alvonor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int AddReturnId(T model, string token)
         {
-
-            return 0;
+            return dal.Add(model, token, ERetunType.ReturnLastId);
         }
         /// <summary>
         /// 批量新增
@@ -47,20 +45,17 @@ namespace alvonor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool AddList(List<T> list, string token)
         {
-
-            return true;
+            return dal.AddList(list, token);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Update(T model, string token)
         {
-
-            return true;
+            return dal.Update(model, token);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Update<M>(M model, string token)
         {
-
-            return true;
+            return dal.Update<M>(model, token);
         }
 
 
@@ -69,16 +64,12 @@ namespace alvonor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Update(T model, string token, string err_token, params SqlParameter[] paras)
         {
-
-
-            return true;
+            return dal.Update(model, token, err_token, paras);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Update<M>(M model, string token, string err_token, params SqlParameter[] paras)
         {
-
-
-            return true;
+            return dal.Update<M>(model, token, err_token, paras);
         }
 
 
@@ -90,15 +81,13 @@ namespace alvonor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool UpdateList(List<T> list, string token)
         {
-
-            return true;
+            return dal.UpdateList(list, token);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool Delete(int id)
 		{
-
-			return true;
+			return dal.Delete(id);
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,5 +1,8 @@
+using System;
 using System.Data.SqlClient;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using alvonor.Items;
 using alvonor.Common;
 
@@ -16,31 +19,32 @@ namespace alvonor
         internal static object SortProxy;
 
         /// <summary>
-        /// Always returns 0 for any record and any ERetunType.
+        /// cfg is the embedded prefix; returns the success count, or the new id for ReturnLastId.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int Add(T asset, string cfg, ERetunType third = ERetunType.ReturnNormal)
         {
-            return 0 ;
+            return Add<T>(asset, cfg, third);
         }
 
 
         /// <summary>
-        /// M is not constrained to T, so any type can be passed. The result is always 0.
+        /// M is not constrained to T, so any type can be passed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int Add<M>(M task, string col, ERetunType field = ERetunType.ReturnNormal)
         {
-            return 0;
+            SqlModel m = CreateSql.GetInsertSqlModel<M>(task, col, field);
+            return Convert.ToInt32(Execute(new List<SqlModel> { m }, field == ERetunType.ReturnLastId));
         }
 
         /// <summary>
-        /// Returns true even for a null or empty list.
+        /// All inserts in one transaction; false (rolled back) when one fails.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool AddList(List<T> init, string second)
         {
-                return true;
+            return Trans(init.Select(t => CreateSql.GetInsertSqlModel<T>(t, second)));
         }
 
         #region IBaseDAL 成员
@@ -48,84 +52,122 @@ namespace alvonor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Update(T first, string ord)
         {
-
-            return true;
+            return Update<T>(first, ord);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Update<M>(M item, string pred)
         {
-            return true;
+            // 按主键ID更新,pred为嵌入前缀
+            return Update<M>(item, " where ID=@ID", pred, IdParam(item));
         }
 
         /// <summary>
-        /// Returns true without using the parameters array, and the array may be empty.
+        /// pol is the where text, state the embedded prefix, paras the parameters they need.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Update(T init, string pol, string state, params SqlParameter[] paras)
         {
-
-            return true;
+            return Update<T>(init, pol, state, paras);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Update<M>(M setup, string caller, string util, params SqlParameter[] paras)
         {
-           
-            return true;
+            return Convert.ToInt32(Execute(new List<SqlModel> { UpdateModel(setup, caller, util, paras) }, false)) > 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool UpdateList(List<T> def, string ord)
         {
-
-
-            return true;
+            return Trans(def.Select(t => UpdateModel(t, " where ID=@ID", ord, new[] { IdParam(t) })));
         }
 
         /// <summary>
-        /// The delete type defaults to LogicalDelete. The result is true for any id, including zero
-        /// or negative ids.
+        /// The delete type defaults to LogicalDelete. True when a row was deleted.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Delete(int task_size, EDeleteType cfg = EDeleteType.LogicalDelete)
         {
-            return true;
+            SqlModel m = cfg == EDeleteType.LogicalDelete ? Stamp(CreateSql.GetLogicDeleteSqlModel<T>(1, task_size))
+                : new SqlModel("CRUD-004", CreateSql.GetDeleteSql<T>("@ID"), new[] { new SqlParameter("@ID", task_size) });
+            return Convert.ToInt32(Execute(new List<SqlModel> { m }, false)) > 0;
         }
 
         /// <summary>
-        /// The delete type defaults to LogicalDelete here too. The condition string and parameters
-        /// are not examined.
+        /// The delete type defaults to LogicalDelete here too. setup is the where text, cfg its
+        /// parameters.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Delete(string setup, SqlParameter[] cfg, EDeleteType dic = EDeleteType.LogicalDelete)
         {
-            return true;
+            string table = typeof(T).FullName;
+            SqlModel m = dic == EDeleteType.LogicalDelete ? Stamp(new SqlModel("CRUD-003", " ;update " + table + " set [IsDeleted] = 1 ,[DeletedUid]=@accessUid,[DeletedTime]=@nowTime " + setup, cfg))
+                : new SqlModel("CRUD-004", " delete from " + table + " " + setup, cfg);
+            return Convert.ToInt32(Execute(new List<SqlModel> { m }, false)) > 0;
         }
         
 
         /// <summary>
-        /// Returns true for empty, duplicate or null id lists, and ord has no default value.
+        /// One transaction; ord has no default value.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool DeleteList(List<int> v, EDeleteType ord)
         {
-            
-
-            return true;
+            if (ord == EDeleteType.RealDelete)
+                return Trans(v.Select(id => new SqlModel("CRUD-004", CreateSql.GetDeleteSql<T>("@ID"), new[] { new SqlParameter("@ID", id) })));
+            SqlModel m = CreateSql.GetLogicDeleteSqlModel<T>(v.Count);
+            for (int i = 0; i < v.Count; i++)
+                m.ParameterArray[i].Value = v[i];
+            return Trans(new[] { Stamp(m) });
         }
 
 
 
         /// <summary>
-        /// Returns true for any record and any idxpred value.
+        /// idxpred 0 marks the record logically deleted, any other value active again.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool SetRecordActive(T config, int idxpred)
         {
-            return true;
+            SqlParameter[] ps = { IdParam(config), new SqlParameter("@IsDeleted", idxpred == 0) };
+            return Convert.ToInt32(Execute(new List<SqlModel> { new SqlModel("CRUD-005", " update " + typeof(T).FullName + " set [IsDeleted]=@IsDeleted where ID=@ID", ps) }, false)) > 0;
         }
 
+        SqlModel UpdateModel<M>(M item, string where, string embedded, SqlParameter[] paras)
+        {
+            SqlModel m = CreateSql.GetUpdateSqlModel<M>(item, where, embedded);
+            // 同名参数以paras为准
+            m.ParameterArray = m.ParameterArray.Where(p => !paras.Any(x => x.ParameterName == p.ParameterName)).Concat(paras).ToArray();
+            return m;
+        }
+
+        static SqlParameter IdParam(object item)
+        {
+            return new SqlParameter("@ID", item.GetType().GetProperty("ID", BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance).GetValue(item, null));
+        }
+
+        /// <summary>
+        /// 逻辑删除的删除人(不知道时为DBNull)与删除时间
+        /// </summary>
+        static SqlModel Stamp(SqlModel m)
+        {
+            m.ParameterArray = m.ParameterArray.Concat(new[] { new SqlParameter("@accessUid", DBNull.Value), new SqlParameter("@nowTime", DateTime.Now) }).ToArray();
+            return m;
+        }
+
+        bool Trans(IEnumerable<SqlModel> models)
+        {
+            try
+            {
+                Execute(models.ToList(), false);
+                return true;
+            }
+            catch (SqlException)
+            {
+                return false;
+            }
+        }
         #endregion
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,33 +8,34 @@ namespace alvonor
     { 
         private SHeaderCookies _Expression;
         /// <summary>
-        /// The getter always returns null and the setter discards the value, so a value assigned
-        /// here cannot be read back. The _Expression field is never read or written in this class.
+        /// The request header cookies, kept in _Expression.
         /// </summary>
         public SHeaderCookies HeaderCookies
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _Expression; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { _Expression = value; }
         }
 
         /// <summary>
-        /// Always returns true for any argument, including null. It is virtual so that derived
+        /// Stores the cookies and returns true. It is virtual so that derived
         /// classes can supply their own cookie handling.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool SetHeadCookies(SHeaderCookies init)
         {
+            HeaderCookies = init;
             return true;
         }
         
         /// <summary>
-        /// Has no effect on HeaderCookies, which already always reads as null.
+        /// Resets the values of the stored cookies.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearHeaderCookies()
         {
+            _Expression?.ClearCookies();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

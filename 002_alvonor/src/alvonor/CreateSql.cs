@@ -15,7 +15,7 @@ namespace alvonor
 		/// <returns></returns>
 		public static string _GetPageSelectSql<T>(string nameSpace, string counter)
 		{
-			return "select 0 as pagecount,* from (select row_number() over (order by " + nameSpace + "[ID]) as rownum,* from (select {field} from " + nameSpace + " {where})[rn])[c] where rownum>= {offset} order by [{ordercol}]"
+			return ("select 0 as pagecount,* from (select row_number() over (order by " + nameSpace + "[ID]) as rownum,* from (select {field} from " + nameSpace + " {where})[rn])[c] where rownum>= {offset} order by [{ordercol}]")
 				.Replace("{field}", "[ID]," + counter);
 		}
 
@@ -48,13 +48,13 @@ namespace alvonor
 			var keys = from info in base_properties select info.Name;
 
 			var factorVcode = " \n INSERT INTO $1 {0} VALUES({1});";
-			if (retType == ERetunType.ReturnId) { factorVcode = "SET NOCOUNT ON;" + factorVcode + "SELECT SCOPE_IDENTITY() AS [ID];"; }
+			if (retType == ERetunType.ReturnLastId) { factorVcode = "SET NOCOUNT ON;" + factorVcode + "SELECT SCOPE_IDENTITY() AS [ID];"; }
 			factorVcode = factorVcode.Replace("$1", factorDbname);
 
 
 			var _code_fomatter = factorVcode;
 			var sql = string.Format(_code_fomatter, "(" + string.Join(",", keys) + ")", string.Join(",", from v in values select "" + v.ParameterName + ""));
-			var pools = FindPool(instance, base_properties);
+			var pools = FindPool(instance, instance);
 			if (embedded != "")
 			{
 				sql = embedded + "" + sql + "--embedded end";
@@ -89,7 +89,7 @@ namespace alvonor
 			var kvs = GetArrySetSql(values.ToList());
 
 			var _8o = string.Format(factorVcode, string.Join(", ", kvs), factorDbname, pred);
-			var pools = FindPool(setup, base_properties);
+			var pools = FindPool(setup, setup);
 
 			if (consumer != "")
 			{

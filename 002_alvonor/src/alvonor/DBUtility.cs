@@ -3,7 +3,6 @@ using System;
 namespace alvonor
 {
 	using Brivonor.Crypto;
-	using BySharedSecureHash;
 	using MySql.Data.MySqlClient;
 	using System.Data.Common;
 

@@ -1,7 +1,7 @@
 using System.Data;
 using System.Collections.Generic;
 using System;
-using alvonor.Exceptions;
+using System.Linq;
 using alvonor.Items;
 using alvonor.Common;
 using System.Data.SqlClient; 
@@ -20,13 +20,12 @@ namespace alvonor
         #region SQL server
 
         /// <summary>
-        /// Always returns null, never an empty list, so callers must check for null before
-        /// iterating.
+        /// One model per row, built by DataRowToModel.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<T> DataTableToList<T>(DataTable item, string pol, string template = "")
         {
-            return null;
+            return item.Rows.Cast<DataRow>().Select(r => DataRowToModel<T>(r, pol, template)).ToList();
         }
 
         /// <summary>
@@ -50,9 +49,8 @@ namespace alvonor
             DataRow values = (DataRow)var1;
        
             
-            // key starts as default(T), which is null for reference types. CalculatePool receives
-            // it by value and key is never reassigned, so this method returns default(T).
-            T key = default(T);
+            // key is created here and CalculatePool fills it from the row.
+            T key = Activator.CreateInstance<T>();
             List<string> columns = new List<string>();
 
 
@@ -64,13 +62,14 @@ namespace alvonor
             }
 
 
-            CalculatePool(key, pol, columns);
+            CalculatePool(key, values, SO.Columns(columns, ((string)state).Replace("_", "")));
             return key;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void CalculatePool<T>(T var, object reference, object pool)
         {
+            SO.ClassList_Solution(var, (List<string>)pool, reference, true);
         }
         
         #endregion

@@ -1,7 +1,8 @@
 using System.Data;
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using MySql.Data.MySqlClient;
-using alvonor.Exceptions;
 using alvonor.Common;
 using alvonor.Items;
 using System.Runtime.CompilerServices;
@@ -15,28 +16,30 @@ namespace alvonor
         #region mysql数据读取
 
         /// <summary>
-        /// Returns default(T), which is null for reference types, whatever row is passed.
+        /// cfg names the fields wanted ("" for all).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T DataRowToModel<T>(DataRow reference, string cfg)
         {
-            return default(T);
+            T model = Activator.CreateInstance<T>();
+            CountPool(model, reference, SO.Columns(reference.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName), cfg));
+            return model;
         }
 
         /// <summary>
-        /// Returns null rather than an empty list.
+        /// One model per row.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<T> DataTableToList<T>(DataTable info, string vis)
         {
-            return null;
+            return info.Rows.Cast<DataRow>().Select(r => DataRowToModel<T>(r, vis)).ToList();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T MySqlDataReaderToModel<T>(MySqlDataReader param, string ivk)
         {
            
-                // me is never reassigned after the call, so this method returns default(T).
-                T me = default(T);
+                // me is created here and filled from the reader's current row.
+                T me = Activator.CreateInstance<T>();
                 List<string> attr = new List<string>();
                 
 
@@ -48,7 +51,7 @@ namespace alvonor
                     attr.Add(param.GetName(j));
                 }
 
-                SO.ClassList_Solution<T>(me, attr, null);
+                SO.ClassList_Solution<T>(me, SO.Columns(attr, ivk), param);
 
 
                 return me;
@@ -56,18 +59,22 @@ namespace alvonor
         }
 
         /// <summary>
-        /// Returns null, and the reader is neither advanced nor closed here.
+        /// Reads the reader to its end, one model per row; the reader is not closed here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<T> MySqlDataReaderToList<T>(MySqlDataReader res, string caller)
         {
-            return null;
+            List<T> list = new List<T>();
+            while (res.Read())
+                list.Add(MySqlDataReaderToModel<T>(res, caller));
+            return list;
         }
 
         #endregion
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void CountPool<T>(T key, object ord, object pool)
         {
+            SO.ClassList_Solution(key, (List<string>)pool, ord);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

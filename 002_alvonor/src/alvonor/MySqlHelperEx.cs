@@ -148,7 +148,17 @@ namespace alvonor
         public static bool TryConnect(string info, ref string cust)
         {
             cust = string.Format(cust, info);
-            return true;
+            try
+            {
+                using (MySqlConnection conn = new MySqlConnection(cust))
+                    conn.Open();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine(ex.Message);
+                return false;
+            }
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace alvonor
 		public static string GetLikeParamedSql(string res, string cont, bool isthird = true)
 		{
 			string result =  " {0} like  {1} ";
-			string var = "'%'+" + res + "+'%'";
+			string var = "'%'+" + cont + "+'%'";
 			if (isthird)
 			{
 				result = string.Format(result, GetSafedKeywrod(res), var);
@@ -82,7 +82,7 @@ namespace alvonor
 		public static string GetRightLikeParamedSql(string i, string cfg, bool isfield =true)
 		{
 			string result =  " {0} like  {1} ";
-			string val = "''+" + i + "+'%'";
+			string val = "''+" + cfg + "+'%'";
 			if (isfield)
 			{
 				result = string.Format(result, GetSafedKeywrod(i), val);

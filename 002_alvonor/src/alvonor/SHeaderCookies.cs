@@ -45,6 +45,12 @@ namespace alvonor
 
 		public void ClearCookies()
 		{
+			sSuperName = null;
+			nCzyId = 0;
+			sOS = null;
+			bRemoteHelp = false;
+			ConnectStr = null;
+			sToken = null;
 		}
 
 		static SHeaderCookies()

@@ -1,7 +1,8 @@
+using System;
 using System.Data.SQLite;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
-using alvonor.Exceptions;
 using alvonor.Common;
 using System.Runtime.CompilerServices;
 
@@ -12,44 +13,52 @@ namespace alvonor
         internal static SQLiteDbConvert ReflectProxy;
 
         /// <summary>
-        /// Returns default(T), which is null for reference types, for any row.
+        /// vis names the fields wanted ("" for all).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T DataRowToModel<T>(DataRow first, string vis)
         {
-            return default(T);
+            T model = Activator.CreateInstance<T>();
+            RestartPool(model, first, SO.Columns(first.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName), vis));
+            return model;
         }
 
         /// <summary>
-        /// Returns null rather than an empty list, so callers must guard against null.
+        /// One model per row.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<T> DataTableToList<T>(DataTable item, string col)
         {
-            return null;
+            return item.Rows.Cast<DataRow>().Select(r => DataRowToModel<T>(r, col)).ToList();
         }
 
         /// <summary>
-        /// The reader is not read from; the result is always default(T).
+        /// Builds the model from the reader's current row; the reader is not advanced.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T SQLiteDataReaderToModel<T>(SQLiteDataReader res, string cfg)
         {
-            return default(T);
+            T model = Activator.CreateInstance<T>();
+            RestartPool(model, res, SO.Columns(Enumerable.Range(0, res.FieldCount).Select(res.GetName), cfg));
+            return model;
         }
 
         /// <summary>
-        /// Returns null, and the reader's position is left unchanged.
+        /// Reads the reader to its end, one model per row; the reader is not closed here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<T> SQLiteDataReaderToList<T>(SQLiteDataReader last, string connection)
         {
-            return null;
+            List<T> list = new List<T>();
+            while (last.Read())
+                list.Add(SQLiteDataReaderToModel<T>(last, connection));
+            return list;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void RestartPool<T>(T var, object col, object ref_param)
         {
+            SO.ClassList_Solution(var, (List<string>)ref_param, col);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,6 +1,5 @@
 namespace alvonor
 {
-	using Brivonor;
 
 	public partial class WhereClauseEx
 	{
@@ -42,7 +41,7 @@ namespace alvonor
 		public static string GetWhereClause<T>(string value, EDataQueryType counter)
 		{
 			var r = " ";
-			if (value.Length > 0)
+			if (value.Length > 0 || counter == EDataQueryType.ValidData)
 			{
 				r = " where 1=1 ";
 			}
@@ -59,7 +58,7 @@ namespace alvonor
 		static string DisablePool(EDataQueryType info)
 		{
 			var result = "";
-			if (info == EDataQueryType.FilterAll)
+			if (info == EDataQueryType.ValidData)
 			{
 				result = and_sql_dic_none["Delete IS NULL"];
 			}

@@ -1,0 +1,36 @@
+#!/bin/bash
+# The one test command: installs what a new machine lacks, starts a private MariaDB
+# on 127.0.0.1, runs the tests under Xvfb and stops that server again.
+set -u
+cd "$(dirname "$0")"
+
+need=""
+command -v mono >/dev/null || need="$need mono-complete"
+command -v xvfb-run >/dev/null || need="$need xvfb"
+command -v xauth >/dev/null || need="$need xauth"
+command -v mariadbd >/dev/null || command -v mysqld >/dev/null || need="$need mariadb-server"
+ls /usr/lib/*/libsqlite3.so.0 >/dev/null 2>&1 || need="$need libsqlite3-0"
+if [ -n "$need" ]; then
+  apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y $need || exit 1
+fi
+
+tmp=$(mktemp -d)
+trap 'rm -rf "$tmp"' EXIT
+port=${BACKEND_MYSQL_PORT:-33061}
+pass=backend_test
+server=$(command -v mariadbd || command -v mysqld || echo /usr/sbin/mariadbd)
+mariadb-install-db --user=root --datadir="$tmp/data" --auth-root-authentication-method=normal >"$tmp/install.log" 2>&1 || { cat "$tmp/install.log"; exit 1; }
+"$server" --user=root --datadir="$tmp/data" --socket="$tmp/sock" --port="$port" --bind-address=127.0.0.1 \
+  --pid-file="$tmp/pid" >"$tmp/server.log" 2>&1 &
+dbpid=$!
+# stop that server and drop its folder whatever the outcome
+trap 'kill "$dbpid" 2>/dev/null; wait "$dbpid" 2>/dev/null; rm -rf "$tmp"' EXIT
+for i in $(seq 1 60); do
+  mariadb -uroot --socket="$tmp/sock" -e "select 1" >/dev/null 2>&1 && break
+  sleep 1
+done
+mariadb -uroot --socket="$tmp/sock" -e "ALTER USER 'root'@'localhost' IDENTIFIED BY '$pass'; CREATE USER IF NOT EXISTS 'root'@'127.0.0.1' IDENTIFIED BY '$pass'; GRANT ALL ON *.* TO 'root'@'127.0.0.1' WITH GRANT OPTION; CREATE DATABASE backend_test; FLUSH PRIVILEGES;" || { cat "$tmp/server.log"; exit 1; }
+export BACKEND_MYSQL="Server=127.0.0.1;Port=$port;Database=backend_test;Uid=root;Pwd=$pass;SslMode=None;AllowPublicKeyRetrieval=true"
+
+xvfb-run -a dotnet test tests/BackEnd.Tests.csproj
+exit $?
