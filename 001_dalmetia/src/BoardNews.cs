@@ -40,7 +40,7 @@ namespace dalmetia {
         [Description("消息切换时间间隔")]
         public int SwitchInterval {
             get { return m_SwitchInterval; }
-            set { m_SwitchInterval = value; }
+            set { m_SwitchInterval = value; tmrSwitch.Interval = value; }
         }
         /// <summary>
         /// Null until the first message has been shown.
@@ -62,8 +62,11 @@ namespace dalmetia {
             load_idx++;
             var jobj = cfg_msg as JObject;
             if (jobj == null) return;
-            var json_title = jobj.SelectToken(dalmetia.jkrqcswaxj.xefdfqdzwu("97135D181ABFD5B8231EF51D87")).ToString();
-            label1.Tag = jobj.SelectToken(dalmetia.jkrqcswaxj.xefdfqdzwu("97135D181ABFD5B8232CF30B813B")).ToString();
+            // The title and id keys are hidden strings; while a key reads as null, its value stays null.
+            var title_key = dalmetia.jkrqcswaxj.xefdfqdzwu("97135D181ABFD5B8231EF51D87");
+            var id_key = dalmetia.jkrqcswaxj.xefdfqdzwu("97135D181ABFD5B8232CF30B813B");
+            var json_title = title_key == null ? null : jobj.SelectToken(title_key).ToString();
+            label1.Tag = id_key == null ? null : jobj.SelectToken(id_key).ToString();
             var json_content = jobj.SelectToken("brief").ToString();
             label1.Text = json_title;
             label3.Text = json_content;

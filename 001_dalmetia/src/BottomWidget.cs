@@ -41,6 +41,7 @@ namespace dalmetia
         {
             set
             {
+                m_Dispatcher.Text = value;
             }
         }
 
@@ -48,38 +49,58 @@ namespace dalmetia
         {
             set
             {
+                parser.Text = value;
             }
         }
         public string VipEndTime
         {
             set
             {
+                m_Interpreter.Text = value;
             }
         }
         public string OfficeUrl
         {
             set
             {
+                m_Iterator = value;
             }
-            get => null;
+            get => m_Iterator;
         }
         public void SetLog(string key, Color cfg)
         {
+            parser.Text = key;
+            parser.ForeColor = cfg;
         }
+        /// <summary>
+        /// 鼠标移到官网链接上：手形光标，提示网址
+        /// </summary>
         private void SetPool(object last, System.EventArgs pred)
         {
+            _Database.Cursor = Cursors.Hand;
+            m_Queue.SetToolTip(_Database, m_Iterator);
         }
 
         private void IncludePool(object task, System.EventArgs cont)
         {
+            _Database.Cursor = Cursors.Default;
+            m_Queue.SetToolTip(_Database, null);
         }
 
+        /// <summary>
+        /// 点击官网链接：打开 OfficeUrl
+        /// </summary>
         private void VisitPool(object init, System.EventArgs cfg)
         {
+            if (!string.IsNullOrEmpty(m_Iterator))
+                System.Diagnostics.Process.Start(m_Iterator);
         }
 
         protected override void Dispose(bool islast)
         {
+            if (islast && m_Adapter != null)
+                m_Adapter.Dispose();
+            base.Dispose(islast);
         }
 
         private void ManagePool()

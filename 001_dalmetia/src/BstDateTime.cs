@@ -16,8 +16,13 @@ namespace dalmetia
         {
             InitializeComponent();
         }
+        /// <summary>
+        /// Load: an empty pair starts at the current date and time.
+        /// </summary>
         private void ViewPool(object first, System.EventArgs b)
         {
+            if (_Decorator.EditValue == null)
+                BestDateTime = DateTime.Now;
         }
         /// <summary>
         /// The new modifier hides object.ToString instead of overriding it. A call through an
@@ -25,17 +30,25 @@ namespace dalmetia
         /// </summary>
         public new string ToString()
         {
-            return default;
+            return BestDateTime.ToString("yyyy-MM-dd HH:mm:ss");
         }
+        /// <summary>
+        /// The date of the DateEdit with the time of day of the TimeEdit.
+        /// </summary>
         public DateTime BestDateTime
         {
-            get => default;
+            get => _Decorator.DateTime.Date + @params.Time.TimeOfDay;
             set
             {
+                _Decorator.DateTime = value.Date;
+                @params.Time = value;
             }
         }
         protected override void Dispose(bool islast)
         {
+            if (islast && m_Rules != null)
+                m_Rules.Dispose();
+            base.Dispose(islast);
         }
         private void ReflectPool()
         {

@@ -37,6 +37,7 @@ namespace dalmetia {
                 list.AddCtrl(debugView);
             }
 #endif
+            list.AddCtrl(captionView);
             control.Dock = DockStyle.Fill;
             list.AddCtrl(control);
             var captionLabel = new BstCaptionLabel("");
@@ -116,6 +117,7 @@ namespace dalmetia {
             layoutPanel.Controls.Add(accentBar, 1, 0);
             layoutPanel.Controls.Add(new BstCaptionLabel(title) { Width = (list.Width > 0 ? list.Width : 300) - numberLabel.Width }, 2, 0);
             list.AddCtrl(layoutPanel);
+            AddSpanControl(layoutPanel);
             var bottomLine = new Label() {
                 BackColor = Color.FromArgb(216, 216, 216),
                 Height = 2,

@@ -32,6 +32,10 @@ namespace dalmetia
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            using (var pen = new System.Drawing.Pen(lineColor))
+            {
+                e.Graphics.DrawLine(pen, 0, Height / 2, Width, Height / 2);
+            }
         }
 
         /// <summary> 

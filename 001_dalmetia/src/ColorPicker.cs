@@ -31,10 +31,10 @@ namespace dalmetia
         [Description("是否有内边框信息")]
         public bool HasInnerBorder
         {
-            get { return true; }
+            get { return this.colorPickEdit.BorderStyle != BorderStyles.NoBorder; }
             set
             {
-                this.colorPickEdit.BorderStyle = BorderStyles.NoBorder;
+                this.colorPickEdit.BorderStyle = value ? BorderStyles.Default : BorderStyles.NoBorder;
             }
         }
 
@@ -51,7 +51,7 @@ namespace dalmetia
 
         public bool ShowMoreColorsButton
         {
-            set { showMoreColorsButton = value; }
+            set { showMoreColorsButton = value; colorPickEdit.Properties.ShowMoreColorsButton = value; }
         }
 
 
@@ -66,6 +66,7 @@ namespace dalmetia
 
         private void popupButton_Click(object sender, EventArgs e)
         {
+            colorPickEdit.ShowPopup();
         }
 
         /// <summary> 

@@ -171,9 +171,16 @@ namespace dalmetia
             return dt.ToString("yyyy-MM-dd");
         }
 
+        /// <summary>
+        /// Draws the frame around the editor in CurPenColor.
+        /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            using (var pen = new Pen(curPenColor))
+            {
+                e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+            }
         }
         #endregion
 
@@ -199,6 +206,25 @@ namespace dalmetia
 
         private void dateEdit_ButtonClick(object sender, EventArgs e)
         {
+            btnClick?.Invoke(this, e);
+        }
+
+        private void dateEdit_MouseEnter(object sender, EventArgs e)
+        {
+            if (enabledMouseEffect)
+            {
+                CurPenColor = hoverColor;
+                Invalidate();
+            }
+        }
+
+        private void dateEdit_MouseLeave(object sender, EventArgs e)
+        {
+            if (enabledMouseEffect)
+            {
+                CurPenColor = LineColor;
+                Invalidate();
+            }
         }
 
         private void dateEdit_CloseUp(object sender, EventArgs e)
@@ -307,6 +333,8 @@ namespace dalmetia
                 new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.dateEdit_ButtonClick);
             this.dateEdit.QueryCloseUp += new System.ComponentModel.CancelEventHandler(this.dateEdit_QueryCloseUp);
             this.dateEdit.QueryPopUp += new System.ComponentModel.CancelEventHandler(this.dateEdit_QueryPopUp);
+            this.dateEdit.MouseEnter += new System.EventHandler(this.dateEdit_MouseEnter);
+            this.dateEdit.MouseLeave += new System.EventHandler(this.dateEdit_MouseLeave);
             // 
             // DateEditEx
             // 
@@ -325,7 +353,7 @@ namespace dalmetia
 
         private System.Drawing.Color curPenColor = System.Drawing.Color.Black;
 
-        private System.Drawing.Color hoverColor;
+        private System.Drawing.Color hoverColor = System.Drawing.Color.FromArgb(203, 232, 246);
 
         private bool enabledMouseEffect = false;
 

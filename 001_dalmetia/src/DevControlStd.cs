@@ -22,10 +22,12 @@ namespace dalmetia
 
         public static void InitStd(this RichEditControl i)
         {
+            RichEditControlSetting.Setting(i);
         }
 
         public static void InitStd(this GridView ident)
         {
+            GridViewSetting.Setting(ident);
         }
 
         internal static object StopStruct(int length_param) => null;

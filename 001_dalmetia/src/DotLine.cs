@@ -12,6 +12,18 @@ namespace dalmetia
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Draws a dotted line in ForeColor across the middle of the control.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            using (var pen = new System.Drawing.Pen(ForeColor) { DashStyle = System.Drawing.Drawing2D.DashStyle.Dot })
+            {
+                e.Graphics.DrawLine(pen, 0, Height / 2, Width, Height / 2);
+            }
+        }
+
         #region Windows 窗体设计器生成的代码
 
 

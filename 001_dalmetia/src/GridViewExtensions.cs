@@ -24,6 +24,7 @@ namespace dalmetia
         public static void BindEvent_AjaxDataRequest(this GridView info,
             Action cfg)
         {
+            info.TopRowChanged += new AjaxDataRequestHandler { m_ResolverProccesor = info, m_HelperProccesor = cfg }.RevertProccesor;
         }
 
         /// <summary>
@@ -35,11 +36,15 @@ namespace dalmetia
             public Action m_HelperProccesor;
 
             /// <summary>
-            /// Matches the EventHandler signature, so it fits any plain event of the view.
+            /// Bound to TopRowChanged: once the last row is scrolled into view, asks for more.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void RevertProccesor(object sender, EventArgs e)
             {
+                if (m_ResolverProccesor.RowCount > 0 && m_ResolverProccesor.IsRowVisible(m_ResolverProccesor.RowCount - 1) == RowVisibleState.Visible)
+                {
+                    m_HelperProccesor();
+                }
             }
             private static AjaxDataRequestHandler RemoveRule;
 
@@ -129,11 +134,12 @@ namespace dalmetia
     public static class GridViewExtensions_ColumnMoveForbid
     {
         /// <summary>
-        /// Returns true for every view passed.
+        /// Always returns true.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool ColumnMoveForbid(this GridView first)
         {
+            first.OptionsCustomization.AllowColumnMoving = false;
             return true;
         }
 
@@ -180,6 +186,8 @@ namespace dalmetia
         public const string _empty_data_source = "_empty_datasource";
         public const string _refresh_time = "_refresh_time";
 
+        private static readonly ConditionalWeakTable<GridView, Dictionary<string, object>> _Store = new ConditionalWeakTable<GridView, Dictionary<string, object>>();
+
         /// <summary>
         /// second is the list kept as the real data source.
         /// </summary>
@@ -187,20 +195,23 @@ namespace dalmetia
         public static void XC_SetRealDataSourceObj<T>(this GridView param,
             List<T> second)
         {
+            _Store.GetOrCreateValue(param)[_real_data_source] = second;
         }
 
         /// <summary>
-        /// T needs a public parameterless constructor. info2 is optional and may be null.
+        /// Shows the one record as a list. info2 is optional and may be null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void XC_BestShowRecord<T>(this GridView res,
             T cust,
             XtraForm control, Action<int> info2 = null) where T : new()
         {
+            res.XC_BestShowRecordList(new List<T> { cust }, control, 1, info2);
         }
 
         /// <summary>
-        /// sumsetup2 defaults to 1 when omitted. cfg3 is optional and may be null.
+        /// Keeps reg as the real source and sumsetup2 (default 1) blank rows as the empty one,
+        /// then shows reg. cfg3 is optional and may be null; it gets the row count.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void XC_BestShowRecordList<T>(this GridView info,
@@ -208,38 +219,53 @@ namespace dalmetia
             XtraForm serv, int sumsetup2 = 1, Action<int> cfg3 = null)
             where T : new()
         {
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void XC_BestRefreshDataSource<T>(this GridView reference, XtraForm b)
-        {
+            var empty = new List<T>();
+            for (int i = 0; i < sumsetup2; i++) empty.Add(new T());
+            _Store.GetOrCreateValue(info)[_empty_data_source] = empty;
+            info.XC_SetRealDataSourceObj(reg);
+            info.XC_BestRefreshDataSource<T>(serv);
+            cfg3?.Invoke(reg.Count);
         }
 
         /// <summary>
-        /// The new() constraint lets this method create T values without being handed any.
+        /// Rebinds the real source on the form's thread and records the time.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void XC_BestRefreshDataSource<T>(this GridView reference, XtraForm b)
+        {
+            b.Invoke((Action)(() => reference.BestRefreshDataSource(reference.XC_GetRealDataSource<T>())));
+            _Store.GetOrCreateValue(reference)[_refresh_time] = DateTime.Now;
+        }
+
+        /// <summary>
+        /// Shows the empty source while the real one is shown, and the real one otherwise. The
+        /// new() constraint creates the one blank row when no empty source is kept yet.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void XC_SwitchDataSource<T>(this GridView param)
             where T : new()
         {
+            var empty = param.XC_GetEmptyDataSource<T>();
+            if (empty == null) _Store.GetOrCreateValue(param)[_empty_data_source] = empty = new List<T> { new T() };
+            param.BestRefreshDataSource(param.GridControl.DataSource == empty ? (object)param.XC_GetRealDataSource<T>() : empty);
         }
 
         /// <summary>
-        /// Returns null, not an empty list. Check the result before enumerating.
+        /// Returns null until a real source is kept. Check the result before enumerating.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<T> XC_GetRealDataSource<T>(this GridView info)
         {
-            return default;
+            return _Store.GetOrCreateValue(info).TryGetValue(_real_data_source, out var o) ? o as List<T> : null;
         }
 
         /// <summary>
-        /// Also returns null, so the result cannot be iterated unchecked.
+        /// Also returns null until an empty source is kept.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<T> XC_GetEmptyDataSource<T>(this GridView info)
         {
-            return default;
+            return _Store.GetOrCreateValue(info).TryGetValue(_empty_data_source, out var o) ? o as List<T> : null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -14,6 +14,8 @@ namespace dalmetia
     {
         public static void SetReadOnlyStatus(this GridView var1, bool visinstall)
         {
+            var1.OptionsBehavior.ReadOnly = visinstall;
+            var1.OptionsBehavior.Editable = !visinstall;
         }
     }
 }

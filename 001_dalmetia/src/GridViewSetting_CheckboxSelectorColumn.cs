@@ -9,7 +9,9 @@ namespace dalmetia
     {
         public static void SetXPCheckboxSelectorColumn(this GridView init)
         {
-
+            init.OptionsSelection.MultiSelect = true;
+            init.OptionsSelection.MultiSelectMode = GridMultiSelectMode.CheckBoxRowSelect;
+            init.OptionsSelection.ShowCheckBoxSelectorInColumnHeader = DefaultBoolean.True;
         }
     }
 }

@@ -80,9 +80,10 @@ namespace dalmetia
         {
             view.CustomDrawFooterCell += (sender, e) =>
             {
-                // Center is only a fallback. In same-column mode it is replaced by the column's
-                // cell alignment, so totals line up with the values above them.
-                e.Appearance.TextOptions.HAlignment = HorzAlignment.Center;
+                // In same-column mode the column's cell alignment replaces Center, so totals line
+                // up with the values above them.
+                e.Appearance.TextOptions.HAlignment = vis == EFooterAlignType.eFooterAlignNear ? HorzAlignment.Near
+                    : vis == EFooterAlignType.eFooterAlignFar ? HorzAlignment.Far : HorzAlignment.Center;
                 if (vis == EFooterAlignType.eFooterAignSameColumn)
                 {
                     e.Appearance.TextOptions.HAlignment = e.Column.AppearanceCell.TextOptions.HAlignment;

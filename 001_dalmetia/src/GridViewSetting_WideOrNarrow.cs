@@ -18,6 +18,9 @@ namespace dalmetia
         /// <param name="value"></param>
         public static void SetWideTable(this GridView value)
         {
+            // Columns keep their content widths and the view scrolls horizontally.
+            value.OptionsView.ColumnAutoWidth = false;
+            value.BestFitColumns();
         }
         /// <summary>
         /// 设置瘦长的TABLE
@@ -25,6 +28,8 @@ namespace dalmetia
         /// <param name="item"></param>
         public static void SetNarrowTable(this GridView item)
         {
+            // Columns are shrunk or stretched to fit the view's width.
+            item.OptionsView.ColumnAutoWidth = true;
         }
     }
 }

@@ -47,6 +47,7 @@ namespace dalmetia
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            e.Graphics.DrawLine(System.Drawing.SystemPens.ControlDark, x0, offset, Width - x1, offset);
         }
 
         protected override void Dispose(bool disposing)

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace dalmetia
@@ -60,13 +63,20 @@ namespace dalmetia
             path = "";
             return false;
         }
+        /// <summary>
+        /// The program's data folder under the user's application data, created when missing.
+        /// </summary>
         public static string GetSoftDataFullPath()
         {
-            return "";
+            return Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Application.ProductName)).FullName;
         }
+        /// <summary>
+        /// Inserts the current date and time before the extension, e.g. "out.xlsx" gives
+        /// "out_20240131235959.xlsx"; a folder in the name is kept.
+        /// </summary>
         public static string GetOutFileNameWithDateTime(string fileName)
         {
-            return fileName;
+            return Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileNameWithoutExtension(fileName) + DateTime.Now.ToString("_yyyyMMddHHmmss") + Path.GetExtension(fileName));
         }
         /// <summary>
         /// 获取文件过滤条件的字符串
@@ -74,7 +84,11 @@ namespace dalmetia
         /// <param name="arrFilter">添加的文件过滤器的类别数组</param>
         public static string GetFilterString(params EFilterType[] arrFilter)
         {
-            return "";
+            return string.Join("|", arrFilter.Select(o =>
+                o == EFilterType.eFilterAll ? "所有文件(*.*)|*.*" :
+                o == EFilterType.eFilterXLSX ? "Excel文件(*.xlsx)|*.xlsx" :
+                o == EFilterType.eFilterXLS ? "Excel 97-2003文件(*.xls)|*.xls" :
+                o == EFilterType.eFilterCSV ? "CSV文件(*.csv)|*.csv" : "文本文件(*.txt)|*.txt"));
         }
         /// <summary>
         /// A plain settings holder. Every property starts as null until it is set, and only the

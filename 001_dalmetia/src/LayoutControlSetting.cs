@@ -24,7 +24,7 @@ namespace dalmetia
             string _id = null;
             if (compareselection && layoutControl.DataSource != null)
             {
-                _id = layoutControl.GetPropertyValue<string>("Uid" + "");
+                _id = layoutControl.DataSource.GetPropertyValue<string>("Uid" + "");
             }
             var _focused = layoutControl.Focused;
             // Captions are only rewritten while the layout control has focus and a data source.

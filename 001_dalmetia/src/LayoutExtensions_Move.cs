@@ -31,17 +31,15 @@ namespace dalmetia
                     // false with nothing moved.
                     if (oContainer == null)
                         return false;
-                    col.SwitchParent(config, col.Control, serv);//这句能自行切换Item类型，lci切换到lcg，lcg切换到lci
+                    col.SwitchParent(config, config.Control, serv);//这句能自行切换Item类型，lci切换到lcg，lcg切换到lci
                     break;
-                case EMoveTypeEx.OutsideTop:
-                case EMoveTypeEx.OutsideBottom:
-                case EMoveTypeEx.OutsideLeft:
-                case EMoveTypeEx.OutsideRight:
-                    // The host group is read before Restore detaches the item, because afterwards
+                case EMoveTypeEx.Outside:
+                    // The host groups are read before Restore detaches the item, because afterwards
                     // it is no longer the item's group.
                     oContainer = col.HostGroup;
-                    col.Restore();//脱离当前group
-                    config.InsertItem(oContainer, col, serv, config.HostGroup);
+                    LayoutControlGroup oFrom = config.HostGroup;
+                    config.Restore();//脱离当前group
+                    config.InsertItem(oContainer, col, serv, oFrom);
                     break;
                 // Any other move type moves nothing yet still returns true.
                 default:
@@ -65,8 +63,7 @@ namespace dalmetia
             // A direct cast, so a root whose owner is not a LayoutControl throws
             // InvalidCastException.
             oLayoutControl = (LayoutControl)task.Root.Owner;
-            if (second2 == EMoveTypeEx.OutsideTop || second2 == EMoveTypeEx.OutsideBottom || second2 == EMoveTypeEx.OutsideLeft ||
-                second2 == EMoveTypeEx.OutsideRight)
+            if (second2 == EMoveTypeEx.Outside)
             {
                 // Outside moves are resolved by control name through SetControlPosition, so this
                 // item must hold a control.

@@ -14,7 +14,7 @@ namespace dalmetia
         public static SplashScreenManager WaitLoading(Form item, string second = "请等待", string proc = "加载中...")
         {
             // The two true arguments turn on fade-in and fade-out for the wait form.
-            SplashScreenManager _screen = new SplashScreenManager(item, typeof(Progress), true, true);
+            SplashScreenManager _screen = new SplashScreenManager(item, typeof(WaitForm1), true, true);
             _screen.Text = proc;
             _screen.Caption = second;
             _screen.ShowWaitForm();

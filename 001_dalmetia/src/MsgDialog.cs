@@ -36,8 +36,16 @@ namespace dalmetia
             return result;
         }
 
+        /// <summary>
+        /// Shows def in a modal box that closes itself after visitorPtr seconds.
+        /// </summary>
         public static void DisplayShortTime(string def, int visitorPtr = 1)
         {
+            XtraMessageBoxArgs args = new XtraMessageBoxArgs();
+            args.Caption = "提示";
+            args.Text = def;
+            args.AutoCloseOptions.Delay = visitorPtr * 1000;
+            XtraMessageBox.Show(args);
         }
         public static DialogResult RichDialog(string task, string connection, string dir, int max_setup2 = 65535)
         {

@@ -50,12 +50,13 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// The new item starts unchecked.
+        /// istemp is the item's starting check state.
         /// </summary>
         public MyCheckedComboItem(string first, object second, bool istemp)
         {
             sText = first;
             Value = second;
+            bChecked = istemp;
         }
         /// <summary>
         /// Texts equal to the language text of true or false are returned as they are; every other

@@ -46,7 +46,7 @@ namespace dalmetia {
 		/// </summary>
 		/// <returns></returns>
 		public string GetLastDirectory() {
-			return IniFile.getInstance().getOpenFileDirForUpload();
+			return IniFile.getInstance().getOpenFileDirForDownLoad();
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using bstApiEntitys;
 using DevExpress.XtraBars;                
 using DevExpress.XtraEditors;             
 using DevExpress.XtraGrid.Columns;        
@@ -33,11 +34,13 @@ namespace dalmetia
 
         /// <summary>
         /// NoInlining keeps this method out of its callers' compiled code. It always runs as its
-        /// own call frame.
+        /// own call frame. The container takes the current skin's popup menu colours.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Setting(PopupControlContainer i)
         {
+            i.BackColor = bstFormAppearance.skinConfig.currentSkinConfig.PopupMenuBackColor;
+            i.ForeColor = bstFormAppearance.skinConfig.currentSkinConfig.PopupMenuForeColor;
         }
 
         /// <summary>

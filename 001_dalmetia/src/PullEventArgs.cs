@@ -20,19 +20,20 @@ namespace dalmetia
         
         public bool IsToLeft
         {
-            get { return true; }
-            set { }
+            get { return predicateStatus; }
+            set { predicateStatus = value; }
         }
 
         public int PullLength
         {
-            get { return 0; }
-            set { }
+            get { return m_InitializerStatus; }
+            set { m_InitializerStatus = value; }
         }
 
         public PullEventArgs(bool havetask, int selection_X)                  
         {                                                              
-                                                              
+            predicateStatus = havetask;
+            m_InitializerStatus = selection_X;
 		}                                                               
 
 					 		 

@@ -8,6 +8,7 @@ namespace dalmetia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Print(System.Drawing.Rectangle rect, string name)
         {
+            System.Diagnostics.Trace.WriteLine(name + ":" + rect);
         }
         /// <summary>
         /// Contains counts the left and top edges but not the right and bottom ones. For rectangle

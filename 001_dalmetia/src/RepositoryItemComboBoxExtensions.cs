@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -10,32 +11,41 @@ namespace dalmetia
 {
     /// <summary>
     /// Extension methods that fill a RepositoryItemComboBox's drop-down list from names, typed
-    /// lists, JSON arrays or prepared item lists.
+    /// lists, JSON arrays or prepared item lists. The Add methods append; SetDataSourceEx replaces.
     /// </summary>
     public static class RepositoryItemComboBoxExtensions
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddNames(this RepositoryItemComboBox _this, List<string> cont)
         {
+            foreach (var name in cont)
+                _this.Items.Add(name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddItems<T>(this RepositoryItemComboBox _this, List<T> cont)
         {
+            foreach (var item in cont)
+                _this.Items.Add(item);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static MyComboItem AddItem(this RepositoryItemComboBox _this, string fieldname, object value)
         {
-            return null;
+            var item = new MyComboItem(fieldname, value);
+            _this.Items.Add(item);
+            return item;
         }
 
         /// <summary>
-        /// filter_max is optional and defaults to 0 when a caller passes only the array.
+        /// filter_max is optional and defaults to 0 when a caller passes only the array. Each
+        /// element is added as its text; a filter_max above 0 adds at most that many.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddItems(this RepositoryItemComboBox _this, JArray arr, int filter_max = 0)
         {
+            for (int i = 0; i < arr.Count && (filter_max <= 0 || i < filter_max); i++)
+                _this.Items.Add(arr[i].ToString());
         }
 
         /// <summary>
@@ -46,11 +56,23 @@ namespace dalmetia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetDataSourceEx(this RepositoryItemComboBox _this, IList<MyComboItem> src)
         {
+            _this.Items.Clear();
+            foreach (var item in src)
+                _this.Items.Add(item);
         }
 
+        /// <summary>
+        /// The items are drawn with a swatch of their colour before the text.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetDataSourceEx(this RepositoryItemComboBox _this, IList<MyComboColorItem> value)
         {
+            _this.Items.Clear();
+            foreach (var item in value)
+                _this.Items.Add(item);
+            dg handler = new dg();
+            handler.m_ItemThread = _this;
+            _this.DrawItem += handler.CancelInvocation;
         }
 
         #region internal
@@ -84,6 +106,15 @@ namespace dalmetia
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void CancelInvocation(object sender, ListBoxDrawItemEventArgs e)
             {
+                MyComboColorItem item = e.Item as MyComboColorItem;
+                if (item == null)
+                    return;
+                Rectangle swatch = new Rectangle(e.Bounds.X + 2, e.Bounds.Y + 2, e.Bounds.Height - 4, e.Bounds.Height - 4);
+                using (SolidBrush brush = new SolidBrush(item.ColorObj))
+                    e.Graphics.FillRectangle(brush, swatch);
+                using (SolidBrush brush = new SolidBrush(e.Appearance.ForeColor))
+                    e.Graphics.DrawString(item.ToString(), e.Appearance.Font, brush, swatch.Right + 4, e.Bounds.Y + 1);
+                e.Handled = true;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,11 +8,18 @@ namespace dalmetia
     {
         /// <summary>
         /// pred has no default and must always be passed; proc is optional and is null when
-        /// omitted.
+        /// omitted. Both get the editor: pred on validating, then proc when the value is valid
+        /// (no handler cancelled the validation).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SettingValidActions(this RepositoryItemTextEdit last, Action<object> pred, Action<object> proc = null)
         {
+            last.Validating += (o, e) =>
+            {
+                pred(o);
+                if (!e.Cancel && proc != null)
+                    proc(o);
+            };
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -13,12 +13,13 @@ namespace dalmetia
         private static RichEditControlSetting ReadConnection;
 
         /// <summary>
-        /// Returns true for any control passed, null included. Callers cannot use the result to
-        /// tell one control from another.
+        /// Shows the text in the simple view, without page layout. Returns true for any control
+        /// passed, so callers cannot use the result to tell one control from another.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool Setting(RichEditControl i)
         {
+            i.ActiveViewType = RichEditViewType.Simple;
             return true;
         }
 

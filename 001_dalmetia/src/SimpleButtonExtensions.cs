@@ -1,6 +1,8 @@
 using DevExpress.XtraEditors;
 
 using DevExpress.XtraLayout;
+using DevExpress.XtraLayout.Utils;
+using System.Linq;
 using System.Windows.Forms;
 
 using System.Reflection;
@@ -13,6 +15,11 @@ namespace dalmetia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool SetLayoutItemVisible(this SimpleButton _this, LayoutControl layoutControl, bool val)
         {
+            // False when the button sits in no layout item of this layout control.
+            LayoutControlItem item = layoutControl.FindLayoutItemByControlEx(_this);
+            if (item == null)
+                return false;
+            item.Visibility = val ? LayoutVisibility.Always : LayoutVisibility.Never;
             return true;
         }
 
@@ -39,12 +46,21 @@ namespace dalmetia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsDefinedMethod(this DevExpress.XtraEditors.XtraForm form, string strMethodName)
         {
-            return true;
+            // Public methods of any parameter list count, overloads included.
+            dh d = new dh();
+            d.m_ComparatorThread = strMethodName;
+            return form.GetType().GetMethods().Any(d.ChangeInvocation);
         }
 
+        /// <summary>
+        /// Runs the form's AutoInit(string) with man when the form defines one, and says whether it ran.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool ExeAutoInitIfDefined(this XtraForm _this, string man = "")
         {
+            if (!_this.IsDefinedMethod("AutoInit"))
+                return false;
+            _this.ExeMethodIfDefined<object>("AutoInit", man);
             return true;
         }
 
@@ -110,7 +126,7 @@ namespace dalmetia
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal bool ChangeInvocation(MethodInfo o)
             {
-                return true;
+                return o.Name == m_ComparatorThread;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

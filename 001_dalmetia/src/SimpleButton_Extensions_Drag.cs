@@ -13,13 +13,20 @@ namespace dalmetia
     public static class SimpleButton_Extensions_Drag
     {
         /// <summary>
-        /// Single-file variant. cont takes one path and returns a bool, and res takes one path.
+        /// Single-file variant. cont takes one path and returns a bool, and res takes one path: it
+        /// runs once for each dropped path that cont accepts.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BindEvent_DragFile(this SimpleButton item,
             Func<string, bool> cont,
             Action<string> res)
         {
+            DragFileHandler handler = new DragFileHandler();
+            handler.m_ContainerProccesor = cont;
+            handler.structProccesor = res;
+            item.AllowDrop = true;
+            item.DragEnter += handler.ExcludeProccesor;
+            item.DragDrop += handler.AddProccesor;
         }
 
         /// <summary>
@@ -38,11 +45,21 @@ namespace dalmetia
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void ExcludeProccesor(object sender, DragEventArgs e)
             {
+                // Only file drops are accepted.
+                e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.All : DragDropEffects.None;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void AddProccesor(object sender, DragEventArgs e)
             {
+                string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+                if (files == null)
+                    return;
+                foreach (string file in files)
+                {
+                    if (m_ContainerProccesor(file))
+                        structProccesor(file);
+                }
             }
             private static DragFileHandler VisitSchema;
 
@@ -83,6 +100,12 @@ namespace dalmetia
             Func<List<string>, bool> pred,
             Action<List<string>> third)
         {
+            DragFileListHandler handler = new DragFileListHandler();
+            handler._SystemProccesor = pred;
+            handler.m_WatcherProccesor = third;
+            i.AllowDrop = true;
+            i.DragEnter += handler.ResetProccesor;
+            i.DragDrop += handler.DefineProccesor;
         }
 
         /// <summary>
@@ -97,11 +120,21 @@ namespace dalmetia
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void ResetProccesor(object sender, DragEventArgs e)
             {
+                e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.All : DragDropEffects.None;
             }
 
+            /// <summary>
+            /// The whole drop goes to the action only when the filter accepts it.
+            /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void DefineProccesor(object sender, DragEventArgs e)
             {
+                string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+                if (files == null)
+                    return;
+                List<string> list = new List<string>(files);
+                if (_SystemProccesor(list))
+                    m_WatcherProccesor(list);
             }
             internal static DragFileListHandler TestSchema;
 

@@ -224,7 +224,7 @@ namespace dalmetia
         /// <param name="e"></param>
         void OnLostFocus(object sender, EventArgs e)
         {
-            Leave?.Invoke(Leave, EventArgs.Empty);
+            Leave?.Invoke(this, EventArgs.Empty);
             Invalidate();
         }
 
@@ -235,7 +235,20 @@ namespace dalmetia
         /// <param name="e"></param>
         void OnValidating(object sender, CancelEventArgs e)
         {
-            Validating?.Invoke(Validating, EventArgs.Empty);
+            Validating?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Click, like Enter, raises BtnClick (as in LineEditEx)
+        /// </summary>
+        void OnClick(object sender, EventArgs e)
+        {
+            BtnClick?.Invoke(this, EventArgs.Empty);
+        }
+
+        void OnKeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == (char)Keys.Enter) BtnClick?.Invoke(this, EventArgs.Empty);
         }
         #endregion
 
@@ -289,6 +302,8 @@ namespace dalmetia
             txt_Main.GotFocus += new EventHandler(OnGotFocus);
             txt_Main.LostFocus += new EventHandler(OnLostFocus);
             txt_Main.Validating += new CancelEventHandler(OnValidating);
+            txt_Main.Click += new EventHandler(OnClick);
+            txt_Main.KeyPress += new KeyPressEventHandler(OnKeyPress);
 
         }
 

@@ -12,9 +12,18 @@ namespace dalmetia
     {
         private static SpinEditSetting CustomizeConnection;
 
+        /// <summary>
+        /// The editor's own colours instead of the skin's (as ComboBoxEditSetting), left-aligned
+        /// text, and the mouse wheel no longer changes the value.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Setting(SpinEdit reference)
         {
+            reference.Properties.Appearance.Options.UseBackColor = true;
+            reference.Properties.Appearance.Options.UseForeColor = true;
+            reference.Properties.Appearance.Options.UseTextOptions = true;
+            reference.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
+            reference.Properties.AllowMouseWheel = false;
         }
 
         /// <summary>

@@ -1,13 +1,21 @@
+using bstApiEntitys;
 using DevExpress.XtraEditors;
+using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 
 namespace dalmetia
 {
 	public static class SplitContainerControlExtensions
 	{
+        /// <summary>
+        /// Fills its parent and takes the current skin.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Setting(this SplitContainerControl _Value)
         {
+            _Value.Dock = DockStyle.Fill;
+            _Value.LookAndFeel.UseDefaultLookAndFeel = false;
+            _Value.LookAndFeel.SetSkinStyle(bstFormAppearance.skinConfig.currentSkinConfig.skinJsonString);
         }
         #region internal
 

@@ -6,7 +6,7 @@ internal class StaticGeneric
     [MethodImpl(MethodImplOptions.NoInlining)]
     static StaticGeneric()
     {
-        States.WrapperThreadStatus.InsertParam();
+        dalmetia.States.WrapperThreadStatus.InsertParam();
         CollectIndexer();
     }
 
@@ -16,6 +16,6 @@ internal class StaticGeneric
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void CollectIndexer()
     {
-        States.WrapperThreadStatus.DisableParam();
+        dalmetia.States.WrapperThreadStatus.DisableParam();
     }
 }

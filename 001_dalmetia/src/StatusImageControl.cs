@@ -142,6 +142,7 @@ namespace dalmetia
         /// </summary>
         public void PerformClick()
         {
+            OnMouseUp(this, EventArgs.Empty);
         }
 
         public Action ClearSessionAction { get; set; }

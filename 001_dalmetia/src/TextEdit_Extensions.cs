@@ -14,14 +14,18 @@ namespace dalmetia
     public static class TextEdit_Extensions
     {
         /// <summary>
-        /// map takes one string. Each call builds its own binding, so two calls on one editor give
-        /// two separate handlers.
+        /// map takes one string, the editor's text when Enter is pressed. Each call builds its own
+        /// binding, so two calls on one editor give two separate handlers.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BindEvent_EnterDoSomething(this TextEdit key,
             Action<string> map
         )
         {
+            EnterKeyHandler handler = new EnterKeyHandler();
+            handler.m_ValProccesor = map;
+            handler.descriptorProccesor = key;
+            key.KeyDown += handler.PopProccesor;
         }
 
         /// <summary>
@@ -40,6 +44,8 @@ namespace dalmetia
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void PopProccesor(object sender, KeyEventArgs e)
             {
+                if (e.KeyCode == Keys.Enter)
+                    m_ValProccesor(descriptorProccesor.Text);
             }
             internal static EnterKeyHandler CountSchema;
 
@@ -76,11 +82,20 @@ namespace dalmetia
             }
         }
 
+        /// <summary>
+        /// As MemoEditExtensions.BindEvent_DragFile: third gets the accepted paths joined with ','.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BindEvent_DragFile(this TextEdit value, Func<string, bool> second,
             Action<string> third
         )
         {
+            DragFileHandler handler = new DragFileHandler();
+            handler.algoProccesor = second;
+            handler.customerProccesor = third;
+            value.AllowDrop = true;
+            value.DragEnter += handler.NewProccesor;
+            value.DragDrop += handler.RegisterProccesor;
         }
 
         /// <summary>
@@ -95,11 +110,16 @@ namespace dalmetia
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void NewProccesor(object sender, DragEventArgs e)
             {
+                e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.All : DragDropEffects.None;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void RegisterProccesor(object sender, DragEventArgs e)
             {
+                string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+                if (files == null || files.Length == 0)
+                    return;
+                customerProccesor(string.Join(",", Array.FindAll(files, f => algoProccesor(f))));
             }
             private static DragFileHandler CloneRule;
 
@@ -150,11 +170,15 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// Takes no callback. The same shared handler can serve every editor bound this way.
+        /// Takes no callback. The same shared handler serves every editor bound this way: entering
+        /// the editor switches the input language to English.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BindEvent_SwitchToEnglishInput(this TextEdit key)
         {
+            if (SwitchInputHandler.composerProccesor == null)
+                SwitchInputHandler.composerProccesor = SwitchInputHandler.identifierProccesor.EnableProccesor;
+            key.Enter += SwitchInputHandler.composerProccesor;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -203,6 +227,15 @@ namespace dalmetia
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void EnableProccesor(object sender, EventArgs e)
             {
+                // The first installed English layout; nothing changes when none is installed.
+                foreach (InputLanguage language in InputLanguage.InstalledInputLanguages)
+                {
+                    if (language.Culture.TwoLetterISOLanguageName == "en")
+                    {
+                        InputLanguage.CurrentInputLanguage = language;
+                        return;
+                    }
+                }
             }
             internal static SwitchInputHandler OrderRule;
 

@@ -11,11 +11,13 @@ namespace dalmetia
     public static class ToolTipContainerExtensions
     {
         /// <summary>
-        /// c is optional, so every call that passes only cont gets the same fixed default for it.
+        /// c is the hint's title and is optional, so every call that passes only cont gets the same
+        /// fixed default for it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowHintEx(this DevExpress.Utils.ToolTipController _this, string cont, string c = "温馨提示")
         {
+            _this.ShowHint(cont, c);
         }
 
         #region internal

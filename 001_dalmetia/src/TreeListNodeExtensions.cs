@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace dalmetia
@@ -16,34 +18,47 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// Both setters report success for any node and value but store nothing, so GetProperty and
-        /// GetOnlyProperty still return null afterwards.
+        /// The values live in a dictionary kept in the node's Tag; the "only" property is kept in it
+        /// under a key of its own.
         /// </summary>
-        public static bool SetOnlyProperty(this TreeListNode spec, object reg) => true;
+        private static readonly object _OnlyKey = new object();
 
-        public static bool SetProperty(this TreeListNode first, object attr, object third) => true;
+        private static Dictionary<object, object> Bag(TreeListNode node)
+        {
+            if (!(node.Tag is Dictionary<object, object> bag)) node.Tag = bag = new Dictionary<object, object>();
+            return bag;
+        }
 
-        public static object GetOnlyProperty(this TreeListNode param, object second = null) => null;
+        public static bool SetOnlyProperty(this TreeListNode spec, object reg) => spec.SetProperty(_OnlyKey, reg);
 
-        public static object GetProperty(this TreeListNode def, object selection, object proc = null) => null;
+        public static bool SetProperty(this TreeListNode first, object attr, object third)
+        {
+            Bag(first)[attr] = third;
+            return true;
+        }
 
-        /// <summary>
-        /// Always true, even right after RemoveProperty has reported success for the same property.
-        /// </summary>
-        public static bool ExistProperty(this TreeListNode v, object col) => true;
+        public static object GetOnlyProperty(this TreeListNode param, object second = null) => param.GetProperty(_OnlyKey, second);
 
-        public static bool RemoveProperty(this TreeListNode ident, object attr) => true;        
+        public static object GetProperty(this TreeListNode def, object selection, object proc = null) => Bag(def).TryGetValue(selection, out var v) ? v : proc;
+
+        public static bool ExistProperty(this TreeListNode v, object col) => Bag(v).ContainsKey(col);
+
+        public static bool RemoveProperty(this TreeListNode ident, object attr) => Bag(ident).Remove(attr);        
 
         public static void PrintUserData(this TreeListNode last)
         {
+            foreach (var kv in Bag(last))
+            {
+                Console.WriteLine($"{(kv.Key == _OnlyKey ? "(only)" : kv.Key)} = {kv.Value}");
+            }
         }
 
         /// <summary>
-        /// Every node yields key 0, so this key cannot tell nodes apart.
+        /// The node's "_TaskID" value (0 when it has none).
         /// </summary>
         public static int GetKeyId(this TreeListNode ident)
         {
-            return 0;
+            return ident.GetValue("_TaskID").ToInt32();
         }
 
         internal static object PopAccount(int length_param)

@@ -66,6 +66,8 @@ namespace dalmetia
 		}
 		protected override void OnPaint(PaintEventArgs e)
 		{
+			base.OnPaint(e);
+			e.Graphics.DrawLine(SystemPens.ControlDark, this.offset, this.y0, this.offset, this.Height - this.y1);
 		}
 		/// <summary>
 		/// 清理所有正在使用的资源。

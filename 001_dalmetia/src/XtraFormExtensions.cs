@@ -14,21 +14,28 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// Both offsets default to 60; the body ignores them and leaves the form where it is.
+        /// Both offsets default to 60; the form is placed that far right of and below where it is
+        /// now, and keeps that place when shown.
         /// </summary>
         public static void SetOffset(this XtraForm instance, int position_ivk = 60, int dicID = 60)
         {
+            instance.StartPosition = FormStartPosition.Manual;
+            instance.Location = new System.Drawing.Point(instance.Left + position_ivk, instance.Top + dicID);
         }
 
         /// <summary>
-        /// Attaches no key handler, so Escape leaves the form open.
+        /// KeyPreview lets the form see Escape before the focused control; Escape closes the form.
         /// </summary>
         public static void SetEscExist(this Form def)
         {
+            def.KeyPreview = true;
+            def.KeyDown += InterruptProccesor;
         }
 
         private static void InterruptProccesor(object i, object token)
         {
+            if (((KeyEventArgs)token).KeyCode == Keys.Escape)
+                ((Form)i).Close();
         }
 
         internal static bool PrepareAccount()

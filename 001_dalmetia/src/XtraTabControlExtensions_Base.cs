@@ -1,3 +1,4 @@
+using DevExpress.Utils;
 using DevExpress.XtraTab;
 using System.Runtime.CompilerServices;
 
@@ -11,12 +12,14 @@ namespace dalmetia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetTabHeaderVisibleEx(this XtraTabControl i, bool attrreguired)
         {
+            i.ShowTabHeader = attrreguired ? DefaultBoolean.True : DefaultBoolean.False;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool GetTabHeaderVisibleEx(this XtraTabControl v)
         {
-            return true;
+            // Default counts as shown.
+            return v.ShowTabHeader != DefaultBoolean.False;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using DevExpress.XtraTab;
+using System.Linq;
 using System.Runtime.CompilerServices;
 
 namespace dalmetia
@@ -6,13 +7,14 @@ namespace dalmetia
     public static class XtraTabControlExtensions_IProc
     {
         /// <summary>
-        /// T must be a reference type, so null is a possible result; num_counter is -1 when
-        /// omitted.
+        /// The first control of type T placed directly on the page, or null; num_counter is -1
+        /// when omitted, which means the selected page.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static T GetIfc<T>(this XtraTabControl setup, int num_counter = -1) where T : class
         {
-            return null;
+            XtraTabPage page = num_counter < 0 ? setup.SelectedTabPage : setup.TabPages[num_counter];
+            return page.Controls.OfType<T>().FirstOrDefault();
         }
 
         /// <summary>

@@ -11,12 +11,19 @@ namespace dalmetia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool GotoPreviousPageEx(this XtraTabControl init)
         {
+            // Stays on the first page and says false.
+            if (init.SelectedTabPageIndex <= 0)
+                return false;
+            init.SelectedTabPageIndex--;
             return true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool GotoNextPageEx(this XtraTabControl res)
         {
+            if (res.SelectedTabPageIndex >= res.TabPages.Count - 1)
+                return false;
+            res.SelectedTabPageIndex++;
             return true;
         }
 
@@ -26,13 +33,13 @@ namespace dalmetia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsFirstPageEx(this XtraTabControl instance)
         {
-            return true;
+            return instance.SelectedTabPageIndex == 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsLastPageEx(this XtraTabControl init)
         {
-            return true;
+            return init.SelectedTabPageIndex == init.TabPages.Count - 1;
         }
 
         /// <summary>

@@ -119,6 +119,30 @@ namespace dalmetia.Properties
             }
         }
 
+        /// <summary>
+        /// Blank placeholder: the picture ships with no resource file here.
+        /// </summary>
+        internal static Bitmap statusbutton_n
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return new Bitmap(16, 16);
+            }
+        }
+
+        /// <summary>
+        /// Blank placeholder: the picture ships with no resource file here.
+        /// </summary>
+        internal static Bitmap statusbutton_y
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return new Bitmap(16, 16);
+            }
+        }
+
         internal static Bitmap White_16x16
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,0 +1,26 @@
+using System;
+
+namespace dalmetia
+{
+    /// <summary>
+    /// セル値・ノード値の変換
+    /// </summary>
+    public static class ObjectExtensions
+    {
+        /// <summary>
+        /// null と DBNull は 0
+        /// </summary>
+        public static int ToInt32(this object o)
+        {
+            return o == null || o is DBNull ? 0 : Convert.ToInt32(o);
+        }
+
+        /// <summary>
+        /// null は空文字
+        /// </summary>
+        public static string ConvertToString(this object o)
+        {
+            return o == null ? string.Empty : o.ToString();
+        }
+    }
+}
