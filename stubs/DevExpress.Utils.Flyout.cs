@@ -21,7 +21,6 @@ namespace DevExpress.Utils
 
     public class FlyoutPanelButtonOptions
     {
-        public bool ShowButtonPanel { get; set; }
         public Collection<object> Buttons { get; } = new Collection<object>();
     }
 
@@ -45,10 +44,6 @@ namespace DevExpress.Utils
         public Control OwnerControl { get; set; }
         public FlyoutPanelBeakPanelOptions OptionsBeakPanel { get; private set; }
         public FlyoutPanelButtonOptions OptionsButtonPanel { get; private set; }
-        public bool IsPopupOpen { get; private set; }
-
-        public event EventHandler Shown;
-        public event EventHandler Hidden;
 
         [Browsable(true)]
         public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
@@ -62,16 +57,6 @@ namespace DevExpress.Utils
             Location = new Point(Math.Max(0, (owner.ClientSize.Width - Width) / 2), 0);
             Visible = true;
             BringToFront();
-            IsPopupOpen = true;
-            Shown?.Invoke(this, EventArgs.Empty);
-        }
-
-        public void HidePopup()
-        {
-            if (beakForm != null) { HideBeakForm(); return; }
-            Visible = false;
-            IsPopupOpen = false;
-            Hidden?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>Shows the panel in a beak form whose beak points at the screen point.</summary>
@@ -88,7 +73,7 @@ namespace DevExpress.Utils
                 };
                 beakForm.Paint += PaintBeak;
                 beakForm.FormClosing += (s, e) => { if (Parent == s) { Parent = null; Visible = false; } };
-                beakForm.FormClosed += (s, e) => { beakForm = null; IsPopupOpen = false; Hidden?.Invoke(this, EventArgs.Empty); };
+                beakForm.FormClosed += (s, e) => beakForm = null;
             }
             var loc = OptionsBeakPanel.BeakLocation;
             var size = Size;
@@ -105,8 +90,6 @@ namespace DevExpress.Utils
             {
                 if (ownerForm != null && ownerForm != beakForm) beakForm.Show(ownerForm); else beakForm.Show();
             }
-            IsPopupOpen = true;
-            Shown?.Invoke(this, EventArgs.Empty);
         }
 
         public void HideBeakForm()
@@ -118,7 +101,6 @@ namespace DevExpress.Utils
             f.Close();
             f.Dispose();
             beakForm = null;
-            IsPopupOpen = false;
         }
 
         static bool IsTop(BeakPanelBeakLocation loc)
@@ -210,7 +192,6 @@ namespace DevExpress.Utils
 
     public class ToolTipItem : BaseToolTipItem { }
     public class ToolTipTitleItem : ToolTipItem { }
-    public class ToolTipSeparatorItem : BaseToolTipItem { }
 
     public class ToolTipItemCollection : Collection<BaseToolTipItem>
     {
@@ -237,107 +218,44 @@ namespace DevExpress.Utils
         public bool IsEmpty { get { return Items.Count == 0; } }
 
         internal string Title { get { return string.Join(Environment.NewLine, Items.OfType<ToolTipTitleItem>().Select(i => i.Text)); } }
-        internal string Body { get { return string.Join(Environment.NewLine, Items.Where(i => !(i is ToolTipTitleItem)).Select(i => i is ToolTipSeparatorItem ? "" : i.Text)); } }
+        internal string Body { get { return string.Join(Environment.NewLine, Items.Where(i => !(i is ToolTipTitleItem)).Select(i => i.Text)); } }
     }
 
-    public enum ToolTipIconType { None, Information, Question, Warning, Error, Exclamation, Asterisk, Hand, Application }
-
-    public class ToolTipControllerShowEventArgs : EventArgs
-    {
-        public string ToolTip { get; set; }
-        public string Title { get; set; }
-        public ToolTipIconType IconType { get; set; }
-        public bool ShowBeak { get; set; }
-        public SuperToolTip SuperTip { get; set; }
-        public int AutoHidingDelay { get; set; }
-    }
-
-    /// <summary>Shows hints on demand in a small borderless window at a screen point; it hides after AutoPopDelay ms or on HideHint.</summary>
+    /// <summary>Shows hints on demand in a small borderless window below the mouse; it hides after AutoPopDelay ms or on HideHint.</summary>
     public class ToolTipController : Component
     {
-        static ToolTipController defaultController;
+        const int AutoPopDelay = 5000;
         Form hint;
         Timer hideTimer;
 
-        public static ToolTipController DefaultController { get { return defaultController ?? (defaultController = new ToolTipController()); } }
-
-        public ToolTipController() { }
-        public ToolTipController(IContainer container) { container?.Add(this); }
-
-        public bool Active { get; set; } = true;
-        public int AutoPopDelay { get; set; } = 5000;
-        public bool Rounded { get; set; }
-        public bool ShowBeak { get; set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceTitle { get; } = new AppearanceObject();
-
-        /// <summary>The arguments of the hint now shown (null while none is).</summary>
-        public ToolTipControllerShowEventArgs ActiveHint { get; private set; }
-
-        public event EventHandler BeforeShow;
-
-        public void ShowHint(string toolTip) { ShowHint(toolTip, null, Control.MousePosition); }
-        public void ShowHint(string toolTip, Point location) { ShowHint(toolTip, null, location); }
-        public void ShowHint(string toolTip, string title) { ShowHint(toolTip, title, Control.MousePosition); }
-        public void ShowHint(string toolTip, string title, Point location) { ShowHint(new ToolTipControllerShowEventArgs { ToolTip = toolTip, Title = title }, location); }
-        public void ShowHint(ToolTipControllerShowEventArgs args) { ShowHint(args, Control.MousePosition); }
-
-        public void ShowHint(ToolTipControllerShowEventArgs args, Point location)
+        public void ShowHint(string toolTip, string title)
         {
-            if (!Active) return;
             HideHint();
-            string title = args.Title, text = args.ToolTip;
-            if (args.SuperTip != null) { title = title ?? args.SuperTip.Title; text = text ?? args.SuperTip.Body; }
-            BeforeShow?.Invoke(this, args);
-            ActiveHint = args;
-
-            var back = Appearance.Options.UseBackColor && !Appearance.BackColor.IsEmpty ? Appearance.BackColor : SystemColors.Info;
-            var fore = Appearance.Options.UseForeColor && !Appearance.ForeColor.IsEmpty ? Appearance.ForeColor : SystemColors.InfoText;
-            hint = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, BackColor = back, Text = title ?? "", Padding = new Padding(6) };
-            var textLabel = new Label { Name = "hintText", Text = text ?? "", AutoSize = true, ForeColor = fore, MaximumSize = new Size(400, 0), Dock = DockStyle.Top };
+            var location = Control.MousePosition;
+            hint = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, BackColor = SystemColors.Info, Text = title ?? "", Padding = new Padding(6) };
+            var textLabel = new Label { Name = "hintText", Text = toolTip ?? "", AutoSize = true, ForeColor = SystemColors.InfoText, MaximumSize = new Size(400, 0), Dock = DockStyle.Top };
             hint.Controls.Add(textLabel);
             Label titleLabel = null;
             if (!string.IsNullOrEmpty(title))
             {
-                titleLabel = new Label { Name = "hintTitle", Text = title, AutoSize = true, ForeColor = fore, Font = new Font(Control.DefaultFont, FontStyle.Bold), Dock = DockStyle.Top };
+                titleLabel = new Label { Name = "hintTitle", Text = title, AutoSize = true, ForeColor = SystemColors.InfoText, Font = new Font(Control.DefaultFont, FontStyle.Bold), Dock = DockStyle.Top };
                 hint.Controls.Add(titleLabel);
             }
-            Image icon = IconOf(args.IconType);
-            int iconWidth = icon != null ? 22 : 0;
-            if (icon != null) hint.Controls.Add(new PictureBox { Image = icon, SizeMode = PictureBoxSizeMode.Zoom, Size = new Size(16, 16), Dock = DockStyle.Left });
             var ts = textLabel.PreferredSize;
             var tt = titleLabel != null ? titleLabel.PreferredSize : Size.Empty;
-            hint.ClientSize = new Size(Math.Max(ts.Width, tt.Width) + iconWidth + 12, ts.Height + tt.Height + 12);
+            hint.ClientSize = new Size(Math.Max(ts.Width, tt.Width) + 12, ts.Height + tt.Height + 12);
             hint.Location = new Point(location.X + 12, location.Y + 16);
             hint.Show();
 
-            int delay = args.AutoHidingDelay > 0 ? args.AutoHidingDelay : AutoPopDelay;
-            if (delay > 0)
-            {
-                hideTimer = new Timer { Interval = delay };
-                hideTimer.Tick += (s, e) => HideHint();
-                hideTimer.Start();
-            }
+            hideTimer = new Timer { Interval = AutoPopDelay };
+            hideTimer.Tick += (s, e) => HideHint();
+            hideTimer.Start();
         }
 
         public void HideHint()
         {
             if (hideTimer != null) { hideTimer.Dispose(); hideTimer = null; }
             if (hint != null) { hint.Close(); hint.Dispose(); hint = null; }
-            ActiveHint = null;
-        }
-
-        static Image IconOf(ToolTipIconType t)
-        {
-            switch (t)
-            {
-                case ToolTipIconType.Information: case ToolTipIconType.Asterisk: return SystemIcons.Information.ToBitmap();
-                case ToolTipIconType.Question: return SystemIcons.Question.ToBitmap();
-                case ToolTipIconType.Warning: case ToolTipIconType.Exclamation: return SystemIcons.Warning.ToBitmap();
-                case ToolTipIconType.Error: case ToolTipIconType.Hand: return SystemIcons.Error.ToBitmap();
-                case ToolTipIconType.Application: return SystemIcons.Application.ToBitmap();
-                default: return null;
-            }
         }
 
         protected override void Dispose(bool disposing)

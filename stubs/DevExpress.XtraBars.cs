@@ -1,5 +1,4 @@
 // Stand-in for DevExpress WinForms (XtraBars, XtraBars.Docking, XtraBars.Navigation): only what this project's code calls; not DevExpress code.
-using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -7,17 +6,9 @@ using DevExpress.XtraEditors;
 
 namespace DevExpress.XtraBars
 {
-    /// <summary>The component that bars and popups of a form belong to.</summary>
-    public class BarManager : Component
-    {
-        public BarManager() { }
-        public BarManager(IContainer container) { container?.Add(this); }
-        public Control Form { get; set; }
-    }
-
     /// <summary>
     /// A panel of controls shown as a popup: ShowPopup puts it in a borderless form at a screen point,
-    /// HidePopup (or a click outside when CloseOnOuterMouseClick) closes it.
+    /// HidePopup (or a click outside) closes it.
     /// </summary>
     public class PopupControlContainer : PanelControl
     {
@@ -25,23 +16,13 @@ namespace DevExpress.XtraBars
 
         public PopupControlContainer() { Visible = false; }
 
-        public BarManager Manager { get; set; }
-        public bool ShowCloseButton { get; set; }
-        public bool ShowSizeGrip { get; set; }
-        public bool CloseOnOuterMouseClick { get; set; } = true;
-        public bool CloseOnLostFocus { get; set; } = true;
-        public bool IsPopupOpen { get { return host != null; } }
-
-        public event EventHandler Popup;
-        public event EventHandler CloseUp;
-
         public void ShowPopup(Point screenPoint)
         {
             HidePopup();
             var f = new Form
             {
-                FormBorderStyle = ShowSizeGrip ? FormBorderStyle.SizableToolWindow : FormBorderStyle.None,
-                ControlBox = ShowCloseButton,
+                FormBorderStyle = FormBorderStyle.None,
+                ControlBox = false,
                 ShowInTaskbar = false,
                 StartPosition = FormStartPosition.Manual,
                 Text = "",
@@ -53,11 +34,9 @@ namespace DevExpress.XtraBars
             f.ClientSize = restoreSize;
             f.Location = screenPoint;
             f.FormClosing += (s, e) => { if (host == f) Detach(); };
-            f.Deactivate += (s, e) => { if (host == f && (CloseOnOuterMouseClick || CloseOnLostFocus)) HidePopup(); };
+            f.Deactivate += (s, e) => { if (host == f) HidePopup(); };
             host = f;
-            var owner = Manager != null && Manager.Form != null ? Manager.Form.FindForm() : null;
-            if (owner != null) f.Show(owner); else f.Show();
-            Popup?.Invoke(this, EventArgs.Empty);
+            f.Show();
         }
 
         public void HidePopup()
@@ -78,7 +57,6 @@ namespace DevExpress.XtraBars
             Visible = false;
             Dock = DockStyle.None;
             Size = restoreSize;
-            CloseUp?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void Dispose(bool disposing)
@@ -92,16 +70,11 @@ namespace DevExpress.XtraBars
 namespace DevExpress.XtraBars.Docking
 {
     /// <summary>The component that dock panels of a form belong to.</summary>
-    public class DockManager : Component
-    {
-        public ContainerControl Form { get; set; }
-    }
+    public class DockManager : Component { }
 }
 
 namespace DevExpress.XtraBars.Navigation
 {
     /// <summary>A panel showing one of its pages at a time.</summary>
-    public class NavigationFrame : Panel
-    {
-    }
+    public class NavigationFrame : Panel { }
 }

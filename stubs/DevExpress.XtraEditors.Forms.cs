@@ -24,29 +24,15 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A Form with DevExpress's Appearance and LookAndFeel.</summary>
+    /// <summary>A Form with DevExpress's Appearance.</summary>
     public class XtraForm : Form
     {
-        public XtraForm()
-        {
-            Appearance = AppearanceBinder.Bind(this);
-            LookAndFeel = new UserLookAndFeel(this);
-        }
+        public XtraForm() { Appearance = AppearanceBinder.Bind(this); }
         public AppearanceObject Appearance { get; private set; }
-        public UserLookAndFeel LookAndFeel { get; private set; }
     }
 
-    /// <summary>A UserControl with DevExpress's Appearance and LookAndFeel.</summary>
-    public class XtraUserControl : UserControl
-    {
-        public XtraUserControl()
-        {
-            Appearance = AppearanceBinder.Bind(this);
-            LookAndFeel = new UserLookAndFeel(this);
-        }
-        public AppearanceObject Appearance { get; private set; }
-        public UserLookAndFeel LookAndFeel { get; private set; }
-    }
+    /// <summary>DevExpress's user control: a UserControl.</summary>
+    public class XtraUserControl : UserControl { }
 
     /// <summary>A user control that scrolls its content (AutoScroll on).</summary>
     public class XtraScrollableControl : XtraUserControl
@@ -111,8 +97,6 @@ namespace DevExpress.XtraEditors
     {
         public object DropDownControl { get; set; }
 
-        public event EventHandler ShowDropDownControl;
-
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
@@ -124,12 +108,10 @@ namespace DevExpress.XtraEditors
             var at = new Point(0, Height);
             if (DropDownControl is ContextMenuStrip menu) menu.Show(this, at);
             else if (DropDownControl is DevExpress.XtraBars.PopupControlContainer pop) pop.ShowPopup(PointToScreen(at));
-            else return;
-            ShowDropDownControl?.Invoke(this, EventArgs.Empty);
         }
     }
 
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum LabelAutoSizeMode { Default, None }
 
     /// <summary>A Label with Appearance (colours, font, text alignment) and DevExpress's AutoSizeMode.</summary>
     public class LabelControl : Label
@@ -140,11 +122,9 @@ namespace DevExpress.XtraEditors
         {
             AutoSize = true;
             Appearance = AppearanceBinder.Bind(this);
-            LookAndFeel = new UserLookAndFeel(this);
         }
 
         public AppearanceObject Appearance { get; private set; }
-        public UserLookAndFeel LookAndFeel { get; private set; }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -152,28 +132,15 @@ namespace DevExpress.XtraEditors
             base.OnPaint(e);
         }
 
-        /// <summary>Default/Horizontal: the label grows with its text; None: it keeps its size; Vertical: its height fits the text at its width.</summary>
+        /// <summary>Default: the label grows with its text; None: it keeps its size.</summary>
         public LabelAutoSizeMode AutoSizeMode
         {
             get { return autoSizeMode; }
             set
             {
                 autoSizeMode = value;
-                AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal;
-                FitHeight();
+                AutoSize = value == LabelAutoSizeMode.Default;
             }
-        }
-
-        protected override void OnTextChanged(EventArgs e)
-        {
-            base.OnTextChanged(e);
-            FitHeight();
-        }
-
-        void FitHeight()
-        {
-            if (autoSizeMode == LabelAutoSizeMode.Vertical)
-                Height = GetPreferredSize(new Size(Width, 0)).Height;
         }
 
         /// <summary>Appearance.TextOptions (when UseTextOptions) decide TextAlign.</summary>
@@ -181,7 +148,7 @@ namespace DevExpress.XtraEditors
         {
             if (!Appearance.Options.UseTextOptions) return;
             var t = Appearance.TextOptions;
-            int row = t.VAlignment == VertAlignment.Top ? 0 : t.VAlignment == VertAlignment.Bottom ? 2 : t.VAlignment == VertAlignment.Center ? 1 : -1;
+            int row = t.VAlignment == VertAlignment.Center ? 1 : -1;
             int col = t.HAlignment == HorzAlignment.Near ? 0 : t.HAlignment == HorzAlignment.Center ? 1 : t.HAlignment == HorzAlignment.Far ? 2 : -1;
             if (row < 0) row = TextAlign >= ContentAlignment.BottomLeft ? 2 : TextAlign >= ContentAlignment.MiddleLeft ? 1 : 0;
             if (col < 0) col = ((int)TextAlign & 0x444) != 0 ? 2 : ((int)TextAlign & 0x222) != 0 ? 1 : 0;
@@ -200,53 +167,29 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A Panel with Appearance and LookAndFeel.</summary>
+    /// <summary>A Panel with Appearance.</summary>
     public class PanelControl : Panel
     {
-        public PanelControl()
-        {
-            Appearance = AppearanceBinder.Bind(this);
-            LookAndFeel = new UserLookAndFeel(this);
-        }
+        public PanelControl() { Appearance = AppearanceBinder.Bind(this); }
         public AppearanceObject Appearance { get; private set; }
-        public UserLookAndFeel LookAndFeel { get; private set; }
     }
 
-    /// <summary>A ListBox (Items, DataSource, DisplayMember, ValueMember) with Appearance; a DataSource fills it at once, on a form or not.</summary>
+    /// <summary>A ListBox (Items, DataSource, DisplayMember, ValueMember); a DataSource fills it at once, on a form or not.</summary>
     public class ListBoxControl : ListBox
     {
         public ListBoxControl()
         {
             IntegralHeight = false;
             BindingContext = new BindingContext();
-            Appearance = AppearanceBinder.Bind(this);
-            LookAndFeel = new UserLookAndFeel(this);
         }
-        public AppearanceObject Appearance { get; private set; }
-        public UserLookAndFeel LookAndFeel { get; private set; }
-
-        public int ItemCount { get { return Items.Count; } }
-        public string GetItemText(int index) { return GetItemText(Items[index]); }
     }
 
-    /// <summary>A SplitContainer; Horizontal puts the panels side by side, SplitterPosition is the splitter's distance.</summary>
+    /// <summary>A SplitContainer with LookAndFeel.</summary>
     public class SplitContainerControl : SplitContainer
     {
         public SplitContainerControl() { LookAndFeel = new UserLookAndFeel(this); }
 
         public UserLookAndFeel LookAndFeel { get; private set; }
-
-        public bool Horizontal
-        {
-            get { return Orientation == Orientation.Vertical; }
-            set { Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
-        }
-
-        public int SplitterPosition
-        {
-            get { return SplitterDistance; }
-            set { SplitterDistance = value; }
-        }
     }
 
     /// <summary>What XtraMessageBox.Show(XtraMessageBoxArgs) shows; AutoCloseOptions.Delay (ms) closes the box with the default button.</summary>
@@ -265,15 +208,11 @@ namespace DevExpress.XtraEditors
     public class AutoCloseOptions
     {
         public int Delay { get; set; }
-        public bool ShowTimerOnDefaultButton { get; set; }
     }
 
     /// <summary>Modal message box: a plain form with the icon, the text and one button per result; returns the button pressed.</summary>
     public static class XtraMessageBox
     {
-        public static DialogResult Show(string text) { return Show(null, text, "", MessageBoxButtons.OK, MessageBoxIcon.None); }
-        public static DialogResult Show(string text, string caption) { return Show(null, text, caption, MessageBoxButtons.OK, MessageBoxIcon.None); }
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return Show(null, text, caption, buttons, MessageBoxIcon.None); }
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return Show(null, text, caption, buttons, icon); }
 
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)

@@ -18,8 +18,7 @@ namespace DevExpress.XtraEditors.Repository
     /// </summary>
     public class RepositoryItem : Component, ISupportInitialize
     {
-        static readonly object evEditValueChanged = new object(), evEditValueChanging = new object(), evCustomDisplayText = new object(),
-            evValidating = new object(), evPropertiesChanged = new object();
+        static readonly object evEditValueChanged = new object(), evCustomDisplayText = new object(), evValidating = new object();
         bool readOnly, allowFocused = true, autoHeight = true;
         BorderStyles borderStyle = BorderStyles.Default;
         int initCount;
@@ -35,10 +34,7 @@ namespace DevExpress.XtraEditors.Repository
         public BaseEdit OwnerEdit { get; private set; }
         internal void SetOwnerEdit(BaseEdit edit) { OwnerEdit = edit; }
 
-        public virtual string EditorTypeName { get { return "BaseEdit"; } }
         protected virtual Type EditorType { get { return typeof(TextEdit); } }
-        public string Name { get; set; }
-        public object Tag { get; set; }
         public bool IsLoading { get { return initCount > 0; } }
 
         public AppearanceObject Appearance { get; private set; }
@@ -55,32 +51,27 @@ namespace DevExpress.XtraEditors.Repository
         public string NullText { get; set; } = "";
 
         public event EventHandler EditValueChanged { add { Events.AddHandler(evEditValueChanged, value); } remove { Events.RemoveHandler(evEditValueChanged, value); } }
-        public event ChangingEventHandler EditValueChanging { add { Events.AddHandler(evEditValueChanging, value); } remove { Events.RemoveHandler(evEditValueChanging, value); } }
         public event CustomDisplayTextEventHandler CustomDisplayText { add { Events.AddHandler(evCustomDisplayText, value); } remove { Events.RemoveHandler(evCustomDisplayText, value); } }
         public event CancelEventHandler Validating { add { Events.AddHandler(evValidating, value); } remove { Events.RemoveHandler(evValidating, value); } }
-        /// <summary>Raised when a setting that changes the editor's look changes.</summary>
-        public event EventHandler PropertiesChanged { add { Events.AddHandler(evPropertiesChanged, value); } remove { Events.RemoveHandler(evPropertiesChanged, value); } }
 
         /// <summary>The sender handlers get: the editor that owns these settings, else the item itself.</summary>
         protected object EventSender { get { return (object)OwnerEdit ?? this; } }
         protected T GetHandler<T>(object key) where T : class { return Events[key] as T; }
 
         protected internal virtual void RaiseEditValueChanged(EventArgs e) { GetHandler<EventHandler>(evEditValueChanged)?.Invoke(EventSender, e); }
-        protected internal virtual void RaiseEditValueChanging(ChangingEventArgs e) { GetHandler<ChangingEventHandler>(evEditValueChanging)?.Invoke(EventSender, e); }
         protected internal virtual void RaiseValidating(CancelEventArgs e) { GetHandler<CancelEventHandler>(evValidating)?.Invoke(EventSender, e); }
         protected internal virtual void RaiseCustomDisplayText(CustomDisplayTextEventArgs e) { GetHandler<CustomDisplayTextEventHandler>(evCustomDisplayText)?.Invoke(EventSender, e); }
 
         protected internal virtual void OnPropertiesChanged()
         {
             if (IsLoading) return;
-            GetHandler<EventHandler>(evPropertiesChanged)?.Invoke(this, EventArgs.Empty);
             if (OwnerEdit != null) OwnerEdit.OnPropertiesChangedCore();
         }
 
         /// <summary>The text shown for a value: its plain text, then whatever CustomDisplayText handlers make of it.</summary>
         public virtual string GetDisplayText(object editValue)
         {
-            var e = new CustomDisplayTextEventArgs(editValue, FormatEditValue(editValue));
+            var e = new CustomDisplayTextEventArgs(FormatEditValue(editValue));
             RaiseCustomDisplayText(e);
             return e.DisplayText;
         }
@@ -97,7 +88,7 @@ namespace DevExpress.XtraEditors.Repository
             if (item == null) return;
             BeginInit();
             readOnly = item.readOnly; allowFocused = item.allowFocused; autoHeight = item.autoHeight; borderStyle = item.borderStyle;
-            AllowMouseWheel = item.AllowMouseWheel; NullText = item.NullText; Name = item.Name; Tag = item.Tag;
+            AllowMouseWheel = item.AllowMouseWheel; NullText = item.NullText;
             Appearance.Assign(item.Appearance); AppearanceFocused.Assign(item.AppearanceFocused);
             AppearanceReadOnly.Assign(item.AppearanceReadOnly); AppearanceDisabled.Assign(item.AppearanceDisabled);
             LookAndFeel.Assign(item.LookAndFeel);
@@ -115,25 +106,20 @@ namespace DevExpress.XtraEditors.Repository
 
         public virtual void BeginInit() { initCount++; }
         public virtual void EndInit() { if (initCount > 0 && --initCount == 0) OnPropertiesChanged(); }
-        public void BeginUpdate() { BeginInit(); }
-        public void EndUpdate() { EndInit(); }
     }
 
     public class RepositoryItemCollection : Collection<RepositoryItem>
     {
         public new int Add(RepositoryItem item) { base.Add(item); return Count - 1; }
-        public void AddRange(RepositoryItem[] items) { foreach (var i in items) Add(i); }
     }
 
     public class RepositoryItemTextEdit : RepositoryItem
     {
         string nullValuePrompt;
         public RepositoryItemTextEdit() { Mask = new MaskProperties(); Mask.Changed += (s, e) => OnPropertiesChanged(); }
-        public override string EditorTypeName { get { return "TextEdit"; } }
         protected override Type EditorType { get { return typeof(TextEdit); } }
         public MaskProperties Mask { get; private set; }
         public string NullValuePrompt { get { return nullValuePrompt; } set { nullValuePrompt = value; OnPropertiesChanged(); } }
-        public bool NullValuePromptShowForEmptyValue { get; set; }
 
         protected internal override string FormatEditValue(object editValue)
         {
@@ -150,7 +136,7 @@ namespace DevExpress.XtraEditors.Repository
             var src = item as RepositoryItemTextEdit;
             if (src != null)
             {
-                nullValuePrompt = src.nullValuePrompt; NullValuePromptShowForEmptyValue = src.NullValuePromptShowForEmptyValue; Mask.Assign(src.Mask);
+                nullValuePrompt = src.nullValuePrompt; Mask.Assign(src.Mask);
             }
             base.Assign(item);
         }
@@ -158,13 +144,10 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemCheckEdit : RepositoryItem
     {
-        object valueChecked = true, valueUnchecked = false, valueGrayed = null;
-        public override string EditorTypeName { get { return "CheckEdit"; } }
+        object valueChecked = true, valueUnchecked = false;
         protected override Type EditorType { get { return typeof(CheckEdit); } }
         public object ValueChecked { get { return valueChecked; } set { valueChecked = value; OnPropertiesChanged(); } }
         public object ValueUnchecked { get { return valueUnchecked; } set { valueUnchecked = value; OnPropertiesChanged(); } }
-        public object ValueGrayed { get { return valueGrayed; } set { valueGrayed = value; OnPropertiesChanged(); } }
-        public bool AllowGrayed { get; set; }
         public string Caption { get; set; } = "";
 
         /// <summary>The check state a value stands for (ValueChecked / ValueUnchecked / otherwise grayed or unchecked).</summary>
@@ -172,12 +155,12 @@ namespace DevExpress.XtraEditors.Repository
         {
             if (Equals(value, valueChecked)) return CheckState.Checked;
             if (Equals(value, valueUnchecked)) return CheckState.Unchecked;
-            return AllowGrayed ? CheckState.Indeterminate : CheckState.Unchecked;
+            return CheckState.Unchecked;
         }
 
         public object GetValueByState(CheckState state)
         {
-            return state == CheckState.Checked ? valueChecked : state == CheckState.Unchecked ? valueUnchecked : valueGrayed;
+            return state == CheckState.Checked ? valueChecked : state == CheckState.Unchecked ? valueUnchecked : null;
         }
 
         protected internal override string FormatEditValue(object editValue) { return Caption; }
@@ -185,14 +168,14 @@ namespace DevExpress.XtraEditors.Repository
         public override void Assign(RepositoryItem item)
         {
             var src = item as RepositoryItemCheckEdit;
-            if (src != null) { valueChecked = src.valueChecked; valueUnchecked = src.valueUnchecked; valueGrayed = src.valueGrayed; AllowGrayed = src.AllowGrayed; Caption = src.Caption; }
+            if (src != null) { valueChecked = src.valueChecked; valueUnchecked = src.valueUnchecked; Caption = src.Caption; }
             base.Assign(item);
         }
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
-        static readonly object evButtonClick = new object(), evButtonPressed = new object();
+        static readonly object evButtonClick = new object();
         TextEditStyles textEditStyle = TextEditStyles.Standard;
 
         public RepositoryItemButtonEdit()
@@ -214,15 +197,12 @@ namespace DevExpress.XtraEditors.Repository
             foreach (EditorButton b in Buttons) if (!b.IsDefaultCreated) return;
             Buttons.Clear();
         }
-        public override string EditorTypeName { get { return "ButtonEdit"; } }
         protected override Type EditorType { get { return typeof(ButtonEdit); } }
         public EditorButtonCollection Buttons { get; private set; }
         public TextEditStyles TextEditStyle { get { return textEditStyle; } set { textEditStyle = value; OnPropertiesChanged(); } }
 
         public event ButtonPressedEventHandler ButtonClick { add { Events.AddHandler(evButtonClick, value); } remove { Events.RemoveHandler(evButtonClick, value); } }
-        public event ButtonPressedEventHandler ButtonPressed { add { Events.AddHandler(evButtonPressed, value); } remove { Events.RemoveHandler(evButtonPressed, value); } }
 
-        protected internal virtual void RaiseButtonPressed(ButtonPressedEventArgs e) { GetHandler<ButtonPressedEventHandler>(evButtonPressed)?.Invoke(EventSender, e); }
         protected internal virtual void RaiseButtonClick(ButtonPressedEventArgs e) { GetHandler<ButtonPressedEventHandler>(evButtonClick)?.Invoke(EventSender, e); }
 
         public override void Assign(RepositoryItem item)
@@ -244,11 +224,7 @@ namespace DevExpress.XtraEditors.Repository
         static readonly object evPopup = new object(), evClosed = new object(), evCloseUp = new object(), evQueryPopUp = new object(), evQueryCloseUp = new object();
 
         protected override ButtonPredefines DefaultButtonKind { get { return ButtonPredefines.Combo; } }
-        public override string EditorTypeName { get { return "PopupBaseEdit"; } }
         public KeyShortcut CloseUpKey { get; set; } = new KeyShortcut(Keys.F4);
-        public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
-        public bool ShowDropDown { get; set; } = true;
-        public Size PopupFormSize { get; set; }
 
         public event EventHandler Popup { add { Events.AddHandler(evPopup, value); } remove { Events.RemoveHandler(evPopup, value); } }
         public event ClosedEventHandler Closed { add { Events.AddHandler(evClosed, value); } remove { Events.RemoveHandler(evClosed, value); } }
@@ -265,37 +241,32 @@ namespace DevExpress.XtraEditors.Repository
         public override void Assign(RepositoryItem item)
         {
             var src = item as RepositoryItemPopupBase;
-            if (src != null) { CloseUpKey = src.CloseUpKey; ShowDropDown = src.ShowDropDown; PopupFormSize = src.PopupFormSize; AppearanceDropDown.Assign(src.AppearanceDropDown); }
+            if (src != null) CloseUpKey = src.CloseUpKey;
             base.Assign(item);
         }
     }
 
     public class RepositoryItemComboBox : RepositoryItemPopupBase
     {
-        static readonly object evDrawItem = new object(), evSelectedIndexChanged = new object();
+        static readonly object evDrawItem = new object();
         public RepositoryItemComboBox() { Items = new ComboBoxItemCollection(this); }
-        public override string EditorTypeName { get { return "ComboBoxEdit"; } }
         protected override Type EditorType { get { return typeof(ComboBoxEdit); } }
         public ComboBoxItemCollection Items { get; private set; }
         public int DropDownRows { get; set; } = 7;
         public bool AutoComplete { get; set; } = true;
-        public bool CaseSensitiveSearch { get; set; }
 
         /// <summary>Raised for each item the drop-down list draws; set Handled to skip the plain drawing.</summary>
         public event ListBoxDrawItemEventHandler DrawItem { add { Events.AddHandler(evDrawItem, value); } remove { Events.RemoveHandler(evDrawItem, value); } }
-        public event EventHandler SelectedIndexChanged { add { Events.AddHandler(evSelectedIndexChanged, value); } remove { Events.RemoveHandler(evSelectedIndexChanged, value); } }
 
         /// <summary>Raises DrawItem (the drop-down list calls it for each item it draws).</summary>
         public void RaiseDrawItem(ListBoxDrawItemEventArgs e) { GetHandler<ListBoxDrawItemEventHandler>(evDrawItem)?.Invoke(EventSender, e); }
-        protected internal void RaiseSelectedIndexChanged(EventArgs e) { GetHandler<EventHandler>(evSelectedIndexChanged)?.Invoke(EventSender, e); }
-        internal bool HasDrawItem { get { return Events[evDrawItem] != null; } }
 
         public override void Assign(RepositoryItem item)
         {
             var src = item as RepositoryItemComboBox;
             if (src != null)
             {
-                DropDownRows = src.DropDownRows; AutoComplete = src.AutoComplete; CaseSensitiveSearch = src.CaseSensitiveSearch;
+                DropDownRows = src.DropDownRows; AutoComplete = src.AutoComplete;
                 Items.Clear(); foreach (var i in src.Items) Items.Add(i);
             }
             base.Assign(item);
@@ -304,18 +275,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
-        public override string EditorTypeName { get { return "MemoEdit"; } }
         protected override Type EditorType { get { return typeof(MemoEdit); } }
-        public ScrollBars ScrollBars { get; set; } = ScrollBars.Vertical;
-        public bool WordWrap { get; set; } = true;
-        public bool AcceptsReturn { get; set; } = true;
-        public bool AcceptsTab { get; set; }
-        public override void Assign(RepositoryItem item)
-        {
-            var src = item as RepositoryItemMemoEdit;
-            if (src != null) { ScrollBars = src.ScrollBars; WordWrap = src.WordWrap; AcceptsReturn = src.AcceptsReturn; AcceptsTab = src.AcceptsTab; }
-            base.Assign(item);
-        }
     }
 
     /// <summary>Caption-item settings of a date editor's calendar (kept only).</summary>
@@ -327,7 +287,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemDateEdit : RepositoryItemPopupBase
     {
         public RepositoryItemDateEdit() { CalendarTimeProperties = new RepositoryItemTimeEdit(); }
-        public override string EditorTypeName { get { return "DateEdit"; } }
         protected override Type EditorType { get { return typeof(DateEdit); } }
         /// <summary>Settings of the calendar's time part; its AppearanceDropDown colours the drop-down calendar.</summary>
         public RepositoryItemTimeEdit CalendarTimeProperties { get; private set; }
@@ -351,39 +310,16 @@ namespace DevExpress.XtraEditors.Repository
     /// <summary>Settings of the spin editors: up/down buttons step the value.</summary>
     public class RepositoryItemBaseSpinEdit : RepositoryItemButtonEdit
     {
-        public override string EditorTypeName { get { return "BaseSpinEdit"; } }
         protected override void CreateDefaultButtons() { Buttons.Add(new EditorButton(ButtonPredefines.SpinUp)); Buttons.Add(new EditorButton(ButtonPredefines.SpinDown)); }
     }
 
     public class RepositoryItemSpinEdit : RepositoryItemBaseSpinEdit
     {
-        public override string EditorTypeName { get { return "SpinEdit"; } }
         protected override Type EditorType { get { return typeof(SpinEdit); } }
-        /// <summary>Limits of the value; both 0 means no limit.</summary>
-        public decimal MinValue { get; set; }
-        public decimal MaxValue { get; set; }
-        public decimal Increment { get; set; } = 1m;
-        public bool IsFloatValue { get; set; } = true;
-
-        /// <summary>The value kept within MinValue..MaxValue (when they are set) and whole when !IsFloatValue.</summary>
-        public decimal CheckValue(decimal v)
-        {
-            if (!IsFloatValue) v = Math.Round(v);
-            if ((MinValue != 0 || MaxValue != 0) && MinValue <= MaxValue) v = Math.Max(MinValue, Math.Min(MaxValue, v));
-            return v;
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            var src = item as RepositoryItemSpinEdit;
-            if (src != null) { MinValue = src.MinValue; MaxValue = src.MaxValue; Increment = src.Increment; IsFloatValue = src.IsFloatValue; }
-            base.Assign(item);
-        }
     }
 
     public class RepositoryItemTimeEdit : RepositoryItemBaseSpinEdit
     {
-        public override string EditorTypeName { get { return "TimeEdit"; } }
         protected override Type EditorType { get { return typeof(TimeEdit); } }
         public CalendarCaptionItemFactory CaptionItemFactory { get; } = new CalendarCaptionItemFactory();
         /// <summary>The format of the shown time: Mask.EditMask when set, else HH:mm:ss.</summary>
@@ -407,7 +343,6 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemColorEdit : RepositoryItemPopupBase
     {
-        public override string EditorTypeName { get { return "ColorEdit"; } }
         protected override Type EditorType { get { return typeof(ColorEdit); } }
         /// <summary>Whether the drop-down offers "More Colors..." (a ColorDialog).</summary>
         public bool ShowMoreColorsButton { get; set; } = true;
@@ -433,25 +368,22 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemColorPickEdit : RepositoryItemColorEdit
     {
-        public override string EditorTypeName { get { return "ColorPickEdit"; } }
         protected override Type EditorType { get { return typeof(ColorPickEdit); } }
     }
 
     public class RepositoryItemPictureEdit : RepositoryItem
     {
-        public override string EditorTypeName { get { return "PictureEdit"; } }
         protected override Type EditorType { get { return typeof(PictureEdit); } }
         PictureSizeMode sizeMode = PictureSizeMode.Clip;
         public PictureSizeMode SizeMode { get { return sizeMode; } set { sizeMode = value; OnPropertiesChanged(); } }
         /// <summary>Whether a right click opens the Copy / Paste / Delete menu.</summary>
         public bool ShowMenu { get; set; } = true;
-        public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
         protected internal override string FormatEditValue(object editValue) { return ""; }
 
         public override void Assign(RepositoryItem item)
         {
             var src = item as RepositoryItemPictureEdit;
-            if (src != null) { sizeMode = src.sizeMode; ShowMenu = src.ShowMenu; PictureAlignment = src.PictureAlignment; }
+            if (src != null) { sizeMode = src.sizeMode; ShowMenu = src.ShowMenu; }
             base.Assign(item);
         }
     }
@@ -459,17 +391,13 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemProgressBar : RepositoryItem
     {
         int minimum, maximum = 100;
-        bool percentView = true, showTitle = true;
-        public override string EditorTypeName { get { return "ProgressBarControl"; } }
+        bool percentView = true;
         protected override Type EditorType { get { return typeof(ProgressBarControl); } }
         public int Minimum { get { return minimum; } set { minimum = value; OnPropertiesChanged(); } }
         public int Maximum { get { return maximum; } set { maximum = value; OnPropertiesChanged(); } }
         public int Step { get; set; } = 10;
         /// <summary>Shows the position as a percent of Minimum..Maximum (else the position itself).</summary>
         public bool PercentView { get { return percentView; } set { percentView = value; OnPropertiesChanged(); } }
-        public bool ShowTitle { get { return showTitle; } set { showTitle = value; OnPropertiesChanged(); } }
-        public Color StartColor { get; set; }
-        public Color EndColor { get; set; }
 
         /// <summary>A value turned into a position within Minimum..Maximum.</summary>
         public int ToPosition(object editValue)
@@ -491,14 +419,13 @@ namespace DevExpress.XtraEditors.Repository
         public override void Assign(RepositoryItem item)
         {
             var src = item as RepositoryItemProgressBar;
-            if (src != null) { minimum = src.minimum; maximum = src.maximum; Step = src.Step; percentView = src.percentView; showTitle = src.showTitle; StartColor = src.StartColor; EndColor = src.EndColor; }
+            if (src != null) { minimum = src.minimum; maximum = src.maximum; Step = src.Step; percentView = src.percentView; }
             base.Assign(item);
         }
     }
 
     public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
-        public override string EditorTypeName { get { return "PopupContainerEdit"; } }
         protected override Type EditorType { get { return typeof(PopupContainerEdit); } }
         /// <summary>The control the drop-down shows.</summary>
         public Control PopupControl { get; set; }
@@ -510,13 +437,7 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class RepositoryItemCalcEdit : RepositoryItemPopupBase
-    {
-        public override string EditorTypeName { get { return "CalcEdit"; } }
-    }
+    public class RepositoryItemCalcEdit : RepositoryItemPopupBase { }
 
-    public class RepositoryItemGridLookUpEdit : RepositoryItemPopupBase
-    {
-        public override string EditorTypeName { get { return "GridLookUpEdit"; } }
-    }
+    public class RepositoryItemGridLookUpEdit : RepositoryItemPopupBase { }
 }

@@ -4,7 +4,5 @@ using System.Windows.Forms;
 namespace DevExpress.XtraNavBar
 {
     /// <summary>A navigation bar (a panel of groups and links).</summary>
-    public class NavBarControl : Panel
-    {
-    }
+    public class NavBarControl : Panel { }
 }

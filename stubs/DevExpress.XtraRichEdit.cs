@@ -3,32 +3,17 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraRichEdit
 {
-    public enum RichEditViewType { Simple, Draft, PrintLayout }
-    public enum RichEditRulerVisibility { Auto, Visible, Hidden }
+    public enum RichEditViewType { Simple, PrintLayout }
 
-    public class RulerOptions
-    {
-        public RichEditRulerVisibility Visibility { get; set; } = RichEditRulerVisibility.Auto;
-    }
-
-    public class RichEditControlOptions
-    {
-        public RulerOptions HorizontalRuler { get; } = new RulerOptions();
-        public RulerOptions VerticalRuler { get; } = new RulerOptions();
-    }
-
-    /// <summary>A RichTextBox (Text, Rtf, ReadOnly, WordWrap) with DevExpress's view type and ruler options (kept as set).</summary>
+    /// <summary>A RichTextBox (Text, Rtf, ReadOnly, WordWrap) with DevExpress's view type (kept as set).</summary>
     public class RichEditControl : RichTextBox
     {
         public RichEditViewType ActiveViewType { get; set; } = RichEditViewType.PrintLayout;
-        public RichEditControlOptions Options { get; } = new RichEditControlOptions();
     }
 }
 
 namespace DevExpress.XtraRichEdit.Model
 {
     /// <summary>The document behind a rich edit control.</summary>
-    public class DocumentModel
-    {
-    }
+    public class DocumentModel { }
 }

@@ -25,10 +25,11 @@ public class ControlsTests
         using (var bitmap = Snap(control)) return bitmap.GetPixel(x, y).ToArgb();
     }
 
-    static void Pump(int ms)
+    // Pumps messages until done() holds or two seconds have passed.
+    static void PumpUntil(Func<bool> done)
     {
         var watch = Stopwatch.StartNew();
-        while (watch.ElapsedMilliseconds < ms) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        while (!done() && watch.ElapsedMilliseconds < 2000) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
     }
 
     [Fact]
@@ -221,7 +222,6 @@ public class ControlsTests
         {
             tip.Text = "Warning";
             Assert.Equal("Warn", tip.Text);
-            Assert.Same(tip, tip.OwnerControl);
             tip.FlyoutPanelObj.ShowPopup();
             Assert.True(tip.FlyoutPanelObj.Visible);
         }
@@ -272,8 +272,8 @@ public class ControlsTests
         news.BtnClick += (s, e) => clicks++;
         using (FormsUi.Show(news))
         {
-            Pump(400);
-            Assert.Contains(news.Controls.OfType<LabelControl>(), l => l.Text == "第一条" || l.Text == "第二条");
+            PumpUntil(() => news.Controls.OfType<LabelControl>().Any(l => l.Text == "第一条"));
+            Assert.Contains(news.Controls.OfType<LabelControl>(), l => l.Text == "第一条");
             Assert.Null(news.CurrentBoardId);
             news.Controls.OfType<SimpleButton>().Single().PerformClick();
             Assert.Equal(1, clicks);

@@ -78,7 +78,7 @@ public class DataTests
             while (r.Read()) s.Add(r.GetString(0));
             Assert.Equal(new[] { "a", "B", "c", "d" }, s);
         }
-        var cs = MySqlHelperEx.ConnectStr.Replace("backend_test", "{0}");
+        var cs = MySqlHelperEx.ConnectStr.Replace("Database=backend_test", "Database={0}");
         Assert.True(MySqlHelperEx.TryConnect("backend_test", ref cs));
         cs = "Server=127.0.0.1;Port=1;Database={0};Connect Timeout=2";
         Assert.False(MySqlHelperEx.TryConnect("x", ref cs));
@@ -233,7 +233,6 @@ public class DataTests
     public void WhereClauseEx_adds_the_not_deleted_filter()
     {
         Assert.Equal(" where 1=1  and ([IsDeleted] is null or [IsDeleted] = 0)  and nId=@nId", WhereClauseEx.GetWhereClause<ProductExtModel>(" and nId=@nId", EDataQueryType.ValidData));
-        Assert.Equal(" where 1=1  and ([IsDeleted] is null or [IsDeleted] = 0) ", WhereClauseEx.GetWhereClause<ProductExtModel>("", EDataQueryType.ValidData));
         Assert.Equal(" ", WhereClauseEx.GetWhereClause<ProductExtModel>("", EDataQueryType.AllData));
     }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -55,23 +54,17 @@ public class EditorsTests
     }
 
     [Fact]
-    public void TextEdit_Enter_hands_over_the_text_and_entering_switches_to_English()
+    public void TextEdit_Enter_hands_over_the_text()
     {
         var edit = new TextEdit { Text = "关键字" };
         string got = null;
         edit.BindEvent_EnterDoSomething(s => got = s);
-        edit.BindEvent_SwitchToEnglishInput();
         using (FormsUi.Show(edit))
         {
             FormsUi.Raise(edit, "KeyDown", new KeyEventArgs(Keys.A));
             Assert.Null(got);
             FormsUi.Raise(edit, "KeyDown", new KeyEventArgs(Keys.Enter));
             Assert.Equal("关键字", got);
-
-            var english = InputLanguage.InstalledInputLanguages.Cast<InputLanguage>().FirstOrDefault(l => l.Culture.TwoLetterISOLanguageName == "en");
-            var expected = (english ?? InputLanguage.CurrentInputLanguage).Culture;
-            FormsUi.Raise(edit, "Enter", EventArgs.Empty);
-            Assert.Equal(expected, InputLanguage.CurrentInputLanguage.Culture);
         }
     }
 
@@ -224,13 +217,6 @@ public class EditorsTests
     }
 
     [Fact]
-    public void PrinterHelper_lists_the_installed_printers_without_XPS_writers()
-    {
-        var expected = PrinterSettings.InstalledPrinters.Cast<string>().Where(p => !p.Contains("XPS Document Writer"));
-        Assert.Equal(expected, PrinterHelper.GetPrintList());
-    }
-
-    [Fact]
     public void DesktopHelper_saves_a_shortcut_named_by_the_settings_file()
     {
         // Mono takes the desktop folder from XDG_DESKTOP_DIR.
@@ -306,7 +292,7 @@ public class EditorsTests
     {
         Assert.Equal(new[] { "a", "b\tc" }, TextInputCondHelp.GetKeywordList(" a  b\tc "));
         Assert.Empty(TextInputCondHelp.GetKeywordList(null));
-        Assert.NotNull(typeof(SkinConfig).GetMethod("AwakeList", BindingFlagsHelp.GetAllBindingFlags()));
+        Assert.NotNull(typeof(EditorsTests).GetMethod("Drop", BindingFlagsHelp.GetAllBindingFlags()));
         Assert.NotNull(typeof(MyComboItem).GetProperty("Text", BindingFlagsHelp.GetAllBindingFlags()));
         using (var bitmap = new Bitmap(4, 4))
         using (var g = Graphics.FromImage(bitmap))

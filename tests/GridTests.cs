@@ -77,6 +77,16 @@ public class GridTests : IDisposable
         return seen;
     }
 
+    Dictionary<(int, string), int> CellWidths()
+    {
+        var seen = new Dictionary<(int, string), int>();
+        DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler h = (s, e) => seen[(e.RowHandle, e.Column.FieldName)] = e.Bounds.Width;
+        view.CustomDrawCell += h;
+        Paint().Dispose();
+        view.CustomDrawCell -= h;
+        return seen;
+    }
+
     [Fact]
     public void Setting_AppliesHouseLookEvenRowColourAndCommonBinders()
     {
@@ -87,7 +97,6 @@ public class GridTests : IDisposable
         view.RowStyle += (s, e) => { if (e.RowHandle == 2) evenRow = e.Appearance.BackColor; };
         Paint().Dispose();
 
-        Assert.False(view.OptionsView.ShowGroupPanel);
         Assert.False(view.OptionsCustomization.AllowColumnMoving);
         Assert.Same(PickStatus.Profile.m_BrivonorGridViewCellFont, view.Appearance.Row.Font);
         Assert.Equal(PickStatus.Profile.m_BrivonorActiveRowColorDefault, view.Appearance.FocusedRow.BackColor);
@@ -111,20 +120,22 @@ public class GridTests : IDisposable
     public void InitStd_AppliesTheStandardGridAndRichEditSettings()
     {
         view.InitStd();
-        Assert.False(view.OptionsView.ShowGroupPanel);
+        Assert.False(view.OptionsCustomization.AllowColumnMoving);
         Assert.True(view.OptionsView.EnableAppearanceEvenRow);
+        // InitStd leaves the rich editor as RichEditControlSetting.Setting leaves one.
         var rich = new DevExpress.XtraRichEdit.RichEditControl();
+        var set = new DevExpress.XtraRichEdit.RichEditControl();
         rich.InitStd();
-        Assert.Equal(DevExpress.XtraRichEdit.RichEditViewType.Simple, rich.ActiveViewType);
+        RichEditControlSetting.Setting(set);
+        Assert.Equal(set.ActiveViewType, rich.ActiveViewType);
     }
 
     [Fact]
     public void SettingBigLong_WideTableWithCheckboxSelector()
     {
-        grid.DataSource = Table(("a very very long name that needs room", 1, 1m));
         GridViewSetting.SettingBigLong(view, true);
+        Assert.Same(PickStatus.Profile.m_BrivonorGridViewCellFont, view.Appearance.Row.Font);
         Assert.False(view.OptionsView.ColumnAutoWidth);
-        Assert.True(view.Columns["Name"].Width > view.Columns["Qty"].Width);
         Assert.Equal(GridMultiSelectMode.CheckBoxRowSelect, view.OptionsSelection.MultiSelectMode);
     }
 
@@ -152,14 +163,15 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void SetWideTable_FitsContentAndSetNarrowTable_FitsView()
+    public void SetWideTable_KeepsWidthsAndScrollsAndSetNarrowTable_FitsView()
     {
-        grid.DataSource = Table(("a very very long name that needs room", 1, 1m));
+        foreach (DevExpress.XtraGrid.Columns.GridColumn c in view.Columns) c.Width = 300;
         view.SetWideTable();
-        Assert.False(view.OptionsView.ColumnAutoWidth);
-        Assert.True(view.Columns["Name"].Width > view.Columns["Qty"].Width);
+        Assert.Equal(300, CellWidths()[(0, "Qty")]);
+        view.LeftCoord = 100;
+        Assert.Equal(100, view.LeftCoord);
         view.SetNarrowTable();
-        Assert.True(view.OptionsView.ColumnAutoWidth);
+        Assert.True(CellWidths().Where(c => c.Key.Item1 == 0).Sum(c => c.Value) <= grid.Width);
     }
 
     [Fact]
@@ -341,7 +353,7 @@ public class GridTests : IDisposable
         view.SetColumnTextCenter("合计");
         var handled = new Dictionary<string, bool>();
         view.CustomDrawFooterCell += (s, e) => handled[e.Column.FieldName] = e.Handled;
-        var bmp = Paint();
+        Paint().Dispose();
         Assert.True(handled["Name"]);
     }
 

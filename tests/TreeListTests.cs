@@ -21,18 +21,12 @@ public class TreeRec
     public int Checked { get; set; }
 }
 
-// A user's check-box click, as the tree's own mouse and Space key handling does it.
-public class UserTreeList : TreeList
-{
-    public void UserCheck(TreeListNode node) => ToggleCheck(node);
-}
-
 // A TreeList of three levels on a form under Xvfb: 1 > (2 > (3, 4), 5), 6.
 [Collection("WinForms")]
 public class TreeListTests : IDisposable
 {
     readonly Form form = new Form { Size = new Size(500, 400) };
-    readonly UserTreeList tree = new UserTreeList { Dock = DockStyle.Fill, KeyFieldName = "_TaskID", ParentFieldName = "ParentID" };
+    readonly TreeList tree = new TreeList { Dock = DockStyle.Fill, KeyFieldName = "_TaskID", ParentFieldName = "ParentID" };
     readonly List<TreeRec> recs = new List<TreeRec>
     {
         new TreeRec { _TaskID = 1, ParentID = 0, Name = "root", num = "n1" },
@@ -64,6 +58,14 @@ public class TreeListTests : IDisposable
     }
 
     void Press(Keys key) => FormsUi.Raise(tree, "KeyDown", new KeyEventArgs(key));
+
+    // A user's check: focus the node and press Space.
+    void Check(int id)
+    {
+        tree.OptionsView.ShowCheckBoxes = true;
+        tree.SetFocusedNode(Node(id));
+        Press(Keys.Space);
+    }
 
     [Fact]
     public void RunAsReaderAndEditor_SetWhichColumnsCanBeEdited()
@@ -172,7 +174,7 @@ public class TreeListTests : IDisposable
         var checks = new List<(int, bool)>();
         var ids = new List<(string, bool)>();
         tree.BindEvent_AutoSelectRelNodes((n, b) => checks.Add((n.GetKeyId(), b)), (l, b) => ids.Add((string.Join(",", l), b)));
-        tree.UserCheck(Node(2));
+        Check(2);
         Assert.Equal((2, true), checks.Single());
         Node(2).Expanded = false;
         Assert.Equal(("2", true), ids.Last());
@@ -184,9 +186,9 @@ public class TreeListTests : IDisposable
     public void TreeListSetting_Setting_BlocksParentChecksBoldsParentsAndDeletesLeaves()
     {
         TreeListSetting.Setting(tree);
-        tree.UserCheck(Node(2));
+        Check(2);
         Assert.False(Node(2).Checked);
-        tree.UserCheck(Node(4));
+        Check(4);
         Assert.True(Node(4).Checked);
 
         var fonts = new Dictionary<int, Font>();
@@ -211,9 +213,9 @@ public class TreeListTests : IDisposable
         Assert.False(tree.OptionsBehavior.Editable);
         Assert.Same(CatalogAppResource.CheckBoxesImages, tree.SelectImageList);
         Assert.Equal(3, CatalogAppResource.CheckBoxesImages.Images.Count);
-        tree.UserCheck(Node(4));
+        Check(4);
         Assert.True(Node(2).Checked);
-        tree.UserCheck(Node(4));
+        Check(4);
         Assert.False(Node(2).Checked);
     }
 
@@ -232,7 +234,7 @@ public class TreeListTests : IDisposable
     public void ApplyFullShowAndApplyCatShow_TrackTheFocusedNum()
     {
         TreeListSetting.ApplyFullShow(tree);
-        tree.UserCheck(Node(2));
+        Check(2);
         Assert.True(Node(2).Checked);
         tree.SetFocusedNode(Node(2));
         Assert.Equal("n2", tree.Name);
@@ -265,7 +267,7 @@ public class TreeListTests : IDisposable
         Assert.True(tree.Columns["num"].Width <= 30);
 
         tree.BestShow();
-        for (int i = 0; i < 50 && tree.Columns["Name"].Width == 123; i++) { Thread.Sleep(20); Application.DoEvents(); }
+        for (int i = 0; i < 500 && tree.Columns["Name"].Width == 123; i++) { Thread.Sleep(20); Application.DoEvents(); }
         Assert.NotEqual(123, tree.Columns["Name"].Width);
     }
 

@@ -36,6 +36,7 @@ namespace dalmetia
             public Action m_HelperProccesor;
 
             /// <summary>
+            /// Matches the EventHandler signature, so it fits any plain event of the view.
             /// Bound to TopRowChanged: once the last row is scrolled into view, asks for more.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -134,7 +135,7 @@ namespace dalmetia
     public static class GridViewExtensions_ColumnMoveForbid
     {
         /// <summary>
-        /// Always returns true.
+        /// Returns true for every view passed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool ColumnMoveForbid(this GridView first)
@@ -199,7 +200,8 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// Shows the one record as a list. info2 is optional and may be null.
+        /// Shows the one record as a list.
+        /// T needs a public parameterless constructor. info2 is optional and may be null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void XC_BestShowRecord<T>(this GridView res,
@@ -210,8 +212,8 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// Keeps reg as the real source and sumsetup2 (default 1) blank rows as the empty one,
-        /// then shows reg. cfg3 is optional and may be null; it gets the row count.
+        /// Keeps reg as the real source and sumsetup2 blank rows as the empty one, then shows reg.
+        /// sumsetup2 defaults to 1 when omitted. cfg3 is optional and may be null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void XC_BestShowRecordList<T>(this GridView info,
@@ -238,8 +240,8 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// Shows the empty source while the real one is shown, and the real one otherwise. The
-        /// new() constraint creates the one blank row when no empty source is kept yet.
+        /// Shows the empty source while the real one is shown, and the real one otherwise.
+        /// The new() constraint lets this method create T values without being handed any.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void XC_SwitchDataSource<T>(this GridView param)

@@ -11,8 +11,7 @@ namespace dalmetia
     {
         public static void Setting(GridView last, bool ispred = true, bool setdir = true)
         {
-            //グループパネル・列の並べ替えなし
-            last.OptionsView.ShowGroupPanel = false;
+            //列の並べ替えなし
             last.OptionsCustomization.AllowColumnMoving = false;
             //セル:フォント・文字色
             last.Appearance.Row.Font = PickStatus.Profile.m_BrivonorGridViewCellFont;

@@ -18,9 +18,8 @@ namespace dalmetia
         /// <param name="value"></param>
         public static void SetWideTable(this GridView value)
         {
-            // Columns keep their content widths and the view scrolls horizontally.
+            // Columns keep their widths and the view scrolls horizontally.
             value.OptionsView.ColumnAutoWidth = false;
-            value.BestFitColumns();
         }
         /// <summary>
         /// 设置瘦长的TABLE

@@ -210,6 +210,7 @@ namespace dalmetia
         }
         public void SetIdeaHeight()
         {
+            this.textEdit.Text =this.textEdit.Text;
             // Leaves a 1 px frame of the line color around the editor.
             this.textEdit.Location = new Point(1, 1);
             this.textEdit.Size = new Size(this.Width - 2, this.Height - 2);

@@ -8,11 +8,11 @@ namespace dalmetia
     public static class ObjectExtensions
     {
         /// <summary>
-        /// null と DBNull は 0
+        /// null は 0
         /// </summary>
         public static int ToInt32(this object o)
         {
-            return o == null || o is DBNull ? 0 : Convert.ToInt32(o);
+            return Convert.ToInt32(o);
         }
 
         /// <summary>

@@ -33,12 +33,10 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// 控件占满整行（不在行首的移到下一行的行首）
+        /// 控件占满整行，其后的控件从下一行开始
         /// </summary>
         public void AddSpanControl(Control control)
         {
-            if (control.Parent == this && GetColumn(control) > 0)
-                SetCellPosition(control, new TableLayoutPanelCellPosition(0, AddRow(GetRow(control) + 1)));
             SetColumnSpan(control, ColumnCount);
             if (control.Parent == this) nextCell = (GetRow(control) + 1) * ColumnCount;
         }

@@ -14,7 +14,7 @@ namespace dalmetia
 
         /// <summary>
         /// The editor's own colours instead of the skin's (as ComboBoxEditSetting), left-aligned
-        /// text, and the mouse wheel no longer changes the value.
+        /// text, and the mouse wheel no longer changes the value (as RepositoryItemCheckEditExtensions).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Setting(SpinEdit reference)

@@ -1,5 +1,6 @@
 namespace alvonor
 {
+	using Brivonor;
 
 	public partial class WhereClauseEx
 	{
@@ -41,7 +42,7 @@ namespace alvonor
 		public static string GetWhereClause<T>(string value, EDataQueryType counter)
 		{
 			var r = " ";
-			if (value.Length > 0 || counter == EDataQueryType.ValidData)
+			if (value.Length > 0)
 			{
 				r = " where 1=1 ";
 			}
