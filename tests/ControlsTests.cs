@@ -312,4 +312,25 @@ public class ControlsTests
             Assert.Equal(9, list.Controls.Count);
         }
     }
+
+    [Fact]
+    public void LineEditEx_takes_the_hover_colour_only_with_EnabledMouseEffect_and_not_read_only()
+    {
+        var line = new LineEditEx();
+        var edit = line.TextEditControl;
+        int hover = Color.FromArgb(0x72, 0x9A, 0xCA).ToArgb();
+        using (FormsUi.Show(line))
+        {
+            FormsUi.Raise(edit, "MouseEnter", EventArgs.Empty);
+            Assert.NotEqual(hover, edit.BackColor.ToArgb());
+            line.EnabledMouseEffect = true;
+            FormsUi.Raise(edit, "MouseEnter", EventArgs.Empty);
+            Assert.Equal(hover, edit.BackColor.ToArgb());
+            FormsUi.Raise(edit, "MouseLeave", EventArgs.Empty);
+            Assert.Equal(Color.FromArgb(0xFF, 0xC6, 0x6D).ToArgb(), edit.BackColor.ToArgb());
+            line.ReadOnly = true;
+            FormsUi.Raise(edit, "MouseEnter", EventArgs.Empty);
+            Assert.Equal(Color.FromArgb(0xC4, 0xCF, 0xD8).ToArgb(), edit.BackColor.ToArgb());
+        }
+    }
 }

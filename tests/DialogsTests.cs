@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -129,5 +131,46 @@ public class DialogsTests
             Application.DoEvents();
             Assert.Empty(Application.OpenForms.OfType<WaitForm1>());
         }
+    }
+
+    [Fact]
+    public void File_and_folder_dialogs_hand_back_the_chosen_path_or_nothing_on_cancel()
+    {
+        var dir = Path.Combine(Path.GetTempPath(), "dlg" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "b.xlsx"), "");
+        File.WriteAllText(Path.Combine(dir, "c.xlsx"), "");
+        // Mono's file dialogs are forms: the filter is the first combo box, the file name the second.
+        Action<Form> open(string names) => f => { f.Controls.OfType<ComboBox>().ElementAt(1).Text = names; FormsUi.Click(f, "Open"); };
+        try
+        {
+            string path = null, label = null, title = null, filter = null;
+            Assert.False(FormsUi.WhileModal(() => IODialogHelper.OpenFolderDialog(out path), f => FormsUi.Click(f, "Cancel")));
+            Assert.Equal("", path);
+            Assert.True(FormsUi.WhileModal(() => IODialogHelper.OpenFolderDialog(out path, "选目录"), f =>
+            {
+                label = f.Controls.OfType<Label>().Single().Text;
+                var tree = f.Controls.OfType<TreeView>().Single();
+                tree.SelectedNode = tree.Nodes[0];
+                FormsUi.Click(f, "OK");
+            }));
+            Assert.Equal(("选目录", Environment.GetFolderPath(Environment.SpecialFolder.Desktop)), (label, path));
+
+            var info = new IODialogHelper.SaveFileDialogInfo { DialogTitle = "导出", InitDir = dir, Filter = "Excel文件(*.xlsx)|*.xlsx", DefaultFileName = "导出.xlsx" };
+            Assert.True(FormsUi.WhileModal(() => IODialogHelper.OpenSaveExcelDialog(out path, info), f => { title = f.Text; FormsUi.Click(f, "Save"); }));
+            Assert.Equal(("导出", Path.Combine(dir, "导出.xlsx")), (title, path));
+            Assert.False(FormsUi.WhileModal(() => IODialogHelper.OpenSaveExcelDialog(out path, null), f => FormsUi.Click(f, "Cancel")));
+            Assert.Equal("", path);
+
+            var dialog = new OpenFileDialog { Filter = "文本|*.txt", InitialDirectory = dir };
+            Assert.Equal((true, Path.Combine(dir, "b.xlsx")), FormsUi.WhileModal(() => dialog.OpenOneExcel(),
+                f => { filter = f.Controls.OfType<ComboBox>().First().Text; open("b.xlsx")(f); }));
+            Assert.Equal(("xlsxファイル(*.xlsx)", "文本|*.txt"), (filter, dialog.Filter));
+            dialog.Multiselect = true;
+            var many = FormsUi.WhileModal(() => dialog.OpenMultiExcel(), open("\"b.xlsx\" \"c.xlsx\""));
+            Assert.True(many.Item1);
+            Assert.Equal(new[] { "b.xlsx", "c.xlsx" }.Select(n => Path.Combine(dir, n)), many.Item2);
+        }
+        finally { Directory.Delete(dir, true); }
     }
 }

@@ -4,12 +4,14 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using dalmetia;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraRichEdit;
 using Newtonsoft.Json.Linq;
@@ -93,6 +95,8 @@ public class EditorsTests
         using (FormsUi.Show(combo))
         using (var shot = new Bitmap(20, 20))
         {
+            combo.SelectedIndex = 0;
+            Assert.Equal("红", combo.Text);
             combo.ShowPopup();
             Application.DoEvents();
             using (var g = Graphics.FromImage(shot))
@@ -139,6 +143,18 @@ public class EditorsTests
         var rich = new RichEditControl();
         Assert.True(RichEditControlSetting.Setting(rich));
         Assert.Equal(RichEditViewType.Simple, rich.ActiveViewType);
+
+        var combo = new RepositoryItemComboBox();
+        RepositoryItemComboBoxEditSetting.Setting(combo);
+        Assert.Equal((TextEditStyles.DisableTextEditor, false, HorzAlignment.Near), (combo.TextEditStyle, combo.AutoComplete, combo.Appearance.TextOptions.HAlignment));
+        Assert.Equal(bstApiEntitys.bstFormAppearance.skinConfig.currentSkinConfig.skinJsonString, combo.LookAndFeel.SkinName);
+
+        foreach (var set in new Action<RepositoryItemCheckEdit>[] { RepositoryItemCheckEditExtensions.SetXPStyle, RepositoryItemCheckEditExtensions.SettingMultiSelect })
+        {
+            var check = new RepositoryItemCheckEdit { NullText = "空" };
+            set(check);
+            Assert.Equal((false, null), (check.AllowMouseWheel, check.NullText));
+        }
     }
 
     [Fact]
@@ -288,8 +304,10 @@ public class EditorsTests
     }
 
     [Fact]
-    public void Small_helpers_split_keywords_bind_all_members_and_smooth_graphics()
+    public void Small_helpers_split_keywords_bind_all_members_smooth_graphics_and_hit_rectangles()
     {
+        Assert.True(RectangleHelper.InRectangle(new Rectangle(0, 0, 10, 10), Point.Empty));
+        Assert.False(RectangleHelper.InRectangle(new Rectangle(0, 0, 10, 10), new Point(10, 5)));
         Assert.Equal(new[] { "a", "b\tc" }, TextInputCondHelp.GetKeywordList(" a  b\tc "));
         Assert.Empty(TextInputCondHelp.GetKeywordList(null));
         Assert.NotNull(typeof(EditorsTests).GetMethod("Drop", BindingFlagsHelp.GetAllBindingFlags()));
@@ -308,5 +326,88 @@ public class EditorsTests
     {
         Assert.Equal(32, SkinConfig.SkinJson.Count);
         Assert.All(SkinConfig.SkinJson, t => Assert.Null(((JValue)t).Value));
+    }
+
+    [Fact]
+    public void MyControlHelper_binds_lists_pumps_waits_and_measures_and_ClearAllItems_empties()
+    {
+        var items = new List<MyComboItem> { new MyComboItem("是", 1), new MyComboItem("否", 0) };
+        var box = new ComboBox();
+        var combo = new ComboBoxEdit();
+        var list = new ListBoxControl();
+        var plain = new ListBoxControl();
+        plain.Items.AddRange(new object[] { "a", "b" });
+        using (var form = FormsUi.Show(box, combo, list, plain))
+        {
+            MyControlHelper.SetDataSource(box, items);
+            Assert.Equal(("是", (object)1), (box.Text, box.SelectedValue));
+            MyControlHelper.SetDataSource(combo, items);
+            MyControlHelper.SetDataSource(combo, items);
+            Assert.Equal((2, "是"), (combo.Properties.Items.Count, combo.Text));
+            MyControlHelper.SetDataSource(combo, null);
+            Assert.Equal((0, ""), (combo.Properties.Items.Count, combo.Text));
+            MyControlHelper.SetDataSource(list, items);
+            list.SelectedIndex = 1;
+            Assert.Equal(("否", (object)0), (list.Text, list.SelectedValue));
+            plain.ClearAllItems();
+            Assert.Empty(plain.Items);
+
+            int painted = 0;
+            bool ran = false;
+            form.Paint += (s, e) => painted++;
+            form.BeginInvoke((Action)(() => ran = true));
+            MyControlHelper.DoEventsSafe();
+            Assert.True(painted > 0 && ran);
+            ran = false;
+            var watch = Stopwatch.StartNew();
+            form.BeginInvoke((Action)(() => ran = true));
+            MyControlHelper.Wait(1);
+            Assert.True(ran && watch.ElapsedMilliseconds >= 1000);
+        }
+        var font = SystemFonts.DefaultFont;
+        Assert.True(MyControlHelper.MeasureText("宽宽宽宽", font).Width > MyControlHelper.MeasureText("宽", font).Width);
+    }
+
+    [Fact]
+    public void PopupContainerEdit_SettingActions_run_on_popup_and_close_with_the_editor()
+    {
+        var edit = new PopupContainerEdit();
+        edit.Properties.PopupControl = new Panel();
+        var log = new List<object>();
+        edit.Properties.SettingActions(o => log.Add("popup"), log.Add);
+        using (FormsUi.Show(edit))
+        {
+            edit.ShowPopup();
+            edit.ClosePopup();
+        }
+        Assert.Equal(new object[] { "popup", edit }, log);
+    }
+
+    [Fact]
+    public void ProgressBarControlSetting_captions_the_percentage()
+    {
+        var bar = new ProgressBarControl();
+        ProgressBarControlSetting.Setting(bar, "导入");
+        bar.EditValue = 42;
+        Assert.Equal("导入 42%", bar.DisplayText);
+        bar.EditValue = null;
+        Assert.Equal("导入 0%", bar.DisplayText);
+        bar.EditValue = DBNull.Value;
+        Assert.Equal(bar.Text, bar.DisplayText);
+        Assert.Equal((1, false), (bar.Properties.Step, bar.Properties.PercentView));
+    }
+
+    [Fact]
+    public void NotifyIconSetting_shows_the_form_again_on_double_click()
+    {
+        using (var icon = new NotifyIcon())
+        using (var form = new Form())
+        {
+            NotifyIconSetting.Setting(icon, form, "");
+            // The tray raises MouseDoubleClick through OnMouseDoubleClick.
+            typeof(NotifyIcon).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(icon, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) });
+            Assert.True(form.Visible);
+        }
     }
 }

@@ -4,8 +4,10 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using dalmetia;
+using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
@@ -82,6 +84,15 @@ public class LayoutTests : IDisposable
     }
 
     public void Dispose() => form.Dispose();
+
+    static int Pixel(Control control, int x, int y)
+    {
+        using (var bitmap = new Bitmap(control.Width, control.Height))
+        {
+            control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, control.Size));
+            return bitmap.GetPixel(x, y).ToArgb();
+        }
+    }
 
     [Fact]
     public void Find_walks_nested_groups_by_item_or_control_name()
@@ -249,5 +260,158 @@ public class LayoutTests : IDisposable
         Assert.True(f.ExeAutoInitIfDefined("全部"));
         Assert.Equal("全部", f.Got);
         Assert.False(new XtraForm().ExeAutoInitIfDefined());
+        Assert.Same(typeof(AutoInitForm), f.ExeMethodIfDefined<Type>("GetType", null));
+        Assert.Null(f.ExeMethodIfDefined<string>("Missing", "x"));
+    }
+
+    [Fact]
+    public void SetBackColorEx_fills_captions_and_SetBackImage_the_background()
+    {
+        item1.SetBackColorEx(Color.Red);
+        Assert.Equal(Color.Red.ToArgb(), Pixel(lc, item1.Bounds.X + 1, item1.Bounds.Y + 1));
+        var space = new EmptySpaceItem();
+        space.SetBackColorEx(Color.Green);
+        Assert.Equal(Color.Green, space.AppearanceItemCaption.BackColor);
+        using (var image = new Bitmap(4, 4))
+        {
+            using (var g = Graphics.FromImage(image)) g.Clear(Color.Blue);
+            lc.SetBackImage(image);
+            Assert.Equal(Color.Blue.ToArgb(), Pixel(lc, lc.Width - 3, lc.Height - 3));
+            lc.SetBackImage(null);
+            Assert.NotEqual(Color.Blue.ToArgb(), Pixel(lc, lc.Width - 3, lc.Height - 3));
+        }
+    }
+
+    [Fact]
+    public void DoLockedTask_holds_layout_button_and_editor_until_the_work_ends()
+    {
+        LayoutControlItem added = null, later = null;
+        var button = new SimpleButton();
+        var buttonEdit = new ButtonEdit();
+        form.Controls.AddRange(new Control[] { button, buttonEdit });
+        lc.DoLockedTask(() => { added = lc.Root.AddItem("新", new TextEdit()); Assert.Equal(Rectangle.Empty, added.Bounds); });
+        Assert.NotEqual(Rectangle.Empty, added.Bounds);
+        button.DoLockedTask(() => Assert.False(button.Enabled));
+        Assert.True(button.Enabled);
+        buttonEdit.DoLockedTask(() => Assert.True(buttonEdit.Properties.IsLoading));
+        Assert.False(buttonEdit.Properties.IsLoading);
+
+        // Async: held across the await; a button disabled before stays disabled.
+        var old = System.Threading.SynchronizationContext.Current;
+        System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        try
+        {
+            var gate = new TaskCompletionSource<bool>();
+            var off = new SimpleButton { Enabled = false };
+            var all = Task.WhenAll(
+                lc.DoLockedTaskAsync(() => { later = lc.Root.AddItem("后", new TextEdit()); return gate.Task; }),
+                button.DoLockedTaskAsync(() => gate.Task),
+                off.DoLockedTaskAsync(() => gate.Task),
+                buttonEdit.DoLockedTaskAsync(() => gate.Task));
+            Application.DoEvents();
+            Assert.Equal(Rectangle.Empty, later.Bounds);
+            Assert.False(button.Enabled);
+            Assert.True(buttonEdit.Properties.IsLoading);
+            gate.SetResult(true);
+            for (var watch = System.Diagnostics.Stopwatch.StartNew(); !all.IsCompleted && watch.ElapsedMilliseconds < 2000;) Application.DoEvents();
+            Assert.True(all.IsCompleted);
+            Assert.NotEqual(Rectangle.Empty, later.Bounds);
+            Assert.True(button.Enabled);
+            Assert.False(off.Enabled);
+            Assert.False(buttonEdit.Properties.IsLoading);
+        }
+        finally { System.Threading.SynchronizationContext.SetSynchronizationContext(old); }
+    }
+
+    [Fact]
+    public void Tab_settings_put_close_buttons_on_even_pages_and_hide_or_show_headers()
+    {
+        var tab = new XtraTabControl();
+        var pages = Enumerable.Range(0, 4).Select(i => tab.TabPages.Add("页" + i)).ToArray();
+        XtraTabControlSetting.Setting(tab, false);
+        Assert.All(pages, p => Assert.Equal(DefaultBoolean.Default, p.ShowCloseButton));
+        XtraTabControlSetting.Setting(tab);
+        Assert.Equal(new[] { DefaultBoolean.Default, DefaultBoolean.False, DefaultBoolean.True, DefaultBoolean.False }, pages.Select(p => p.ShowCloseButton).ToArray());
+
+        var tabs = new TabControl { Size = new Size(300, 200) };
+        tabs.TabPages.Add("一");
+        using (FormsUi.Show(tabs))
+        {
+            int top = tabs.DisplayRectangle.Y, width = tabs.GetTabRect(0).Width;
+            TabControlSetting.HidTabOption(tabs);
+            Assert.True(tabs.DisplayRectangle.Y < top);
+            Assert.Equal(0, tabs.GetTabRect(0).Width);
+            // Mono keeps the empty ItemSize's zero height; the width sizes to the text again.
+            TabControlSetting.ShowTabOption(tabs);
+            Assert.Equal(width, tabs.GetTabRect(0).Width);
+        }
+    }
+
+    [Fact]
+    public void FormExtensions_run_actions_on_a_bare_Enter_on_activation_and_after_the_first_show()
+    {
+        var log = new List<string>();
+        using (var f = new Form())
+        {
+            f.SettingEnterAction(() => log.Add("enter"));
+            f.ActivatedAction(() => log.Add("activated"));
+            f.FirstShownAction(() => log.Add("shown " + f.Visible));
+            f.Show();
+            Application.DoEvents();
+            Assert.Contains("shown True", log);
+            log.Clear();
+            FormsUi.Raise(f, "Activated", EventArgs.Empty);
+            FormsUi.Raise(f, "Activated", EventArgs.Empty);
+            Assert.Equal(new[] { "activated", "activated" }, log);
+            log.Clear();
+            var enter = new KeyEventArgs(Keys.Enter);
+            FormsUi.Raise(f, "KeyDown", new KeyEventArgs(Keys.Enter | Keys.Shift));
+            FormsUi.Raise(f, "KeyDown", enter);
+            Assert.Equal(new[] { "enter" }, log);
+            Assert.True(enter.Handled && f.KeyPreview);
+        }
+    }
+
+    [Fact]
+    public void FormExtensions_size_the_form_from_the_screen_and_save_the_size()
+    {
+        var screen = Screen.PrimaryScreen;
+        using (var f = new Form { Size = new Size(400, 300) })
+        {
+            f.SetFormSize(50, 30);
+            Assert.Equal(new Rectangle((screen.Bounds.Width - 430) / 2, (screen.Bounds.Height - 350) / 2, 430, 350), f.Bounds);
+            f.SetRecommendSize("主窗体");
+            int width = (int)(screen.WorkingArea.Width * 0.8);
+            Assert.Equal(new Size(width, (int)(screen.WorkingArea.Width * 0.8 * 0.88)), f.Size);
+            Assert.Equal(("主窗体", FormStartPosition.CenterScreen), (f.Text, f.StartPosition));
+            var file = Path.Combine(Application.StartupPath, "尺寸.txt");
+            try
+            {
+                f.SaveRecommendSize("尺寸");
+                Assert.Contains($"form.Width = 假如宽度为:{width};", File.ReadAllText(file));
+            }
+            finally { File.Delete(file); }
+        }
+    }
+
+    static MouseEventArgs Wheel(int delta) => new MouseEventArgs(MouseButtons.None, 0, 0, 0, delta);
+
+    [Fact]
+    public void Mouse_wheel_on_the_form_or_flow_panel_scrolls_the_scrollable_control()
+    {
+        var scroll = new XtraScrollableControl { Size = new Size(200, 100) };
+        scroll.Controls.Add(new Panel { Size = new Size(100, 1000) });
+        var flow = new FlowLayoutPanel();
+        using (var f = FormsUi.Show(scroll, flow))
+        {
+            FormSetting.SetMouseWhellToScrollableControl(f, scroll);
+            FlowLayoutPanelSetting.Setting(flow, scroll);
+            Assert.Equal((DockStyle.Fill, FlowDirection.LeftToRight, true), (flow.Dock, flow.FlowDirection, flow.AutoScroll));
+            FormsUi.Raise(f, "MouseWheel", Wheel(-120));
+            FormsUi.Raise(flow, "MouseWheel", Wheel(-120));
+            Assert.Equal(20, scroll.VerticalScroll.Value);
+            FormsUi.Raise(flow, "MouseWheel", Wheel(120));
+            Assert.Equal(10, scroll.VerticalScroll.Value);
+        }
     }
 }
