@@ -233,6 +233,15 @@ public class EditorsTests
     }
 
     [Fact]
+    public void PrinterHelper_lists_the_installed_printers()
+    {
+        // test.sh installs one printer in its private print server.
+        var printer = Environment.GetEnvironmentVariable("BACKEND_PRINTER")
+            ?? throw new InvalidOperationException("BACKEND_PRINTER is not set: run the tests with bash test.sh");
+        Assert.Contains(printer, PrinterHelper.GetPrintList());
+    }
+
+    [Fact]
     public void DesktopHelper_saves_a_shortcut_named_by_the_settings_file()
     {
         // Mono takes the desktop folder from XDG_DESKTOP_DIR.
