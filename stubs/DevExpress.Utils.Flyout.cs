@@ -26,7 +26,7 @@ namespace DevExpress.Utils
 
     /// <summary>
     /// A panel shown on demand: ShowPopup puts it at the top centre of OwnerControl; ShowBeakForm shows it in a
-    /// borderless form beside a screen point with a beak pointing there. It draws its Text when nothing covers it.
+    /// borderless form beside a screen point with a beak pointing there. Its FlyoutPanelControl shows its Text.
     /// </summary>
     public class FlyoutPanel : PanelControl
     {
@@ -46,7 +46,7 @@ namespace DevExpress.Utils
         public FlyoutPanelButtonOptions OptionsButtonPanel { get; private set; }
 
         [Browsable(true)]
-        public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
+        public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(true); } }
 
         public void ShowPopup()
         {
@@ -161,14 +161,6 @@ namespace DevExpress.Utils
         {
             var back = Appearance.Options.UseBackColor && !Appearance.BackColor.IsEmpty ? Appearance.BackColor : BackColor;
             using (var b = new SolidBrush(back)) e.Graphics.FillRectangle(b, ClientRectangle);
-            if (!string.IsNullOrEmpty(Text))
-            {
-                var fore = Appearance.Options.UseForeColor && !Appearance.ForeColor.IsEmpty ? Appearance.ForeColor : ForeColor;
-                var r = Rectangle.Inflate(ClientRectangle, -4, -4);
-                using (var sf = new StringFormat { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Center })
-                using (var b = new SolidBrush(fore))
-                    e.Graphics.DrawString(Text, Appearance.Options.UseFont ? Appearance.GetFont() : Font, b, r, sf);
-            }
             base.OnPaint(e);
         }
 
@@ -179,10 +171,26 @@ namespace DevExpress.Utils
         }
     }
 
-    /// <summary>The content panel of a FlyoutPanel.</summary>
+    /// <summary>The content panel of a FlyoutPanel: it shows the panel's Text while no label in the panel shows a text of its own.</summary>
     public class FlyoutPanelControl : PanelControl
     {
         public FlyoutPanel FlyoutPanel { get; set; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var p = FlyoutPanel;
+            if (p == null || string.IsNullOrEmpty(p.Text) || ShowsText(p)) return;
+            var fore = p.Appearance.Options.UseForeColor && !p.Appearance.ForeColor.IsEmpty ? p.Appearance.ForeColor : p.ForeColor;
+            using (var sf = new StringFormat { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Center })
+            using (var b = new SolidBrush(fore))
+                e.Graphics.DrawString(p.Text, p.Appearance.Options.UseFont ? p.Appearance.GetFont() : p.Font, b, Rectangle.Inflate(ClientRectangle, -4, -4), sf);
+        }
+
+        static bool ShowsText(Control c)
+        {
+            return c.Controls.Cast<Control>().Any(o => o is Label && o.Visible && o.Text.Length > 0 || ShowsText(o));
+        }
     }
 
     public class BaseToolTipItem

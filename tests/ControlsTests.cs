@@ -215,15 +215,16 @@ public class ControlsTests
     }
 
     [Fact]
-    public void BstPoptipBtn_shows_four_characters_and_hosts_its_flyout()
+    public void BstPoptipBtn_shows_four_characters_of_a_beak_tip_inside_it()
     {
         var tip = new BstPoptipBtn();
         using (FormsUi.Show(tip))
         {
-            tip.Text = "Warning";
-            Assert.Equal("Warn", tip.Text);
-            tip.FlyoutPanelObj.ShowPopup();
-            Assert.True(tip.FlyoutPanelObj.Visible);
+            Assert.True(tip.SetPopTipText("请输入客户名", DevExpress.Utils.BeakPanelBeakLocation.Left));
+            Assert.Equal("请输入客", tip.Text);
+            Assert.Equal(DevExpress.Utils.BeakPanelBeakLocation.Left, tip.FlyoutPanelObj.OptionsBeakPanel.BeakLocation);
+            int dark = FormsUi.ScreenPixels(tip, c => c.GetBrightness() < 0.3f);
+            Assert.InRange(dark, 1, tip.Width * tip.Height / 4);
         }
     }
 

@@ -85,6 +85,18 @@ public class DataTests
     }
 
     [Fact]
+    public void MySqlHelperEx_ExecuteTrans_runs_a_stored_procedure()
+    {
+        MySqlHelperEx.ExecuteNonQuery("drop table if exists t_item", CommandType.Text);
+        MySqlHelperEx.ExecuteNonQuery("create table t_item (n INT)", CommandType.Text);
+        MySqlHelperEx.ExecuteNonQuery("drop procedure if exists p_add_item", CommandType.Text);
+        MySqlHelperEx.ExecuteNonQuery("create procedure p_add_item(IN nItem INT) begin insert into t_item values (nItem); end", CommandType.Text);
+        Assert.True(MySqlHelperEx.ExecuteTrans(new List<MySql_CommandInfo> {
+            new MySql_CommandInfo("p_add_item", true, new[] { new MySqlParameter("@nItem", 6) }) }));
+        Assert.Equal(6, Convert.ToInt32(MySqlHelperEx.ExecuteScalar("select n from t_item", CommandType.Text)));
+    }
+
+    [Fact]
     public void MySqlHelperEx_transactions_roll_back_when_a_statement_fails()
     {
         MySqlHelperEx.ExecuteNonQuery("drop table if exists t_trans", CommandType.Text);
@@ -224,7 +236,7 @@ public class DataTests
         var logic = CreateSql.GetLogicDeleteSqlModel<LoginLogModel>(2, 8);
         Assert.EndsWith("where ID in (@Id_0,@Id_1)", logic.CommandText);
         Assert.All(logic.ParameterArray, o => Assert.Equal(8, o.Value));
-        Assert.Equal(" select  COUNT(ID) from DataCollect.Models.ProductExtModel  $1", CreateSql.GetRowsSelectSql<ProductExtModel>("", ""));
+        Assert.Equal(" select  COUNT(ID) from DataCollect.Models.LoginLogModel   where nSoftId=@s", CreateSql.GetRowsSelectSql<LoginLogModel>(" where nSoftId=@s", ""));
         Assert.Equal("select sTryScheme,[ID] from ProductExtInfo {where}", CreateSql.GetSelectSql<ProductExtModel>("ProductExtInfo", "sTryScheme"));
         Assert.Contains("(select [ID],sTryScheme from ProductExtInfo {where})", CreateSql._GetPageSelectSql<ProductExtModel>("ProductExtInfo", "sTryScheme"));
     }
@@ -233,6 +245,7 @@ public class DataTests
     public void WhereClauseEx_adds_the_not_deleted_filter()
     {
         Assert.Equal(" where 1=1  and ([IsDeleted] is null or [IsDeleted] = 0)  and nId=@nId", WhereClauseEx.GetWhereClause<ProductExtModel>(" and nId=@nId", EDataQueryType.ValidData));
+        Assert.Equal(" where 1=1  and ([IsDeleted] is null or [IsDeleted] = 0) ", WhereClauseEx.GetWhereClause<ProductExtModel>("", EDataQueryType.ValidData));
         Assert.Equal(" ", WhereClauseEx.GetWhereClause<ProductExtModel>("", EDataQueryType.AllData));
     }
 

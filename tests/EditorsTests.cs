@@ -102,7 +102,9 @@ public class EditorsTests
             using (var g = Graphics.FromImage(shot))
                 g.CopyFromScreen(combo.PointToScreen(new Point(0, combo.Height)), Point.Empty, shot.Size);
             combo.ClosePopup();
-            Assert.Contains(Color.Red.ToArgb(), Enumerable.Range(0, 400).Select(i => shot.GetPixel(i % 20, i / 20).ToArgb()));
+            var pixels = Enumerable.Range(0, 400).Select(i => shot.GetPixel(i % 20, i / 20).ToArgb()).ToList();
+            Assert.Contains(Color.Red.ToArgb(), pixels);
+            Assert.Contains(SystemColors.Highlight.ToArgb(), pixels);
         }
     }
 
@@ -264,24 +266,30 @@ public class EditorsTests
     }
 
     [Fact]
-    public void SetPopTipText_shows_one_shared_tip_on_the_grandparent()
+    public void SetPopTipText_shows_each_text_once_in_one_shared_tip_on_the_grandparent()
     {
-        var target = new TextEdit { Location = new Point(10, 10) };
-        var inner = new Panel { Size = new Size(300, 200) };
+        var target = new TextEdit { Location = new Point(250, 60) };
+        var inner = new Panel { Size = new Size(400, 200) };
         var host = new Panel { Dock = DockStyle.Fill };
         inner.Controls.Add(target);
         host.Controls.Add(inner);
+        Func<Color, bool> light = c => c.GetBrightness() > 0.8f;
         using (FormsUi.Show(host))
         {
-            Assert.True(target.SetPopTipText("短"));
-            Assert.True(target.SetPopTipText("一段需要折行显示的较长提示文字"));
+            Assert.True(target.SetPopTipText("必填项"));
             var tip = host.Controls.OfType<BstPoptipBtn>().Single();
-            Assert.Same(host, tip.OwnerControl);
-            Assert.Equal("一段需要折行显示的较长提示文字", tip.FlyoutPanelObj.Text);
-            Assert.Contains(host.Controls.OfType<Label>(), l => l.Name == "descLabel" && l.Text.Replace("\n", "") == "一段需要折行显示的较长提示文字");
+            var panel = tip.FlyoutPanelObj;
+            Assert.True(FormsUi.ScreenPixels(panel, light) > 0);
 
-            Assert.True(tip.SetPopTipText("提示", BeakPanelBeakLocation.Top));
-            Assert.Equal(BeakPanelBeakLocation.Top, tip.FlyoutPanelObj.OptionsBeakPanel.BeakLocation);
+            var text = "一段需要折行显示的较长提示文字，再加上一段需要折行显示的较长提示文字";
+            Assert.True(target.SetPopTipText(text));
+            Assert.Same(tip, host.Controls.OfType<BstPoptipBtn>().Single());
+            Assert.Same(host, tip.OwnerControl);
+            var label = panel.Controls.OfType<Label>().Single();
+            Assert.Equal(text, label.Text.Replace("\n", ""));
+            int shown = FormsUi.ScreenPixels(panel, light);
+            Assert.True(shown > 0);
+            Assert.Equal(shown, FormsUi.ScreenPixels(label, light));
             Assert.False(target.SetPopTipText("提示", BeakPanelBeakLocation.Top));
         }
     }

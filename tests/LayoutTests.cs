@@ -52,6 +52,18 @@ static class FormsUi
     public static void Click(Form form, string text) =>
         form.Controls.OfType<Button>().First(b => b.Text == text).PerformClick();
 
+    // Counts the pixels on screen inside the control that pass, once pending paints are done.
+    public static int ScreenPixels(Control control, Func<Color, bool> pass)
+    {
+        for (int i = 0; i < 5; i++) Application.DoEvents();
+        var r = control.RectangleToScreen(control.ClientRectangle);
+        using (var shot = new Bitmap(r.Width, r.Height))
+        {
+            using (var g = Graphics.FromImage(shot)) g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+            return Enumerable.Range(0, r.Width * r.Height).Count(i => pass(shot.GetPixel(i % r.Width, i / r.Width)));
+        }
+    }
+
     public static string ConsoleOf(Action act)
     {
         var old = Console.Out;
@@ -171,13 +183,16 @@ public class LayoutTests : IDisposable
     [Fact]
     public void SetLayoutItemVisible_hides_the_buttons_item_and_says_whether_it_has_one()
     {
-        var button = new SimpleButton { Name = "save" };
+        var first = lc.Root.AddItem("", new TextEdit());
+        var button = new SimpleButton();
         var item = lc.Root.AddItem("", button);
         Assert.True(button.SetLayoutItemVisible(lc, false));
         Assert.Equal(LayoutVisibility.Never, item.Visibility);
+        Assert.Equal(LayoutVisibility.Always, first.Visibility);
         Assert.True(button.SetLayoutItemVisible(lc, true));
         Assert.Equal(LayoutVisibility.Always, item.Visibility);
-        Assert.False(new SimpleButton { Name = "other" }.SetLayoutItemVisible(lc, true));
+        Assert.False(new SimpleButton().SetLayoutItemVisible(lc, false));
+        Assert.Equal(LayoutVisibility.Always, first.Visibility);
     }
 
     [Fact]

@@ -183,6 +183,17 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
+    public void BindEvent_AutoSelectRelNodes_reports_a_parent_checked_through_the_bound_field()
+    {
+        recs[1].Checked = 1;
+        tree.SetXPCheckboxSelectorColumn();
+        var ids = new List<(string, bool)>();
+        tree.BindEvent_AutoSelectRelNodes(null, (l, b) => ids.Add((string.Join(",", l), b)));
+        Node(2).Expanded = false;
+        Assert.Equal(("2", true), ids.Single());
+    }
+
+    [Fact]
     public void TreeListSetting_Setting_BlocksParentChecksBoldsParentsAndDeletesLeaves()
     {
         TreeListSetting.Setting(tree);

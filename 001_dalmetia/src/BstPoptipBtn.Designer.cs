@@ -26,6 +26,7 @@ namespace dalmetia {
             // 
             // popupFlyoutPanelControl
             // 
+            this.popupFlyoutPanelControl.Controls.Add(this.attachLabelControl);
             this.popupFlyoutPanelControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.popupFlyoutPanelControl.FlyoutPanel = this.popupFlyoutPanel;
             this.popupFlyoutPanelControl.Location = new System.Drawing.Point(0, 0);
@@ -35,18 +36,15 @@ namespace dalmetia {
             // 
             // attachLabelControl
             // 
-            this.attachLabelControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.attachLabelControl.Location = new System.Drawing.Point(0, 0);
+            this.attachLabelControl.Location = new System.Drawing.Point(4, 4);
             this.attachLabelControl.Name = "attachLabelControl";
-            this.attachLabelControl.Size = new System.Drawing.Size(64, 24);
-            this.attachLabelControl.TabIndex = 1;
+            this.attachLabelControl.TabIndex = 0;
             // 
             // BstPoptipBtn
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.popupFlyoutPanel);
-            this.Controls.Add(this.attachLabelControl);
             this.Name = "BstPoptipBtn";
             this.Size = new System.Drawing.Size(64, 24);
             this.popupFlyoutPanel.ResumeLayout(false);

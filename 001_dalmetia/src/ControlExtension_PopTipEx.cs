@@ -103,7 +103,7 @@ namespace dalmetia
                 descLabel.ForeColor = bstFormAppearance.skinConfig.currentSkinConfig.PopupMenuForeColor;
                 if (control.Parent.Parent != null)
                 {
-                    descLabel.Parent = control.Parent.Parent;
+                    descLabel.Parent = popTipBtn.FlyoutPanelObj;
                     descLabel.BringToFront();
                 }
                 descLabel.Text = text;
@@ -150,6 +150,8 @@ namespace dalmetia
                         // 重新设置宽高
                         popTipBtn.FlyoutPanelObj.Size = new System.Drawing.Size(bestSize.Width + 20, bestSize.Height + 20);
                         popTipBtn.FlyoutPanelObj.ClientSize = new System.Drawing.Size(bestSize.Width + 10, bestSize.Height + 10);
+                        // The label is anchored to the flyout, so it takes its full size once the flyout has its own.
+                        descLabel.Size = bestSize;
                         popTipBtn.FlyoutPanelObj.Refresh();
                         return true;
 

@@ -109,6 +109,8 @@ namespace dalmetia
                 MyComboColorItem item = e.Item as MyComboColorItem;
                 if (item == null)
                     return;
+                using (SolidBrush brush = new SolidBrush(e.Appearance.BackColor))
+                    e.Graphics.FillRectangle(brush, e.Bounds);
                 Rectangle swatch = new Rectangle(e.Bounds.X + 2, e.Bounds.Y + 2, e.Bounds.Height - 4, e.Bounds.Height - 4);
                 using (SolidBrush brush = new SolidBrush(item.ColorObj))
                     e.Graphics.FillRectangle(brush, swatch);

@@ -16,7 +16,7 @@ namespace dalmetia
         public static bool SetLayoutItemVisible(this SimpleButton _this, LayoutControl layoutControl, bool val)
         {
             // False when the button sits in no layout item of this layout control.
-            LayoutControlItem item = layoutControl.FindLayoutItemByControlEx(_this);
+            LayoutControlItem item = layoutControl.GetItemByControl(_this);
             if (item == null)
                 return false;
             item.Visibility = val ? LayoutVisibility.Always : LayoutVisibility.Never;

@@ -145,7 +145,7 @@ namespace alvonor
 			var namespaceText = InstanceType.FullName;
 
 			var sql = t_7.Replace("$0", namespaceText);
-			sql = string.Format(sql, pre, col);
+			sql = sql.Replace("$1", pre);
 			return sql;
 		}
 

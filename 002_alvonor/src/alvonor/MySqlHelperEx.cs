@@ -71,6 +71,7 @@ namespace alvonor
                             cmd.CommandTimeout = 0;
                             string strSql = cmdent.CommandText;
                             if (cmdent.Paras != null) cmd.Parameters.AddRange(cmdent.Paras);
+                            cmd.CommandType = cmdent.IsProc ? CommandType.StoredProcedure : CommandType.Text;
                             cmd.CommandText = strSql;
                             cmd.ExecuteNonQuery();
                         }

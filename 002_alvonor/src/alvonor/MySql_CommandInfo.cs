@@ -17,8 +17,7 @@ namespace alvonor
             // Without a parameter array Paras stays null; ExecuteTrans checks for null before
             // adding parameters.
             CommandText = i;
-            // IsProc is only stored here; ExecuteTrans does not read it, so commands there run
-            // with the default command type.
+            // IsProc decides whether ExecuteTrans runs the text as a stored procedure.
             IsProc = extracttoken;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -42,11 +42,12 @@ namespace alvonor
 		public static string GetWhereClause<T>(string value, EDataQueryType counter)
 		{
 			var r = " ";
-			if (value.Length > 0)
+			var pool = DisablePool(counter);
+			if (value.Length > 0 || pool.Length > 0)
 			{
 				r = " where 1=1 ";
 			}
-			var result = r + "" + DisablePool(counter) + "" + value + "";
+			var result = r + "" + pool + "" + value + "";
 			return result;
 
 		}
