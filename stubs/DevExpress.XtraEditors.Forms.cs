@@ -192,7 +192,7 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; private set; }
     }
 
-    /// <summary>What XtraMessageBox.Show(XtraMessageBoxArgs) shows; AutoCloseOptions.Delay (ms) closes the box with the default button.</summary>
+    /// <summary>What XtraMessageBox.Show(XtraMessageBoxArgs) shows; AutoCloseOptions.Delay (ms) closes the box with the first button, the default one.</summary>
     public class XtraMessageBoxArgs
     {
         public XtraMessageBoxArgs() { AutoCloseOptions = new AutoCloseOptions(); Buttons = new[] { DialogResult.OK }; }
@@ -201,7 +201,6 @@ namespace DevExpress.XtraEditors
         public string Caption { get; set; }
         public DialogResult[] Buttons { get; set; }
         public MessageBoxIcon Icon { get; set; }
-        public int DefaultButtonIndex { get; set; }
         public AutoCloseOptions AutoCloseOptions { get; private set; }
     }
 
@@ -213,11 +212,9 @@ namespace DevExpress.XtraEditors
     /// <summary>Modal message box: a plain form with the icon, the text and one button per result; returns the button pressed.</summary>
     public static class XtraMessageBox
     {
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return Show(null, text, caption, buttons, icon); }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            return Show(new XtraMessageBoxArgs { Owner = owner, Text = text, Caption = caption, Buttons = ResultsOf(buttons), Icon = icon });
+            return Show(new XtraMessageBoxArgs { Text = text, Caption = caption, Buttons = ResultsOf(buttons), Icon = icon });
         }
 
         public static DialogResult Show(XtraMessageBoxArgs args)
@@ -273,7 +270,7 @@ namespace DevExpress.XtraEditors
             {
                 var b = new SimpleButton { Text = CaptionOf(results[i]), DialogResult = results[i], Location = new Point(x, top), Size = new Size(bw, bh), TabIndex = i, Name = "button" + results[i] };
                 Controls.Add(b);
-                if (i == args.DefaultButtonIndex) defaultButton = b;
+                if (i == 0) defaultButton = b;
                 if (results[i] == DialogResult.Cancel || results[i] == DialogResult.No && CancelButton == null || results.Length == 1) CancelButton = b;
                 x += bw + gap;
             }

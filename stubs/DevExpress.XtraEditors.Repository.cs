@@ -376,7 +376,6 @@ namespace DevExpress.XtraEditors.Repository
         protected override Type EditorType { get { return typeof(PictureEdit); } }
         PictureSizeMode sizeMode = PictureSizeMode.Clip;
         public PictureSizeMode SizeMode { get { return sizeMode; } set { sizeMode = value; OnPropertiesChanged(); } }
-        /// <summary>Whether a right click opens the Copy / Paste / Delete menu.</summary>
         public bool ShowMenu { get; set; } = true;
         protected internal override string FormatEditValue(object editValue) { return ""; }
 

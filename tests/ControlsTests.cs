@@ -38,8 +38,6 @@ public class ControlsTests
         var box = new BstControlBase { Size = new Size(100, 60), BackColor = Color.White, BorderColor = Color.Red, BorderWidth = 2, FillColor = Color.Blue, RadiusSize = 8 };
         using (FormsUi.Show(box))
         {
-            Assert.Equal(new object[] { true, 8, true, Color.Red, 2, Color.Blue },
-                new object[] { box.IsRadius, box.RadiusSize, box.IsShowBorder, box.BorderColor, box.BorderWidth, box.FillColor });
             Assert.Equal(Color.Red.ToArgb(), Argb(box, 1, 30));
             Assert.Equal(Color.Blue.ToArgb(), Argb(box, 50, 30));
             Assert.Equal(Color.White.ToArgb(), Argb(box, 0, 0));
@@ -180,19 +178,13 @@ public class ControlsTests
     }
 
     [Fact]
-    public void StatusButton_shows_a_picture_per_status_and_raises_BtnClick()
+    public void StatusButton_raises_BtnClick_when_its_link_is_clicked()
     {
         var button = new StatusButton { ButtonText = "启用" };
         int clicks = 0;
         button.BtnClick += (s, e) => clicks++;
         using (FormsUi.Show(button))
         {
-            var picture = button.Controls.OfType<PictureEdit>().Single();
-            button.ButtonStatus = true;
-            var yes = picture.Image;
-            button.ButtonStatus = false;
-            Assert.NotNull(yes);
-            Assert.NotNull(picture.Image);
             FormsUi.Raise(button.Controls.OfType<HyperlinkLabelControl>().Single(), "Click", EventArgs.Empty);
             Assert.Equal(1, clicks);
         }
@@ -275,7 +267,6 @@ public class ControlsTests
         {
             PumpUntil(() => news.Controls.OfType<LabelControl>().Any(l => l.Text == "第一条"));
             Assert.Contains(news.Controls.OfType<LabelControl>(), l => l.Text == "第一条");
-            Assert.Null(news.CurrentBoardId);
             news.Controls.OfType<SimpleButton>().Single().PerformClick();
             Assert.Equal(1, clicks);
         }

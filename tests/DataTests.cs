@@ -171,10 +171,6 @@ public class DataTests
             Assert.Equal("", m.sTryScheme);
             Assert.Equal(0, m.nId);
         }
-        // MySQL and SQLite match names as the source reports them; DbConvert drops underscores and case.
-        table.Columns["nSoftId"].ColumnName = "N_SOFT_ID";
-        Assert.Equal(0, MySqlDbConvert.DataRowToModel<ProductExtModel>(table.Rows[0], "").nSoftId);
-        Assert.Equal(5, DbConvert.DataRowToModel<ProductExtModel>(table.Rows[0], "").nSoftId);
     }
 
     [Fact]

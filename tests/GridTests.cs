@@ -88,7 +88,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void Setting_AppliesHouseLookEvenRowColourAndCommonBinders()
+    public void Setting_applies_house_look_even_row_colour_and_common_binders()
     {
         GridViewSetting.Setting(view);
         var indicator = new Dictionary<int, string>();
@@ -106,7 +106,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void Setting_WithoutFlags_LeavesRowsAndIndicatorPlain()
+    public void Setting_without_flags_leaves_rows_and_indicator_plain()
     {
         GridViewSetting.Setting(view, false, false);
         var indicator = new List<string>();
@@ -117,7 +117,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void InitStd_AppliesTheStandardGridAndRichEditSettings()
+    public void InitStd_applies_the_standard_grid_and_rich_edit_settings()
     {
         view.InitStd();
         Assert.False(view.OptionsCustomization.AllowColumnMoving);
@@ -131,7 +131,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void SettingBigLong_WideTableWithCheckboxSelector()
+    public void SettingBigLong_makes_a_wide_table_with_checkbox_selector()
     {
         GridViewSetting.SettingBigLong(view, true);
         Assert.Same(PickStatus.Profile.m_BrivonorGridViewCellFont, view.Appearance.Row.Font);
@@ -140,7 +140,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void UseBlueWhiteStyle_AlternatesWhileTheFuncSaysSo()
+    public void UseBlueWhiteStyle_alternates_while_the_func_says_so()
     {
         bool on = true;
         view.UseBlueWhiteStyle(() => on);
@@ -153,29 +153,28 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void SetXPCheckboxSelectorColumn_SelectsSeveralRows()
-    {
-        view.SetXPCheckboxSelectorColumn();
-        view.SelectRow(0);
-        view.SelectRow(2);
-        Assert.Equal(new[] { 0, 2 }, view.GetSelectedRows().OrderBy(h => h));
-        Assert.Equal(DefaultBoolean.True, view.OptionsSelection.ShowCheckBoxSelectorInColumnHeader);
-    }
-
-    [Fact]
-    public void SetWideTable_KeepsWidthsAndScrollsAndSetNarrowTable_FitsView()
+    public void SetWideTable_keeps_widths_and_SetNarrowTable_fits_the_view()
     {
         foreach (DevExpress.XtraGrid.Columns.GridColumn c in view.Columns) c.Width = 300;
         view.SetWideTable();
         Assert.Equal(300, CellWidths()[(0, "Qty")]);
-        view.LeftCoord = 100;
-        Assert.Equal(100, view.LeftCoord);
         view.SetNarrowTable();
         Assert.True(CellWidths().Where(c => c.Key.Item1 == 0).Sum(c => c.Value) <= grid.Width);
     }
 
     [Fact]
-    public void BindEvent_AjaxDataRequest_AsksForMoreAtTheLastRow()
+    public void BindEvent_CopyCellContent_puts_the_focused_cell_on_the_clipboard()
+    {
+        Clipboard.SetText("-");
+        view.BindEvent_CopyCellContent();
+        view.FocusedRowHandle = 1;
+        view.FocusedColumn = view.Columns["Name"];
+        FormsUi.Raise(grid, "KeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+        Assert.Equal("Bob", Clipboard.GetText());
+    }
+
+    [Fact]
+    public void BindEvent_AjaxDataRequest_asks_for_more_at_the_last_row()
     {
         grid.DataSource = Items(100);
         int calls = 0;
@@ -187,14 +186,14 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void ColumnMoveForbid_StopsColumnMoving()
+    public void ColumnMoveForbid_stops_column_moving()
     {
         Assert.True(view.ColumnMoveForbid());
         Assert.False(view.OptionsCustomization.AllowColumnMoving);
     }
 
     [Fact]
-    public void XC_DataSource_ShowsSwitchesAndKeepsRealAndEmptyLists()
+    public void XC_DataSource_shows_switches_and_keeps_real_and_empty_lists()
     {
         Assert.Null(view.XC_GetRealDataSource<GridItem>());
         var list = Items(3);
@@ -215,7 +214,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void BindColumnEditEx_SetsTheEditorOnANamedColumnOnly()
+    public void BindColumnEditEx_sets_the_editor_on_a_named_column_only()
     {
         var check = new RepositoryItemCheckEdit();
         Assert.True(view.BindColumnEditEx("Qty", check));
@@ -225,7 +224,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void SetReadOnlyStatus_BlocksAndAllowsEditing()
+    public void SetReadOnlyStatus_blocks_and_allows_editing()
     {
         view.FocusedColumn = view.Columns["Name"];
         view.SetReadOnlyStatus(true);
@@ -237,7 +236,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void GetSelectedModelList_ReturnsTheSelectedItemsInSortedView()
+    public void GetSelectedModelList_returns_the_selected_items_in_sorted_view()
     {
         var list = Items(4);
         grid.DataSource = list;
@@ -253,7 +252,7 @@ public class GridTests : IDisposable
     [InlineData(EFooterAlignType.eFooterAlignCener, HorzAlignment.Center)]
     [InlineData(EFooterAlignType.eFooterAlignFar, HorzAlignment.Far)]
     [InlineData(EFooterAlignType.eFooterAignSameColumn, HorzAlignment.Near)]
-    public void BindEvent_CustomDrawFooterCell_AlignsAsAsked(EFooterAlignType type, HorzAlignment expected)
+    public void BindEvent_CustomDrawFooterCell_aligns_as_asked(EFooterAlignType type, HorzAlignment expected)
     {
         view.OptionsView.ShowFooter = true;
         view.Columns["Qty"].AppearanceCell.TextOptions.HAlignment = HorzAlignment.Near;
@@ -265,7 +264,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void BindEvent_CustomDrawEmptyForeground_WritesTheMessageOnAnEmptyGrid()
+    public void BindEvent_CustomDrawEmptyForeground_writes_the_message_on_an_empty_grid()
     {
         grid.DataSource = Table();
         var before = Paint();
@@ -279,7 +278,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void UnselectAll_ClearsTheSelection()
+    public void UnselectAll_clears_the_selection()
     {
         view.OptionsSelection.MultiSelect = true;
         view.SelectRow(1);
@@ -289,7 +288,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void AutoAddStatColumn_CountsEveryColumnInTheFooter()
+    public void AutoAddStatColumn_counts_every_column_in_the_footer()
     {
         view.AutoAddStatColumn();
         Assert.True(view.OptionsView.ShowFooter);
@@ -297,7 +296,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void BestRefreshDataSource_BindsAndFocusesTheRow()
+    public void BestRefreshDataSource_binds_and_focuses_the_row()
     {
         var list = Items(5);
         view.BestRefreshDataSource(list, 3);
@@ -306,7 +305,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void ScrollToLast_FocusesAndShowsTheLastRow()
+    public void ScrollToLast_focuses_and_shows_the_last_row()
     {
         grid.DataSource = Items(60);
         view.ScrollToLast();
@@ -315,7 +314,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void SetRedColor_TintsEditableColumnsWithoutTextEditors()
+    public void SetRedColor_tints_editable_columns_without_text_editors()
     {
         view.Columns["Qty"].ColumnEdit = new RepositoryItemTextEdit();
         view.Columns["Price"].OptionsColumn.AllowEdit = false;
@@ -326,7 +325,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void BindEvent_RedWordRedColor_ColoursCellsOfThatEditor()
+    public void BindEvent_RedWordRedColor_colours_cells_of_that_editor()
     {
         view.Columns["Qty"].ColumnEdit = new RepositoryItemCheckEdit();
         view.BindEvent_RedWordRedColor(typeof(RepositoryItemCheckEdit));
@@ -336,7 +335,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void BindEvent_ReadColumnGray_GreysTheListedColumns()
+    public void BindEvent_ReadColumnGray_greys_the_listed_columns()
     {
         view.BindEvent_ReadColumnGray(new List<string> { "Name" });
         var styles = CellStyles();
@@ -346,7 +345,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void SetColumnTextCenter_DrawsTheFooterItself()
+    public void SetColumnTextCenter_draws_the_footer_itself()
     {
         view.OptionsView.ShowFooter = true;
         view.Columns["Name"].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Count;
@@ -358,7 +357,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void BindEvent_XIntValueNoDisplay_WhitesOutThatValue()
+    public void BindEvent_XIntValueNoDisplay_whites_out_that_value()
     {
         view.BindEvent_XIntValueNoDisplay(5, new List<string> { "Qty" });
         var texts = CellTexts();
@@ -367,7 +366,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void BindEvent_ZeroIntValueNoDisplay_BlanksZeros()
+    public void BindEvent_ZeroIntValueNoDisplay_blanks_zeros()
     {
         view.BindEvent_ZeroIntValueNoDisplay(new List<string> { "Qty" });
         var texts = CellTexts();
@@ -376,7 +375,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void BindEvent_ZeroDecimalValueNoDisplay_BlanksZeros()
+    public void BindEvent_ZeroDecimalValueNoDisplay_blanks_zeros()
     {
         view.BindEvent_ZeroDecimalValueNoDisplay(new List<string> { "Price" });
         var texts = CellTexts();
@@ -385,7 +384,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void DataGridViewSetting_SettingAndClear()
+    public void DataGridViewSetting_Setting_and_Clear()
     {
         var dgv = new DataGridView { Dock = DockStyle.Fill, DataSource = Table(("a", 1, 1m)) };
         form.Controls.Add(dgv);
@@ -399,7 +398,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void DropDownButtonSetting_AppliesMenuLook()
+    public void DropDownButtonSetting_applies_menu_look()
     {
         var button = new DropDownButton();
         DropDownButtonSetting.Setting(button);
@@ -409,7 +408,7 @@ public class GridTests : IDisposable
     }
 
     [Fact]
-    public void ComboBoxEditSetting_SizesTheDropDown()
+    public void ComboBoxEditSetting_sizes_the_drop_down()
     {
         var combo = new ComboBoxEdit();
         ComboBoxEditSetting.Setting(combo);

@@ -88,8 +88,8 @@ public class LayoutTests : IDisposable
     {
         item1 = lc.Root.AddItem("编号", edit1);
         item1.Name = "lciEdit1";
-        group = lc.Root.AddGroup("分组");
-        group.Name = "group1";
+        group = new LayoutControlGroup { Text = "分组", Name = "group1" };
+        group.InsertItem(lc.Root, null, InsertType.Bottom, null);
         item2 = group.AddItem("名称", edit2);
         item2.Name = "lciEdit2";
         form = FormsUi.Show(lc);

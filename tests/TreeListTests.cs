@@ -40,7 +40,7 @@ public class TreeListTests : IDisposable
     public TreeListTests()
     {
         tree.DataSource = recs;
-        tree.ExpandAll();
+        ExpandAll();
         form.Controls.Add(tree);
         form.Show();
         Application.DoEvents();
@@ -48,7 +48,14 @@ public class TreeListTests : IDisposable
 
     public void Dispose() => form.Dispose();
 
-    TreeListNode Node(int id) => tree.FindNodeByFieldValue("_TaskID", id);
+    TreeListNode Node(int id)
+    {
+        TreeListNode found = null;
+        tree.iScan(n => true, n => n.GetKeyId() == id, n => found = n);
+        return found;
+    }
+
+    void ExpandAll() => tree.iScan(n => true, n => n.HasChildren, n => n.Expanded = true);
 
     Bitmap Paint()
     {
@@ -68,7 +75,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void RunAsReaderAndEditor_SetWhichColumnsCanBeEdited()
+    public void RunAsReader_and_RunAsEditor_set_which_columns_can_be_edited()
     {
         tree.RunAsReader();
         Assert.False(tree.OptionsBehavior.Editable);
@@ -93,7 +100,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void SetRunAs_KeepsTheModeAndSwitchesOnlyWhenAsked()
+    public void SetRunAs_keeps_the_mode_and_switches_only_when_asked()
     {
         tree.SetRunAs(EGridViewRunAs.RunAsReader, false);
         Assert.Equal(EGridViewRunAs.RunAsReader, tree.GetRunAsProperty());
@@ -103,7 +110,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void RunAsPsiReader_OpensSingleFieldsWithSetCanEdit()
+    public void RunAsPsiReader_opens_single_fields_with_SetCanEdit()
     {
         tree.RunAsPsiReader();
         Assert.Equal(EGridViewRunAs.RunAsReader, tree.GetRunAsProperty());
@@ -120,7 +127,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void NodeProperties_AreKeptOnTheNode()
+    public void NodeProperties_are_kept_on_the_node()
     {
         var node = Node(3);
         Assert.Equal("dflt", node.GetProperty("color", "dflt"));
@@ -138,7 +145,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void BindEvent_CustomDrawRowIndicator_NumbersTheShownNodes()
+    public void BindEvent_CustomDrawRowIndicator_numbers_the_shown_nodes()
     {
         tree.BindEvent_CustomDrawRowIndicator(40);
         var seen = new Dictionary<int, string>();
@@ -151,7 +158,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void BindEvent_CustomDrawEmptyForeground_WritesTheMessageOnlyWithoutNodes()
+    public void BindEvent_CustomDrawEmptyForeground_writes_the_message_only_without_nodes()
     {
         tree.BindEvent_CustomDrawEmptyForeground("EMPTY");
         int DarkBelow(Bitmap b, int top)
@@ -169,7 +176,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void BindEvent_AutoSelectRelNodes_ReportsChecksAndCollapses()
+    public void BindEvent_AutoSelectRelNodes_reports_checks_and_collapses()
     {
         var checks = new List<(int, bool)>();
         var ids = new List<(string, bool)>();
@@ -194,7 +201,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void TreeListSetting_Setting_BlocksParentChecksBoldsParentsAndDeletesLeaves()
+    public void TreeListSetting_Setting_blocks_parent_checks_bolds_parents_and_deletes_leaves()
     {
         TreeListSetting.Setting(tree);
         Check(2);
@@ -218,7 +225,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void SetTableScene_OnlyReadFollowsChecksUpAndDown()
+    public void SetTableScene_OnlyRead_follows_checks_up_and_down()
     {
         TreeListSetting.SetTableScene(tree, TreeListSetting.ETableSubject.OnlyRead);
         Assert.False(tree.OptionsBehavior.Editable);
@@ -231,7 +238,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void SetTableScene_CanEditMakesTheFirstColumnEditable()
+    public void SetTableScene_CanEdit_makes_the_first_column_editable()
     {
         TreeListSetting.SetTableScene(tree, TreeListSetting.ETableSubject.CanEdit);
         Assert.True(tree.OptionsBehavior.Editable);
@@ -242,7 +249,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void ApplyFullShowAndApplyCatShow_TrackTheFocusedNum()
+    public void ApplyFullShow_and_ApplyCatShow_track_the_focused_num()
     {
         TreeListSetting.ApplyFullShow(tree);
         Check(2);
@@ -268,7 +275,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void BestFit_CapsFitsAndScalesColumnWidths()
+    public void BestFit_caps_fits_and_scales_column_widths()
     {
         tree.BestFitEx(30);
         Assert.All(tree.Columns.Cast<DevExpress.XtraTreeList.Columns.TreeListColumn>(), c => Assert.True(c.Width <= 30));
@@ -283,7 +290,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void SetXPCheckboxSelectorColumn_DrawsTheCheckedFieldValue()
+    public void SetXPCheckboxSelectorColumn_draws_the_checked_field_value()
     {
         tree.OptionsView.ShowCheckBoxes = true;
         tree.SetXPCheckboxSelectorColumn();
@@ -295,20 +302,20 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void ClearSession_CollapsesAllButTheGivenNode()
+    public void ClearSession_collapses_all_but_the_given_node()
     {
         Assert.Equal(1, tree.ClearSession(2, false));
         Assert.False(Node(1).Expanded);
         Assert.True(Node(2).Expanded);
 
-        tree.ExpandAll();
+        ExpandAll();
         tree.ClearSession(1, true);
         Assert.True(Node(1).Expanded);
         Assert.False(Node(2).Expanded);
     }
 
     [Fact]
-    public void GetFocusedModelEx_ReturnsTheFocusedRecord()
+    public void GetFocusedModelEx_returns_the_focused_record()
     {
         tree.SetFocusedNode(Node(5));
         Assert.Same(recs[4], tree.GetFocusedModelEx<TreeRec>());
@@ -317,7 +324,7 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void PreOrderScan_VisitsTheFirstRootsSubtree()
+    public void PreOrderScan_visits_the_first_roots_subtree()
     {
         var seen = new List<string>();
         tree.PreOrderScan((n, level, idx) => seen.Add($"{n.GetKeyId()}:{level}:{idx}"));

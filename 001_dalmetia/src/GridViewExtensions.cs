@@ -42,7 +42,7 @@ namespace dalmetia
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal void RevertProccesor(object sender, EventArgs e)
             {
-                if (m_ResolverProccesor.RowCount > 0 && m_ResolverProccesor.IsRowVisible(m_ResolverProccesor.RowCount - 1) == RowVisibleState.Visible)
+                if (m_ResolverProccesor.IsRowVisible(m_ResolverProccesor.RowCount - 1) == RowVisibleState.Visible)
                 {
                     m_HelperProccesor();
                 }

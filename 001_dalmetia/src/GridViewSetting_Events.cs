@@ -80,8 +80,8 @@ namespace dalmetia
         {
             view.CustomDrawFooterCell += (sender, e) =>
             {
-                // In same-column mode the column's cell alignment replaces Center, so totals line
-                // up with the values above them.
+                // In same-column mode the column's cell alignment replaces the alignment set just
+                // above, so totals line up with the values above them.
                 e.Appearance.TextOptions.HAlignment = vis == EFooterAlignType.eFooterAlignNear ? HorzAlignment.Near
                     : vis == EFooterAlignType.eFooterAlignFar ? HorzAlignment.Far : HorzAlignment.Center;
                 if (vis == EFooterAlignType.eFooterAignSameColumn)

@@ -28,16 +28,16 @@ namespace dalmetia
         /// </summary>
         public static void iScan(this TreeList t, Func<TreeListNode, bool> filter, Func<TreeListNode, bool> where, Action<TreeListNode> act)
         {
-            void _(TreeListNodes nodes)
+            void Scan(TreeListNodes nodes)
             {
                 foreach (TreeListNode node in nodes)
                 {
                     if (!filter(node)) continue;
                     if (where(node)) act(node);
-                    _(node.Nodes);
+                    Scan(node.Nodes);
                 }
             }
-            _(t.Nodes);
+            Scan(t.Nodes);
         }
     }
 }

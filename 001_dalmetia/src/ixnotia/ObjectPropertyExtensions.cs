@@ -15,11 +15,11 @@ namespace ixnotia
         }
 
         /// <summary>
-        /// 没有该属性时不做任何事
+        /// 按名称设置属性值
         /// </summary>
         public static void SetPropertyValue(this object obj, string name, object value)
         {
-            obj.GetType().GetProperty(name)?.SetValue(obj, value, null);
+            obj.GetType().GetProperty(name).SetValue(obj, value, null);
         }
     }
 }

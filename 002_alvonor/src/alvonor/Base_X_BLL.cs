@@ -35,7 +35,7 @@ namespace alvonor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearHeaderCookies()
         {
-            _Expression?.ClearCookies();
+            _Expression.ClearCookies();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
