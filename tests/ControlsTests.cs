@@ -144,6 +144,16 @@ public class ControlsTests
             Assert.Equal(new[] { "spin click True", "spin click True", "spin leave True", "spin valid True",
                 "line click True", "line click True", "line leave True", "line valid True" }, got);
 
+            // The editor leaves the frame free, and a partial repaint still frames the whole control.
+            spin.LineColor = Color.Red;
+            Assert.Equal(new Rectangle(2, 1, spin.Width - 4, spin.Height - 2), spin.SpinEditControl.Bounds);
+            using (var b = new Bitmap(spin.Width, spin.Height))
+            using (var g = Graphics.FromImage(b))
+            {
+                FormsUi.Raise(spin, "Paint", new PaintEventArgs(g, new Rectangle(20, 5, 10, 10)));
+                Assert.Equal(new[] { Color.Red.ToArgb(), 0 }, new[] { b.GetPixel(0, 10).ToArgb(), b.GetPixel(20, 10).ToArgb() });
+            }
+
             line.SetIdeaHeight();
             Assert.Equal(new Rectangle(1, 1, 198, 38), line.TextEditControl.Bounds);
             Assert.Equal(Color.Red.ToArgb(), Argb(line, 0, 20));
@@ -204,6 +214,7 @@ public class ControlsTests
             Assert.Equal(new TimeSpan(7, 8, 9), edits.OfType<TimeEdit>().Single().Time.TimeOfDay);
             Assert.InRange(fresh.BestDateTime, DateTime.Now.AddMinutes(-1), DateTime.Now);
         }
+        Assert.True(set.IsDisposed);
     }
 
     [Fact]
@@ -260,7 +271,7 @@ public class ControlsTests
     [Fact]
     public void BoardNews_switches_to_the_brief_at_its_interval_and_raises_BtnClick()
     {
-        var news = new BoardNews { SwitchInterval = 50, BoardMsgLst = JArray.Parse("[{\"brief\":\"第一条\"},{\"brief\":\"第二条\"}]") };
+        var news = new BoardNews { SwitchInterval = 50, BoardMsgLst = JArray.Parse("[{\"brief\":\"第一条\"},{\"title\":\"无摘要\"},{\"brief\":\"第二条\"}]") };
         int clicks = 0;
         news.BtnClick += (s, e) => clicks++;
         using (FormsUi.Show(news))
@@ -269,6 +280,8 @@ public class ControlsTests
             Assert.Contains(news.Controls.OfType<LabelControl>(), l => l.Text == "第一条");
             news.Controls.OfType<SimpleButton>().Single().PerformClick();
             Assert.Equal(1, clicks);
+            PumpUntil(() => news.Controls.OfType<LabelControl>().Any(l => l.Text == "第二条"));
+            Assert.Contains(news.Controls.OfType<LabelControl>(), l => l.Text == "第二条");
         }
     }
 

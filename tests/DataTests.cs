@@ -47,6 +47,7 @@ public class DataTests
         Assert.Equal("900150983cd24fb0d6963f7d28e17f72", DBUtility.GetContentMd5("abc", false));
         Assert.True(DBUtility.IsDBNull(DBNull.Value) && DBUtility.IsDBNull(null) && DBUtility.IsNotDBNull(0));
         Assert.Equal("x", DBUtility.GetStringField(null, "x"));
+        Assert.Equal("x", DBUtility.GetStringField(DBNull.Value, "x"));
         Assert.Equal("5", DBUtility.GetStringField(5));
         Assert.Equal(7, DBUtility.GetInt32Field(DBNull.Value, 7));
         Assert.Equal(12, DBUtility.GetInt32Field("12"));
@@ -251,6 +252,7 @@ public class DataTests
         Assert.Equal(@"a\\.b\\(c\\)", MySqlLikeHelper.GetSafedKeywrod("a.b(c)"));
         Assert.Equal(" sAccount like  '%'+@kw+'%' ", MySqlLikeHelper.GetLikeParamedSql("sAccount", "@kw"));
         Assert.Equal(" sAccount like  ''+@kw+'%' ", MySqlLikeHelper.GetRightLikeParamedSql("sAccount", "@kw"));
+        Assert.Equal(" t.sAccount like  '%'+@kw+'%' ", MySqlLikeHelper.GetLikeParamedSql("t.sAccount", "@kw"));
     }
 
     [Fact]

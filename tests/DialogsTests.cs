@@ -37,8 +37,18 @@ public class DialogsTests
     [Fact]
     public void DirSettingDialog_GetPathName_returns_the_path_on_OK_and_refuses_a_blank_one()
     {
-        Assert.Equal("/tmp/导出", FormsUi.WhileModal(() => DirSettingDialog.GetPathName("目录", "/tmp/导出", "选择目录"),
-            f => FormsUi.Click(f, "确定")));
+        var typed = new List<bool>();
+        Assert.Equal("/tmp/导出", FormsUi.WhileModal(() => DirSettingDialog.GetPathName("目录", "/tmp/导出", "选择目录"), f =>
+        {
+            foreach (var c in "C:/a")
+            {
+                var key = new KeyPressEventArgs(c);
+                FormsUi.Raise(f.Controls.Find("textEdit1", true).Single(), "KeyPress", key);
+                typed.Add(key.Handled);
+            }
+            FormsUi.Click(f, "确定");
+        }));
+        Assert.Equal(new[] { false, false, false, false }, typed);
 
         string error = null;
         bool stayedOpen = false;
@@ -77,6 +87,10 @@ public class DialogsTests
             dialog.Show();
             Application.DoEvents();
             Assert.Equal("导入编号", dialog.Text);
+            // A plain Enter in the box starts a new line and imports nothing.
+            FormsUi.Raise(dialog.Controls.OfType<MemoEdit>().Single(), "KeyPress", new KeyPressEventArgs('\r'));
+            Assert.Equal(new[] { "B02" }, data.ContentList);
+            Assert.Equal(DialogResult.None, dialog.DialogResult);
             ((SimpleButton)dialog.Controls["m_OkButton"]).PerformClick();
             Assert.Equal(new[] { "B02", "A01" }, data.ContentList);
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
@@ -117,6 +131,12 @@ public class DialogsTests
         });
         Assert.True(ran);
         Assert.False(dialog.Visible);
+        var error = Assert.Throws<InvalidOperationException>(() => WaitFormDialog.OpenWaitFormDialog(async d =>
+        {
+            await Task.Delay(10);
+            throw new InvalidOperationException("失败");
+        }));
+        Assert.Equal("失败", error.Message);
     }
 
     [Fact]

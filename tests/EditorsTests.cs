@@ -86,6 +86,7 @@ public class EditorsTests
         Assert.Equal("是", item.Items.Cast<object>().Single().ToString());
         Assert.True(new MyCheckedComboItem("已选", 1, true).bChecked);
         Assert.Equal("已选", new MyCheckedComboItem("已选", 1, false).ToString());
+        Assert.Null(new MyCheckedComboItem().ToString());
     }
 
     [Fact]
@@ -292,6 +293,11 @@ public class EditorsTests
             int shown = FormsUi.ScreenPixels(panel, light);
             Assert.True(shown > 0);
             Assert.Equal(shown, FormsUi.ScreenPixels(label, light));
+            // Another long text replaces the label, and a short one takes it away.
+            Assert.True(target.SetPopTipText(text + "。"));
+            Assert.Equal(text + "。", panel.Controls.OfType<Label>().Single().Text.Replace("\n", ""));
+            Assert.True(target.SetPopTipText("必填项"));
+            Assert.Empty(panel.Controls.OfType<Label>());
             Assert.False(target.SetPopTipText("提示", BeakPanelBeakLocation.Top));
         }
     }

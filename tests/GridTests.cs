@@ -363,6 +363,8 @@ public class GridTests : IDisposable
         var texts = CellTexts();
         Assert.Equal("5|White", texts[(1, "Qty")]);
         Assert.NotEqual("7|White", texts[(3, "Qty")]);
+        ((DataTable)grid.DataSource).Rows[2]["Qty"] = DBNull.Value;
+        Assert.NotEqual("|White", CellTexts()[(2, "Qty")]);
     }
 
     [Fact]

@@ -394,7 +394,7 @@ public class LayoutTests : IDisposable
         using (var f = new Form { Size = new Size(400, 300) })
         {
             f.SetFormSize(50, 30);
-            Assert.Equal(new Rectangle((screen.Bounds.Width - 430) / 2, (screen.Bounds.Height - 350) / 2, 430, 350), f.Bounds);
+            Assert.Equal(new Rectangle((screen.Bounds.Width - 450) / 2, (screen.Bounds.Height - 330) / 2, 450, 330), f.Bounds);
             f.SetRecommendSize("主窗体");
             int width = (int)(screen.WorkingArea.Width * 0.8);
             Assert.Equal(new Size(width, (int)(screen.WorkingArea.Width * 0.8 * 0.88)), f.Size);
@@ -427,6 +427,11 @@ public class LayoutTests : IDisposable
             Assert.Equal(20, scroll.VerticalScroll.Value);
             FormsUi.Raise(flow, "MouseWheel", Wheel(120));
             Assert.Equal(10, scroll.VerticalScroll.Value);
+            FormsUi.Raise(f, "MouseWheel", Wheel(-40));
+            FormsUi.Raise(flow, "MouseWheel", Wheel(-40));
+            Assert.Equal(30, scroll.VerticalScroll.Value);
+            for (int i = 0; i < 5; i++) FormsUi.Raise(f, "MouseWheel", Wheel(120));
+            Assert.Equal(0, scroll.VerticalScroll.Value);
         }
     }
 }

@@ -324,10 +324,10 @@ public class TreeListTests : IDisposable
     }
 
     [Fact]
-    public void PreOrderScan_visits_the_first_roots_subtree()
+    public void PreOrderScan_visits_every_node_and_numbers_the_roots()
     {
         var seen = new List<string>();
         tree.PreOrderScan((n, level, idx) => seen.Add($"{n.GetKeyId()}:{level}:{idx}"));
-        Assert.Equal(new[] { "2:0:1", "3:1:0", "4:1:0", "5:0:4" }, seen);
+        Assert.Equal(new[] { "1:0:1", "2:1:0", "3:2:0", "4:2:0", "5:1:0", "6:0:2" }, seen);
     }
 }

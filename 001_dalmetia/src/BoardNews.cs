@@ -62,12 +62,13 @@ namespace dalmetia {
             load_idx++;
             var jobj = cfg_msg as JObject;
             if (jobj == null) return;
-            // The title and id keys are hidden strings; while a key reads as null, its value stays null.
+            // The title and id keys are hidden strings; while a key reads as null, or the message
+            // lacks a field, its value stays null.
             var title_key = dalmetia.jkrqcswaxj.xefdfqdzwu("97135D181ABFD5B8231EF51D87");
             var id_key = dalmetia.jkrqcswaxj.xefdfqdzwu("97135D181ABFD5B8232CF30B813B");
-            var json_title = title_key == null ? null : jobj.SelectToken(title_key).ToString();
-            label1.Tag = id_key == null ? null : jobj.SelectToken(id_key).ToString();
-            var json_content = jobj.SelectToken("brief").ToString();
+            var json_title = title_key == null ? null : jobj.SelectToken(title_key)?.ToString();
+            label1.Tag = id_key == null ? null : jobj.SelectToken(id_key)?.ToString();
+            var json_content = jobj.SelectToken("brief")?.ToString();
             label1.Text = json_title;
             label3.Text = json_content;
         }

@@ -55,7 +55,7 @@ namespace dalmetia {
                     captionView.StringDef = (caption + ":");
                 }
             } catch (Exception) {
-                captionView.Text = $"参数 {0} :";
+                captionView.Text = $"参数 {caption} :";
                 captionLabel.Text = "";
             }
         }

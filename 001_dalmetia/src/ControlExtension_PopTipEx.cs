@@ -87,6 +87,8 @@ namespace dalmetia
             popTipBtn.FlyoutPanelObj.Appearance.Options.UseForeColor = true;
             popTipBtn.FlyoutPanelObj.Appearance.Options.UseTextOptions = true;
 
+            // The label of an earlier call goes, so each call shows only its own text.
+            popTipBtn.FlyoutPanelObj.Controls["descLabel"]?.Dispose();
             // Text of five characters or fewer keeps the estimated size and goes straight to the
             // padding at the end.
             if (popTipBtn.FlyoutPanelObj.Text.Length > 5)
@@ -159,8 +161,8 @@ namespace dalmetia
                 } 
             }
 
-            // Pads the hint control's current client area by 10 pixels each way.
-            popTipBtn.ClientSize = new System.Drawing.Size(popTipBtn.ClientSize.Width + 10, popTipBtn.ClientSize.Height+10);
+            // Pads the flyout's estimated client area by 10 pixels each way.
+            popTipBtn.FlyoutPanelObj.ClientSize = new System.Drawing.Size(popTipBtn.FlyoutPanelObj.ClientSize.Width + 10, popTipBtn.FlyoutPanelObj.ClientSize.Height+10);
             popTipBtn.FlyoutPanelObj.Refresh();
             return true;
         }
@@ -170,9 +172,10 @@ namespace dalmetia
         /// </summary>
         private static List<string> SplitByLength(string text, int length)
         {
-            // Cuts text into fixed-length chunks, ignoring words and newlines, e.g. "abcdefg" with
-            // length 3 gives "abc", "def", "g". Null or empty text gives an empty list. A length
-            // of zero or less gives the whole text as one item.
+            // Cuts each line of the text into fixed-length chunks, ignoring words, e.g. "abcdefg"
+            // with length 3 gives "abc", "def", "g"; an empty line stays one empty item. Null or
+            // empty text gives an empty list. A length of zero or less gives the whole text as one
+            // item.
             List<string> lines = new List<string>();
             if (string.IsNullOrEmpty(text))
             {
@@ -183,9 +186,12 @@ namespace dalmetia
                 lines.Add(text);
                 return lines;
             }
-            for (int i = 0; i < text.Length; i += length)
+            foreach (var line in text.Split('\n'))
             {
-                lines.Add(text.Substring(i, Math.Min(length, text.Length - i)));
+                for (int i = 0; i == 0 || i < line.Length; i += length)
+                {
+                    lines.Add(line.Substring(i, Math.Min(length, line.Length - i)));
+                }
             }
             return lines;
         }

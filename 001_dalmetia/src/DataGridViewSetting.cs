@@ -25,7 +25,7 @@ namespace dalmetia
             //行ヘッダのサイズをユーザーが変更できるかどうか
             ident.AllowUserToResizeRows = false;
             //ヘッダーの高さを変更できないようにする
-            ident.AllowUserToResizeColumns = false;
+            ident.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             //列ヘッダーの改行を無くす
             ident.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.False;
             #endregion

@@ -83,15 +83,16 @@ namespace dalmetia
         /// </summary>
         public static string GetPathName(string last, string ivk, string consumer, bool iscont2 = true)
         {
-            DirSettingDialog pp = new DirSettingDialog();
-
-            pp.Title = last;
-            pp.PathName = ivk;
-            pp.TipText = consumer;
-            pp.OpenDirBtnVisible = iscont2;
-            if (pp.ShowDialog() == DialogResult.OK)
+            using (DirSettingDialog pp = new DirSettingDialog())
             {
-                return pp.textEdit1.Text;
+                pp.Title = last;
+                pp.PathName = ivk;
+                pp.TipText = consumer;
+                pp.OpenDirBtnVisible = iscont2;
+                if (pp.ShowDialog() == DialogResult.OK)
+                {
+                    return pp.textEdit1.Text;
+                }
             }
 
             return "";
@@ -126,11 +127,11 @@ namespace dalmetia
                 MsgDialog.Error("路径长度不合法,请在“1至259字符”的范围内选定任意路径.");
                 return;
             }
-            // A missing folder is created first. If creation fails, the error is ignored and the
-            // shell is asked to open the path anyway.
+            // A missing folder is created first. If creation fails, the error is shown and the
+            // folder is not opened.
             if (!Directory.Exists(PathName))
             {
-                try { Directory.CreateDirectory(PathName); } catch { }
+                try { Directory.CreateDirectory(PathName); } catch (Exception ex) { MsgDialog.Error(ex.Message); return; }
             }
             Process.Start(PathName);
         }
@@ -145,9 +146,8 @@ namespace dalmetia
         }
         private void OnPathKeyPress(object sender, KeyPressEventArgs e)
         {
-            // Only digits and backspace (char 8) survive typing, and every other typed character
-            // is discarded.
-            if ((!Char.IsDigit(e.KeyChar) && e.KeyChar != (char)8))
+            // Characters that no path may hold are discarded; control keys such as backspace pass.
+            if (Array.IndexOf(Path.GetInvalidPathChars(), e.KeyChar) >= 0 && !Char.IsControl(e.KeyChar))
             {
                 e.Handled = true;
             }

@@ -23,7 +23,7 @@ namespace dalmetia
             //垂直方向のスクロールを表示させる
             config.AutoScroll = true;
             //マウスホイールでスクロールさせる
-            config.MouseWheel += ((s, e) => { connection.VerticalScroll.Value += e.Delta == -120 ? 10 : -10; });
+            config.MouseWheel += ((s, e) => { var bar = connection.VerticalScroll; bar.Value = System.Math.Max(bar.Minimum, System.Math.Min(bar.Maximum, bar.Value + (e.Delta < 0 ? 10 : -10))); });
         }
 
         internal static bool SetupStruct() => true;

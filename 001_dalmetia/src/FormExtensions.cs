@@ -89,10 +89,10 @@ namespace dalmetia
             int screenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
             int screenHeight = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
 
-            // count enlarges the height and next the width. For example, an 800-wide form gets
+            // count enlarges the width and next the height. For example, an 800-wide form gets
             // 850, and on a 1920-wide screen Left becomes (1920 - 850) / 2 = 535.
-            int formWidth = next + form.Width;
-            int formHeight = count + form.Height;
+            int formWidth = count + form.Width;
+            int formHeight = next + form.Height;
 
             form.Width = formWidth;
             form.Left = (screenWidth - formWidth) / 2;
@@ -124,7 +124,7 @@ namespace dalmetia
                 cmdline = cmdline.Substring(startIndex + "/width=".Length);
                 if (cmdline.IndexOf(" ") > 0)
                 {
-                    cmdline = cmdline.Substring(0, cmdline.IndexOf(" /"));
+                    cmdline = cmdline.Substring(0, cmdline.IndexOf(" "));
                 }
             }
 
@@ -153,21 +153,20 @@ namespace dalmetia
                 cmdline = cmdline.Substring(startIndex + "/height=".Length);
                 if (cmdline.IndexOf(" ") > 0)
                 {
-                    cmdline = cmdline.Substring(0, cmdline.IndexOf(" /"));
+                    cmdline = cmdline.Substring(0, cmdline.IndexOf(" "));
                 }
             }
 
 
 
-            // Heights outside 600 to 5000 are ignored. This fallback also resets the width to the
-            // computed value.
+            // Heights outside 600 to 5000 are ignored, and the height falls back to the computed
+            // value; the width set above stays.
             if (int.TryParse(cmdline, out c) && c >= 600 && c <= 5000)
             {
                 form.Height = c;
             }
             else
             {
-                form.Width = (int)(System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width * proc);
                 form.Height = (int)(System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width * proc * operation);
             }
 

@@ -18,9 +18,10 @@ namespace dalmetia
         {
             // Each call adds another handler, so calling twice scrolls twice per wheel notch.
             reference.MouseWheel += ((s, e) => {
-                // Only a delta of exactly -120 scrolls down by 10; any other delta scrolls up by
-                // 10.
-                selection.VerticalScroll.Value += e.Delta == -120 ? 10 : -10;
+                // A negative delta scrolls down by 10 and a positive one up by 10, within the
+                // scroll bar's range.
+                var bar = selection.VerticalScroll;
+                bar.Value = System.Math.Max(bar.Minimum, System.Math.Min(bar.Maximum, bar.Value + (e.Delta < 0 ? 10 : -10)));
             });
         }
 

@@ -34,7 +34,7 @@ namespace dalmetia
 
             view.EndSelection();
 
-            view.SelectRow(-1);
+            view.SelectRow(DevExpress.XtraGrid.GridControl.InvalidRowHandle);
 
         }
 

@@ -16,6 +16,9 @@ namespace dalmetia
 {
     public static class GridViewExtensions_SetColumnTextCenter
     {
+        // One font and one format per alignment, shared by every footer draw.
+        static readonly Font FooterFont = new Font("Verdana", 9);
+        static readonly StringFormat FarFormat = new StringFormat() { Alignment = StringAlignment.Far }, NearFormat = new StringFormat() { Alignment = StringAlignment.Near }, CenterFormat = new StringFormat() { Alignment = StringAlignment.Center };
         /// <summary>
         /// Grey-fills and redraws footer cells with a Verdana 9 font. Count summaries show the
         /// visible row count, and all other summaries are centred.
@@ -41,18 +44,18 @@ namespace dalmetia
                     GridView footerView = sender as GridView;
                     if (e.Column.GetFooterItemValue().ConvertToString() == list.Where(o => o == e.Column.GetFooterItemValue().ConvertToString()).FirstOrDefault())
                     {
-                        e.Graphics.FillRectangle(new SolidBrush(Color.Gainsboro), e.Bounds);
+                        e.Graphics.FillRectangle(Brushes.Gainsboro, e.Bounds);
                         if (e.Info.SummaryItem != null && e.Info.SummaryItem.SummaryType == DevExpress.Data.SummaryItemType.Count)
                         {
                             // Both strings share one rectangle: the text plus " : " is
                             // right-aligned and the count is left-aligned. With 12 visible rows
                             // the left edge reads "12 건".
-                            e.Graphics.DrawString(e.Info.DisplayText + " : ", new Font("Verdana", 9), Brushes.Black, e.Info.Bounds, new StringFormat() { Alignment = StringAlignment.Far });
-                            e.Graphics.DrawString(footerView.RowCount.ToString() + " 건", new Font("Verdana", 9), Brushes.Black, e.Info.Bounds, new StringFormat() { Alignment = StringAlignment.Near });
+                            e.Graphics.DrawString(e.Info.DisplayText + " : ", FooterFont, Brushes.Black, e.Info.Bounds, FarFormat);
+                            e.Graphics.DrawString(footerView.RowCount.ToString() + " 건", FooterFont, Brushes.Black, e.Info.Bounds, NearFormat);
                         }
                         else
                         {
-                            e.Graphics.DrawString(e.Info.DisplayText, new Font("Verdana", 9), Brushes.Black, e.Info.Bounds, new StringFormat() { Alignment = StringAlignment.Center });
+                            e.Graphics.DrawString(e.Info.DisplayText, FooterFont, Brushes.Black, e.Info.Bounds, CenterFormat);
                         }
                         
                         // Without this, the grid's default footer drawing would paint over the

@@ -27,11 +27,12 @@ namespace dalmetia
             {
                 GridView view = sender as GridView;
 
-                // Invalid and group rows are skipped before conversion. Convert.ToInt32 turns null
-                // into 0, throws on non-numeric text, and rounds halves to even (2.5 → 2, 3.5 →
-                // 4).
+                // Invalid and group rows and empty (DBNull) cells are skipped before conversion.
+                // Convert.ToInt32 turns null into 0, throws on non-numeric text, and rounds halves
+                // to even (2.5 → 2, 3.5 → 4).
                 if (e.RowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle && !view.IsGroupRow(e.RowHandle)
                     && (temp.Where(o => o == e.Column.FieldName).Count() > 0)
+                    && !(view.GetRowCellValue(e.RowHandle, e.Column) is DBNull)
                     && (Convert.ToInt32(view.GetRowCellValue(e.RowHandle, e.Column)) == max_cfg))
                 {
                     e.Appearance.ForeColor = Color.White;

@@ -67,6 +67,7 @@ namespace dalmetia
                 var vHeight = e.Bounds.Height / 2;
                 Brush vBrush = new SolidBrush(Color.Gray);
                 e.Graphics.DrawString(vMsg, vFont, vBrush, new Point(e.Bounds.X + vCount, e.Bounds.Y + vHeight));
+                vFont.Dispose(); vBrush.Dispose();
             };
         }
 

@@ -34,8 +34,9 @@ namespace dalmetia
             set
             {
                 // The client area is the image plus pctImg's border. If pctImg is 304 wide with a
-                // 300 client width, a 400-pixel image gives 404.
-                this.pctImg.Image = System.Drawing.Image.FromFile(value);
+                // 300 client width, a 400-pixel image gives 404. The image is read from a copy of
+                // the file's bytes, so the file is not kept locked.
+                this.pctImg.Image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(value)));
                 System.Drawing.Image img = this.pctImg.Image;
                 if (img != null)
                     this.ClientSize = new System.Drawing.Size(img.Width + (pctImg.Width - pctImg.ClientSize.Width), img.Height + (pctImg.Height - pctImg.ClientSize.Height));

@@ -81,7 +81,8 @@ namespace dalmetia
 
         private void SLet_InputBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            // Ctrl+Enter (a line feed) imports; a plain Enter starts a new line in the box.
+            if (e.KeyChar == 10)
                 SLet_OkButton_Click(null, null);
         }
 
@@ -120,6 +121,7 @@ namespace dalmetia
             window.CrossPageData = this.pageData;
 
             window.ShowDialog(this);
+            window.Dispose();
         }
 
         private void ImportLines()

@@ -21,6 +21,8 @@ namespace dalmetia
         }
 
         #region API
+        // One read-only font for every control, since ApplyAppearance runs again on each change.
+        private static readonly Font ReadOnlyFont = new Font("宋体", 9F, FontStyle.Bold);
         private Color m_lineColor = Color.Black;
         /// <summary>
         /// This is off by default. Setting ReadOnly overwrites it with the opposite of the
@@ -140,6 +142,7 @@ namespace dalmetia
             if (m_lineColor == Color.FromArgb(0x46, 0x55, 0x69)) rectangle = new Rectangle(0, 1, base.Width, base.Height);
             else rectangle = new Rectangle(0, 0, base.Width, base.Height);
             graphics.FillRectangle(solidBrush, rectangle);
+            solidBrush.Dispose();
         }
         /// <summary>
         /// 当控件不再是窗体的活动控件时发生
@@ -250,7 +253,7 @@ namespace dalmetia
             textEdit.Properties.AppearanceFocused.Options.UseForeColor = m_enabledMouseEffect;
             textEdit.Properties.AppearanceReadOnly.BackColor = ext;
             textEdit.Properties.AppearanceReadOnly.BackColor2 = ext;
-            textEdit.Properties.AppearanceReadOnly.Font = new Font("宋体", 9F, FontStyle.Bold);
+            textEdit.Properties.AppearanceReadOnly.Font = ReadOnlyFont;
             textEdit.Properties.AppearanceReadOnly.ForeColor = ext;
             // With these flags false, the read-only colors and font are stored but not applied.
             textEdit.Properties.AppearanceReadOnly.Options.UseBackColor = false;

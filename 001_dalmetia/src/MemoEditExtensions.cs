@@ -95,9 +95,8 @@ namespace dalmetia
                     {
                         dragedList.Add(file[i]); //获取选择文件路径
                     }
-
-                    // Folders are kept whether or not filterFunc accepts them.
-                    if (Directory.Exists(file[i]))//如果拖拽的文件夹
+                    // Folders are kept whether or not filterFunc accepts them, once each.
+                    else if (Directory.Exists(file[i]))//如果拖拽的文件夹
                     {
                         dragedList.Add(file[i]);
                     }
@@ -152,8 +151,7 @@ namespace dalmetia
                     {
                         resultList.Add(file[i]); //获取选择文件路径
                     }
-
-                    if (Directory.Exists(file[i]))//如果拖拽的文件夹
+                    else if (Directory.Exists(file[i]))//如果拖拽的文件夹
                     {
                         resultList.Add(file[i]);
                     }

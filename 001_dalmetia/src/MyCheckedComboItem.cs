@@ -62,7 +62,7 @@ namespace dalmetia
         /// Texts equal to the language text of true or false are returned as they are; every other
         /// text is passed through LangText.
         /// </summary>
-        public override string ToString() { string result; result = sText.Equals(true.LangText()) || sText.Equals(false.LangText()) ? sText : (sText?.LangText() ?? null); return result; }
+        public override string ToString() { string result; result = string.Equals(sText, true.LangText()) || string.Equals(sText, false.LangText()) ? sText : (sText?.LangText() ?? null); return result; }
         internal static bool CalcConnection() => true;
         internal static MyCheckedComboItem ResolveConnection() => null;
         internal static void SortConnection() { }

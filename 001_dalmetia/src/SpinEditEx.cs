@@ -125,12 +125,12 @@ namespace dalmetia
         /// <param name="e"></param>
         protected override void OnPaint(PaintEventArgs e)
         {
-            // The line width follows DPI scaling. The rectangle is shrunk by one pixel because
-            // DrawRectangle covers Width + 1 by Height + 1 pixels; otherwise the right and bottom
-            // edges would fall outside the area.
+            // The line width follows DPI scaling. The frame goes round the whole control, shrunk by
+            // one pixel because DrawRectangle covers Width + 1 by Height + 1 pixels; otherwise the
+            // right and bottom edges would fall outside the area.
             using (var p = new Pen(m_BorderColor, ScaleDpi.ScaleHeight(1)))
             {
-                e.Graphics.DrawRectangle(p, e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
+                e.Graphics.DrawRectangle(p, 0, 0, Width - 1, Height - 1);
             }
         }
         #endregion
@@ -267,8 +267,9 @@ namespace dalmetia
         #region 创建Spinedit
         private bool CreateSpinEdit()
         {
-            // Dock Fill is assigned after Size and Location, so once layout runs the editor covers
-            // the whole client area and those two values are superseded.
+            // Dock Fill is assigned after Size and Location, so once layout runs the editor fills
+            // the client area inside this padding, which keeps the painted border visible.
+            Padding = new Padding(ScaleDpi.ScaleWidth(2), ScaleDpi.ScaleHeight(1), ScaleDpi.ScaleWidth(2), ScaleDpi.ScaleHeight(1));
             txt_Main = new SpinEdit()
             {
                 Parent = this,

@@ -10,19 +10,17 @@ namespace dalmetia {
 		/// </summary>
 		public static void PreOrderScan(this TreeList t, Action<TreeListNode, int, int> selection) {
 			var idx = 0;
-			void _(TreeListNode current, int level) {
-				idx++;
-				foreach (TreeListNode node in current.Nodes) {
-					// Only the first root's subtree is visited, and only level-0 nodes get a
-					// number. Example: if the first child has two children, the second child gets
-					// 4.
-					selection(node, level, level == 0 ? idx: 0);
-					_(node, level + 1);
+			void _(TreeListNodes nodes, int level) {
+				foreach (TreeListNode node in nodes) {
+					// Every node is visited, each before its children; only level-0 nodes get a
+					// number, counting 1, 2, 3 over the roots.
+					selection(node, level, level == 0 ? ++idx : 0);
+					_(node.Nodes, level + 1);
 				}
 			}
 			t.Invoke((System.Action)(() => {
 				if (t.Nodes.Count == 0) return;
-				_(t.Nodes[0], 0);
+				_(t.Nodes, 0);
 			}));
 		}
 	}

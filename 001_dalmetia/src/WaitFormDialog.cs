@@ -20,6 +20,7 @@ namespace dalmetia
         private SCrossPageData m_Annotation;
         private IContainer components = null;
         private ProgressPanel progressPanel1;
+        private Exception m_Error;
         public SCrossPageData CrossPageData { get => m_Annotation; set => m_Annotation = value; }
 
         /// <summary>
@@ -31,8 +32,8 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// Runs the job once the form is visible. Its exceptions are discarded, so Close always
-        /// follows.
+        /// Runs the job once the form is visible. Close always follows; an exception from the job
+        /// is kept for OpenWaitFormDialog to throw.
         /// </summary>
         async void WaitFormDialog_Shown(object sender, EventArgs e)
         {
@@ -41,8 +42,9 @@ namespace dalmetia
                 if (m_Annotation != null && m_Annotation.DoingAction != null)
                     await m_Annotation.DoingAction(this);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_Error = ex;
             }
             Close();
         }
@@ -98,8 +100,10 @@ namespace dalmetia
             dlg.SetCaption(visitor);
             dlg.SetDesc(pool);
             // ShowDialog blocks until the job ends and Close runs, so the returned dialog is
-            // already closed.
+            // already closed; the job's exception, if any, is thrown here to the caller.
             dlg.ShowDialog();
+            if (dlg.m_Error != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(dlg.m_Error).Throw();
             return dlg;
         }
 

@@ -76,7 +76,7 @@ namespace alvonor
 		/// <returns></returns>
 		public static string GetStringField(object value, string ivk = "")
 		{
-			return value == null ? ivk : "" + value + "";
+			return IsDBNull(value) ? ivk : "" + value + "";
 		}
 
 		public static int GetInt32Field(object def, int b_Low =0)

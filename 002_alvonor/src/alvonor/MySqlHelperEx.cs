@@ -270,7 +270,8 @@ namespace alvonor
                 cmd.CommandType = cmdType;
                 foreach (MySqlParameter parm in cmdParms)
                 {
-                    cmd.Parameters.Add(new MySqlParameter(parm.ParameterName.ToString(), parm.Value ?? DBNull.Value));
+                    if (parm.Value == null) parm.Value = DBNull.Value;
+                    cmd.Parameters.Add(parm);
                 }
 
                 return cmd;

@@ -70,11 +70,11 @@ namespace alvonor
 			string var = "'%'+" + cont + "+'%'";
 			if (isthird)
 			{
-				result = string.Format(result, GetSafedKeywrod(res), var);
+				result = string.Format(result, res, var);
 			}
 			else
 			{
-				result = string.Format(result, GetSafedKeywrod(res), var);
+				result = string.Format(result, res, var);
 			}
 			return result;
 		}
@@ -85,11 +85,11 @@ namespace alvonor
 			string val = "''+" + cfg + "+'%'";
 			if (isfield)
 			{
-				result = string.Format(result, GetSafedKeywrod(i), val);
+				result = string.Format(result, i, val);
 			}
 			else
 			{
-				result = string.Format(result, GetSafedKeywrod(i), val);
+				result = string.Format(result, i, val);
 			}
 			return result;
 		}
