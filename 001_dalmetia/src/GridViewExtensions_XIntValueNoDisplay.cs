@@ -32,8 +32,8 @@ namespace dalmetia
                 // to even (2.5 → 2, 3.5 → 4).
                 if (e.RowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle && !view.IsGroupRow(e.RowHandle)
                     && (temp.Where(o => o == e.Column.FieldName).Count() > 0)
-                    && !(view.GetRowCellValue(e.RowHandle, e.Column) is DBNull)
-                    && (Convert.ToInt32(view.GetRowCellValue(e.RowHandle, e.Column)) == max_cfg))
+                    && view.GetRowCellValue(e.RowHandle, e.Column) is var value && !(value is DBNull)
+                    && (Convert.ToInt32(value) == max_cfg))
                 {
                     e.Appearance.ForeColor = Color.White;
                     e.Appearance.BackColor = Color.White;
