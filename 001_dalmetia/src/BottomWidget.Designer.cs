@@ -7,52 +7,52 @@ namespace dalmetia {
         /// 使用代码编辑器修改此方法的内容。
         /// </summary>
         private void InitializeComponent() {
-            this.m_Adapter = new System.ComponentModel.Container();
-            this._Database = new System.Windows.Forms.StatusStrip();
-            this._Interceptor = new System.Windows.Forms.ToolStripStatusLabel();
-            this.m_Dispatcher = new System.Windows.Forms.ToolStripStatusLabel();
-            this.parser = new System.Windows.Forms.ToolStripStatusLabel();
+            this.components = new System.ComponentModel.Container();
+            this.statusStrip = new System.Windows.Forms.StatusStrip();
+            this.versionCaptionLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.versionLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.logLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.m_Global = new System.Windows.Forms.ToolStripStatusLabel();
             this.m_Interpreter = new System.Windows.Forms.ToolStripStatusLabel();
-            this.manager = new System.Windows.Forms.ToolStripStatusLabel();
-            this._Item = new System.Windows.Forms.ToolStripStatusLabel();
-            this._Comparator = new System.Windows.Forms.ToolStripStatusLabel();
-            this.m_Queue = new System.Windows.Forms.ToolTip(this.m_Adapter);
-            this._Database.SuspendLayout();
+            this.separatorLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.urlCaptionLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.urlLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolTip = new System.Windows.Forms.ToolTip(this.components);
+            this.statusStrip.SuspendLayout();
             this.SuspendLayout();
             // 
-            // _Database
+            // statusStrip
             // 
-            this._Database.Dock = System.Windows.Forms.DockStyle.Fill;
-            this._Database.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this._Interceptor,
-            this.m_Dispatcher,
-            this.parser,
+            this.statusStrip.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.versionCaptionLabel,
+            this.versionLabel,
+            this.logLabel,
             this.m_Global,
             this.m_Interpreter,
-            this.manager,
-            this._Item,
-            this._Comparator});
-            this._Database.Location = new System.Drawing.Point(0, 0);
-            this._Database.Name = "_Database";
-            this._Database.Size = new System.Drawing.Size(800, 24);
-            this._Database.SizingGrip = false;
-            this._Database.TabIndex = 0;
+            this.separatorLabel,
+            this.urlCaptionLabel,
+            this.urlLabel});
+            this.statusStrip.Location = new System.Drawing.Point(0, 0);
+            this.statusStrip.Name = "statusStrip";
+            this.statusStrip.Size = new System.Drawing.Size(800, 24);
+            this.statusStrip.SizingGrip = false;
+            this.statusStrip.TabIndex = 0;
             // 
-            // _Interceptor
+            // versionCaptionLabel
             // 
-            this._Interceptor.Name = "_Interceptor";
-            this._Interceptor.Text = "版本：";
+            this.versionCaptionLabel.Name = "versionCaptionLabel";
+            this.versionCaptionLabel.Text = "版本：";
             // 
-            // m_Dispatcher
+            // versionLabel
             // 
-            this.m_Dispatcher.Name = "m_Dispatcher";
+            this.versionLabel.Name = "versionLabel";
             // 
-            // parser
+            // logLabel
             // 
-            this.parser.Name = "parser";
-            this.parser.Spring = true;
-            this.parser.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.logLabel.Name = "logLabel";
+            this.logLabel.Spring = true;
+            this.logLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // m_Global
             // 
@@ -63,34 +63,34 @@ namespace dalmetia {
             // 
             this.m_Interpreter.Name = "m_Interpreter";
             // 
-            // manager
+            // separatorLabel
             // 
-            this.manager.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
-            this.manager.Name = "manager";
+            this.separatorLabel.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Left;
+            this.separatorLabel.Name = "separatorLabel";
             // 
-            // _Item
+            // urlCaptionLabel
             // 
-            this._Item.Name = "_Item";
-            this._Item.Text = "官网：";
+            this.urlCaptionLabel.Name = "urlCaptionLabel";
+            this.urlCaptionLabel.Text = "官网：";
             // 
-            // _Comparator
+            // urlLabel
             // 
-            this._Comparator.IsLink = true;
-            this._Comparator.Name = "_Comparator";
-            this._Comparator.Text = "访问官网";
-            this._Comparator.Click += new System.EventHandler(this.VisitPool);
-            this._Comparator.MouseEnter += new System.EventHandler(this.SetPool);
-            this._Comparator.MouseLeave += new System.EventHandler(this.IncludePool);
+            this.urlLabel.IsLink = true;
+            this.urlLabel.Name = "urlLabel";
+            this.urlLabel.Text = "访问官网";
+            this.urlLabel.Click += new System.EventHandler(this.OnUrlLabelClick);
+            this.urlLabel.MouseEnter += new System.EventHandler(this.OnUrlLabelMouseEnter);
+            this.urlLabel.MouseLeave += new System.EventHandler(this.OnUrlLabelMouseLeave);
             // 
             // BottomWidget
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this._Database);
+            this.Controls.Add(this.statusStrip);
             this.Name = "BottomWidget";
             this.Size = new System.Drawing.Size(800, 24);
-            this._Database.ResumeLayout(false);
-            this._Database.PerformLayout();
+            this.statusStrip.ResumeLayout(false);
+            this.statusStrip.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 

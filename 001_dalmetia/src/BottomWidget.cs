@@ -10,18 +10,18 @@ namespace dalmetia
 {
     public partial class BottomWidget : UserControl
     {
-        private string m_Iterator;
-        private System.ComponentModel.IContainer m_Adapter;
-        private StatusStrip _Database;
-        private ToolStripStatusLabel _Interceptor;
-        private ToolStripStatusLabel m_Dispatcher;
-        private ToolStripStatusLabel parser;
+        private string officeUrl;
+        private System.ComponentModel.IContainer components;
+        private StatusStrip statusStrip;
+        private ToolStripStatusLabel versionCaptionLabel;
+        private ToolStripStatusLabel versionLabel;
+        private ToolStripStatusLabel logLabel;
         private ToolStripStatusLabel m_Global;
         private ToolStripStatusLabel m_Interpreter;
-        private ToolStripStatusLabel manager;
-        private ToolStripStatusLabel _Item;
-        private ToolStripStatusLabel _Comparator;
-        private ToolTip m_Queue;
+        private ToolStripStatusLabel separatorLabel;
+        private ToolStripStatusLabel urlCaptionLabel;
+        private ToolStripStatusLabel urlLabel;
+        private ToolTip toolTip;
         /// <summary>
         /// Shared handle that lets code in this assembly reach the bar without passing a reference.
         /// </summary>
@@ -41,7 +41,7 @@ namespace dalmetia
         {
             set
             {
-                m_Dispatcher.Text = value;
+                versionLabel.Text = value;
             }
         }
 
@@ -49,7 +49,7 @@ namespace dalmetia
         {
             set
             {
-                parser.Text = value;
+                logLabel.Text = value;
             }
         }
         public string VipEndTime
@@ -63,44 +63,44 @@ namespace dalmetia
         {
             set
             {
-                m_Iterator = value;
+                officeUrl = value;
             }
-            get => m_Iterator;
+            get => officeUrl;
         }
-        public void SetLog(string key, Color cfg)
+        public void SetLog(string text, Color color)
         {
-            parser.Text = key;
-            parser.ForeColor = cfg;
+            logLabel.Text = text;
+            logLabel.ForeColor = color;
         }
         /// <summary>
         /// 鼠标移到官网链接上：手形光标，提示网址
         /// </summary>
-        private void SetPool(object last, System.EventArgs pred)
+        private void OnUrlLabelMouseEnter(object sender, System.EventArgs e)
         {
-            _Database.Cursor = Cursors.Hand;
-            m_Queue.SetToolTip(_Database, m_Iterator);
+            statusStrip.Cursor = Cursors.Hand;
+            toolTip.SetToolTip(statusStrip, officeUrl);
         }
 
-        private void IncludePool(object task, System.EventArgs cont)
+        private void OnUrlLabelMouseLeave(object sender, System.EventArgs e)
         {
-            _Database.Cursor = Cursors.Default;
-            m_Queue.SetToolTip(_Database, null);
+            statusStrip.Cursor = Cursors.Default;
+            toolTip.SetToolTip(statusStrip, null);
         }
 
         /// <summary>
         /// 点击官网链接：打开 OfficeUrl
         /// </summary>
-        private void VisitPool(object init, System.EventArgs cfg)
+        private void OnUrlLabelClick(object sender, System.EventArgs e)
         {
-            if (!string.IsNullOrEmpty(m_Iterator))
-                System.Diagnostics.Process.Start(m_Iterator);
+            if (!string.IsNullOrEmpty(officeUrl))
+                System.Diagnostics.Process.Start(officeUrl);
         }
 
-        protected override void Dispose(bool islast)
+        protected override void Dispose(bool disposing)
         {
-            if (islast && m_Adapter != null)
-                m_Adapter.Dispose();
-            base.Dispose(islast);
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
 
         private void ManagePool()
