@@ -5,12 +5,12 @@ namespace dalmetia
 {
     public partial class BstDateTime : XtraUserControl
     {
-        private System.ComponentModel.IContainer m_Rules;
-        private DateEdit _Decorator;
+        private System.ComponentModel.IContainer components;
+        private DateEdit dateEdit;
         /// <summary>
-        /// The @ prefix is needed because params is a C# keyword.
+        /// Holds the time of day; dateEdit holds the date.
         /// </summary>
-        private TimeEdit @params;
+        private TimeEdit timeEdit;
         private static BstDateTime PushProducer;
         public BstDateTime()
         {
@@ -19,9 +19,9 @@ namespace dalmetia
         /// <summary>
         /// Load: an empty pair starts at the current date and time.
         /// </summary>
-        private void ViewPool(object first, System.EventArgs b)
+        private void BstDateTime_Load(object sender, System.EventArgs e)
         {
-            if (_Decorator.EditValue == null)
+            if (dateEdit.EditValue == null)
                 BestDateTime = DateTime.Now;
         }
         /// <summary>
@@ -37,18 +37,18 @@ namespace dalmetia
         /// </summary>
         public DateTime BestDateTime
         {
-            get => _Decorator.DateTime.Date + @params.Time.TimeOfDay;
+            get => dateEdit.DateTime.Date + timeEdit.Time.TimeOfDay;
             set
             {
-                _Decorator.DateTime = value.Date;
-                @params.Time = value;
+                dateEdit.DateTime = value.Date;
+                timeEdit.Time = value;
             }
         }
-        protected override void Dispose(bool islast)
+        protected override void Dispose(bool disposing)
         {
-            if (islast && m_Rules != null)
-                m_Rules.Dispose();
-            base.Dispose(islast);
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
         private void ReflectPool()
         {
