@@ -75,23 +75,23 @@ namespace dalmetia
 		public bool ReadOnly {
 			get{ return textEdit.Properties.ReadOnly;}
 			set{
-                Color run, init;
+                Color lineColor, backColor;
                 if (value)
                 {
-                    init = Color.FromArgb(0xF4, 0xF5, 0xF8);
-                    run = Color.FromArgb(193, 206, 223);
+                    backColor = Color.FromArgb(0xF4, 0xF5, 0xF8);
+                    lineColor = Color.FromArgb(193, 206, 223);
                 }
                 else
                 {
-                    init = Color.FromArgb(255, 255, 255);
-                    run = Color.FromArgb(114, 154, 202);
+                    backColor = Color.FromArgb(255, 255, 255);
+                    lineColor = Color.FromArgb(114, 154, 202);
                 }
                 // The editor's ReadOnly flag is set before ApplyAppearance, which reads it to pick
                 // the background.
                 textEdit.Properties.ReadOnly = value;
-                textEdit.BackColor = init;
-                textEdit.Properties.Appearance.BackColor = init;
-                LineColor = run;
+                textEdit.BackColor = backColor;
+                textEdit.Properties.Appearance.BackColor = backColor;
+                LineColor = lineColor;
                 // Read-only turns the mouse effect off and editable turns it on, overriding any
                 // earlier EnabledMouseEffect value.
                 m_enabledMouseEffect = !value;
@@ -112,13 +112,13 @@ namespace dalmetia
         /// <summary>
         /// 受否把当前控件用作金额数据
         /// </summary>
-        public void BeUsedAsDecimal(int key = 3)
+        public void BeUsedAsDecimal(int decimals = 3)
         {
             // Any exception from the mask settings is ignored and the call never throws. Settings
             // made before the failure stay in place.
             try
             {
-                textEdit.Properties.Mask.EditMask = "n" + key;
+                textEdit.Properties.Mask.EditMask = "n" + decimals;
                 textEdit.Properties.Mask.UseMaskAsDisplayFormat = true;
                 textEdit.Properties.Mask.MaskType = MaskType.Numeric;
             }
@@ -272,12 +272,12 @@ namespace dalmetia
             bool rv = false;
             if (this.ParentForm != null)
             {
-                Form pss = ParentForm;
+                Form topForm = ParentForm;
                 // As a side effect, Enter moves focus to the next control whenever a parent form
                 // exists.
                 textEdit.EnterMoveNextControl = true;
-                while (pss.ParentForm != null) pss = pss.ParentForm;
-                if (pss.IsMdiChild)
+                while (topForm.ParentForm != null) topForm = topForm.ParentForm;
+                if (topForm.IsMdiChild)
                     rv = true;
             }
             return rv;
