@@ -17,13 +17,13 @@ namespace dalmetia
         /// text, and the mouse wheel no longer changes the value (as RepositoryItemCheckEditExtensions).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void Setting(SpinEdit reference)
+        public static void Setting(SpinEdit edit)
         {
-            reference.Properties.Appearance.Options.UseBackColor = true;
-            reference.Properties.Appearance.Options.UseForeColor = true;
-            reference.Properties.Appearance.Options.UseTextOptions = true;
-            reference.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
-            reference.Properties.AllowMouseWheel = false;
+            edit.Properties.Appearance.Options.UseBackColor = true;
+            edit.Properties.Appearance.Options.UseForeColor = true;
+            edit.Properties.Appearance.Options.UseTextOptions = true;
+            edit.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
+            edit.Properties.AllowMouseWheel = false;
         }
 
         /// <summary>
