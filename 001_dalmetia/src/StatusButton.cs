@@ -84,7 +84,7 @@ namespace dalmetia
             // statusbutton_y, false shows statusbutton_n.
             set
             {
-                if (value == true)
+                if (value)
                 {
                     this.pte_BackColor.Image = Properties.Resources.statusbutton_y;
                 }

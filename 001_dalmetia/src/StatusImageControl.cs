@@ -78,7 +78,7 @@ namespace dalmetia
             set
             {
                 m_Checked = value;
-                if (m_Checked == true)
+                if (m_Checked)
                 {
                     this.pte_BackColor.Image = m_PressedImage;
                 }
@@ -129,7 +129,7 @@ namespace dalmetia
         private void OnMouseLeave(object sender, EventArgs e)
         {
             // Leaving restores the look that matches the current check state.
-            if (m_Checked == true)
+            if (m_Checked)
             {
                 this.pte_BackColor.Image = m_PressedImage;
                 return;
