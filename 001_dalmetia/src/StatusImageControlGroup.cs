@@ -18,10 +18,10 @@ namespace dalmetia
                     // Clears every member before checking the sender, then calls actEvt.
                     for (int j = 0; j < ctlList.Length; j++)
                     {
-                        StatusImageControl yi = (ctlList[j] as StatusImageControl);
-                        if (yi != null)
+                        StatusImageControl control = ctlList[j];
+                        if (control != null)
                         {
-                            yi.Checked = false;
+                            control.Checked = false;
                         }
                     }
                     if (sender is StatusImageControl)
