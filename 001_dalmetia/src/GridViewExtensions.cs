@@ -61,30 +61,30 @@ namespace dalmetia
         /// <summary>
         /// 刷新数据源
         /// </summary>
-        /// <param name="def"></param>
-        /// <param name="vis"></param>
-        /// <param name="serv_Ptr"></param>
+        /// <param name="view"></param>
+        /// <param name="dataSource"></param>
+        /// <param name="focusedRowHandle"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BestRefreshDataSource(this GridView def, object vis, int serv_Ptr = -1)
+        public static void BestRefreshDataSource(this GridView view, object dataSource, int focusedRowHandle = -1)
         {
-            def.Focus();
+            view.Focus();
 
             // Sorting is held off while the data source is swapped and resumes at EndSort.
-            def.BeginSort();
+            view.BeginSort();
 
 
-            def.GridControl.DataSource = vis;
+            view.GridControl.DataSource = dataSource;
 
 
             // Only a row index that exists after rebinding is focused. The default -1 leaves focus
             // where the grid puts it.
-            if (serv_Ptr >= 0 && serv_Ptr < def.RowCount)
+            if (focusedRowHandle >= 0 && focusedRowHandle < view.RowCount)
             {
-                def.FocusedRowHandle = serv_Ptr;
+                view.FocusedRowHandle = focusedRowHandle;
             }
 
 
-            def.EndSort();
+            view.EndSort();
         }
     }
 }
