@@ -18,13 +18,13 @@ namespace dalmetia
     public static class GridViewExtensions_BindEvent_AjaxDataRequest
     {
         /// <summary>
-        /// cfg takes no arguments, so it must reach any grid state it needs itself.
+        /// loadMoreRows takes no arguments, so it must reach any grid state it needs itself.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BindEvent_AjaxDataRequest(this GridView info,
-            Action cfg)
+        public static void BindEvent_AjaxDataRequest(this GridView view,
+            Action loadMoreRows)
         {
-            info.TopRowChanged += new AjaxDataRequestHandler { m_ResolverProccesor = info, m_HelperProccesor = cfg }.RevertProccesor;
+            view.TopRowChanged += new AjaxDataRequestHandler { m_View = view, m_LoadMoreRows = loadMoreRows }.OnTopRowChanged;
         }
 
         /// <summary>
@@ -32,19 +32,19 @@ namespace dalmetia
         /// </summary>
         private sealed class AjaxDataRequestHandler
         {
-            public GridView m_ResolverProccesor;
-            public Action m_HelperProccesor;
+            public GridView m_View;
+            public Action m_LoadMoreRows;
 
             /// <summary>
             /// Matches the EventHandler signature, so it fits any plain event of the view.
             /// Bound to TopRowChanged: once the last row is scrolled into view, asks for more.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void RevertProccesor(object sender, EventArgs e)
+            internal void OnTopRowChanged(object sender, EventArgs e)
             {
-                if (m_ResolverProccesor.IsRowVisible(m_ResolverProccesor.RowCount - 1) == RowVisibleState.Visible)
+                if (m_View.IsRowVisible(m_View.RowCount - 1) == RowVisibleState.Visible)
                 {
-                    m_HelperProccesor();
+                    m_LoadMoreRows();
                 }
             }
             private static AjaxDataRequestHandler RemoveRule;
@@ -138,9 +138,9 @@ namespace dalmetia
         /// Returns true for every view passed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool ColumnMoveForbid(this GridView first)
+        public static bool ColumnMoveForbid(this GridView view)
         {
-            first.OptionsCustomization.AllowColumnMoving = false;
+            view.OptionsCustomization.AllowColumnMoving = false;
             return true;
         }
 
@@ -190,53 +190,53 @@ namespace dalmetia
         private static readonly ConditionalWeakTable<GridView, Dictionary<string, object>> _Store = new ConditionalWeakTable<GridView, Dictionary<string, object>>();
 
         /// <summary>
-        /// second is the list kept as the real data source.
+        /// dataSource is the list kept as the real data source.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void XC_SetRealDataSourceObj<T>(this GridView param,
-            List<T> second)
+        public static void XC_SetRealDataSourceObj<T>(this GridView view,
+            List<T> dataSource)
         {
-            _Store.GetOrCreateValue(param)[_real_data_source] = second;
+            _Store.GetOrCreateValue(view)[_real_data_source] = dataSource;
         }
 
         /// <summary>
         /// Shows the one record as a list.
-        /// T needs a public parameterless constructor. info2 is optional and may be null.
+        /// T needs a public parameterless constructor. onShown is optional and may be null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void XC_BestShowRecord<T>(this GridView res,
-            T cust,
-            XtraForm control, Action<int> info2 = null) where T : new()
+        public static void XC_BestShowRecord<T>(this GridView view,
+            T record,
+            XtraForm form, Action<int> onShown = null) where T : new()
         {
-            res.XC_BestShowRecordList(new List<T> { cust }, control, 1, info2);
+            view.XC_BestShowRecordList(new List<T> { record }, form, 1, onShown);
         }
 
         /// <summary>
-        /// Keeps reg as the real source and sumsetup2 blank rows as the empty one, then shows reg.
-        /// sumsetup2 defaults to 1 when omitted. cfg3 is optional and may be null.
+        /// Keeps records as the real source and emptyRowCount blank rows as the empty one, then shows
+        /// records. emptyRowCount defaults to 1 when omitted. onShown is optional and may be null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void XC_BestShowRecordList<T>(this GridView info,
-            List<T> reg,
-            XtraForm serv, int sumsetup2 = 1, Action<int> cfg3 = null)
+        public static void XC_BestShowRecordList<T>(this GridView view,
+            List<T> records,
+            XtraForm form, int emptyRowCount = 1, Action<int> onShown = null)
             where T : new()
         {
             var empty = new List<T>();
-            for (int i = 0; i < sumsetup2; i++) empty.Add(new T());
-            _Store.GetOrCreateValue(info)[_empty_data_source] = empty;
-            info.XC_SetRealDataSourceObj(reg);
-            info.XC_BestRefreshDataSource<T>(serv);
-            cfg3?.Invoke(reg.Count);
+            for (int i = 0; i < emptyRowCount; i++) empty.Add(new T());
+            _Store.GetOrCreateValue(view)[_empty_data_source] = empty;
+            view.XC_SetRealDataSourceObj(records);
+            view.XC_BestRefreshDataSource<T>(form);
+            onShown?.Invoke(records.Count);
         }
 
         /// <summary>
         /// Rebinds the real source on the form's thread and records the time.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void XC_BestRefreshDataSource<T>(this GridView reference, XtraForm b)
+        public static void XC_BestRefreshDataSource<T>(this GridView view, XtraForm form)
         {
-            b.Invoke((Action)(() => reference.BestRefreshDataSource(reference.XC_GetRealDataSource<T>())));
-            _Store.GetOrCreateValue(reference)[_refresh_time] = DateTime.Now;
+            form.Invoke((Action)(() => view.BestRefreshDataSource(view.XC_GetRealDataSource<T>())));
+            _Store.GetOrCreateValue(view)[_refresh_time] = DateTime.Now;
         }
 
         /// <summary>
@@ -244,30 +244,30 @@ namespace dalmetia
         /// The new() constraint lets this method create T values without being handed any.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void XC_SwitchDataSource<T>(this GridView param)
+        public static void XC_SwitchDataSource<T>(this GridView view)
             where T : new()
         {
-            var empty = param.XC_GetEmptyDataSource<T>();
-            if (empty == null) _Store.GetOrCreateValue(param)[_empty_data_source] = empty = new List<T> { new T() };
-            param.BestRefreshDataSource(param.GridControl.DataSource == empty ? (object)param.XC_GetRealDataSource<T>() : empty);
+            var empty = view.XC_GetEmptyDataSource<T>();
+            if (empty == null) _Store.GetOrCreateValue(view)[_empty_data_source] = empty = new List<T> { new T() };
+            view.BestRefreshDataSource(view.GridControl.DataSource == empty ? view.XC_GetRealDataSource<T>() : empty);
         }
 
         /// <summary>
         /// Returns null until a real source is kept. Check the result before enumerating.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<T> XC_GetRealDataSource<T>(this GridView info)
+        public static List<T> XC_GetRealDataSource<T>(this GridView view)
         {
-            return _Store.GetOrCreateValue(info).TryGetValue(_real_data_source, out var o) ? o as List<T> : null;
+            return _Store.GetOrCreateValue(view).TryGetValue(_real_data_source, out var o) ? o as List<T> : null;
         }
 
         /// <summary>
         /// Also returns null until an empty source is kept.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<T> XC_GetEmptyDataSource<T>(this GridView info)
+        public static List<T> XC_GetEmptyDataSource<T>(this GridView view)
         {
-            return _Store.GetOrCreateValue(info).TryGetValue(_empty_data_source, out var o) ? o as List<T> : null;
+            return _Store.GetOrCreateValue(view).TryGetValue(_empty_data_source, out var o) ? o as List<T> : null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
