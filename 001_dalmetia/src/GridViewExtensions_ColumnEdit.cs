@@ -15,12 +15,12 @@ namespace dalmetia
         /// name still compiles and only shows up at run time, as false.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool BindColumnEditEx(this GridView pather, string col_name, RepositoryItem iprep)
+        public static bool BindColumnEditEx(this GridView view, string col_name, RepositoryItem item)
         {
-            GridColumn col = pather.Columns.ColumnByFieldName(col_name);
+            GridColumn col = view.Columns.ColumnByFieldName(col_name);
             if (col == null) return false;
-            pather.GridControl.RepositoryItems.Add(iprep);
-            col.ColumnEdit = iprep;
+            view.GridControl.RepositoryItems.Add(item);
+            col.ColumnEdit = item;
             return true;
         }
 
