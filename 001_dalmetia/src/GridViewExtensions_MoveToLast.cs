@@ -15,14 +15,13 @@ namespace dalmetia
         /// Moves focus to the last data row of the view; any exception, including a null view, is
         /// swallowed, so this never throws.
         /// </summary>
-        public static void ScrollToLast(this GridView setup)
+        public static void ScrollToLast(this GridView view)
         {
             try
             {
-                GridView advSearchResultView = setup as GridView;
-                advSearchResultView.FocusedRowHandle = DevExpress.XtraGrid.GridControl.NewItemRowHandle;
+                view.FocusedRowHandle = DevExpress.XtraGrid.GridControl.NewItemRowHandle;
                 // With zero rows this requests handle -1.
-                advSearchResultView.FocusedRowHandle = advSearchResultView.RowCount - 1;
+                view.FocusedRowHandle = view.RowCount - 1;
             }
             catch
             {
