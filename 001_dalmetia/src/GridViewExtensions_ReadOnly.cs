@@ -12,10 +12,10 @@ namespace dalmetia
 {
     public static class GridViewExtensions_ReadOnly
     {
-        public static void SetReadOnlyStatus(this GridView var1, bool visinstall)
+        public static void SetReadOnlyStatus(this GridView view, bool readOnly)
         {
-            var1.OptionsBehavior.ReadOnly = visinstall;
-            var1.OptionsBehavior.Editable = !visinstall;
+            view.OptionsBehavior.ReadOnly = readOnly;
+            view.OptionsBehavior.Editable = !readOnly;
         }
     }
 }
