@@ -18,16 +18,15 @@ namespace dalmetia
         /// Despite the name, this paints a GhostWhite background, not red. Columns already tinted
         /// keep that colour, because nothing here resets it.
         /// </summary>
-        public static void SetRedColor(this GridView var1)
+        public static void SetRedColor(this GridView view)
         {
-            GridView view = var1 as GridView;
             view.ClearColumnErrors();
 
             // Editors are matched by exact type, so a subclass of the grid-lookup, text or calc
             // editor is not excluded. rtnqty is tinted even when it is not editable, and 잔량 never
             // is.
             view.Columns.OfType<GridColumn>().
-                Where(o => (o.OptionsColumn.AllowEdit == true || o.FieldName == "rtnqty")
+                Where(o => (o.OptionsColumn.AllowEdit || o.FieldName == "rtnqty")
                         && (o.FieldName != "잔량")
                         && (o.ColumnEdit == null || o.ColumnEdit.GetType() != typeof(DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit))
                         && (o.ColumnEdit == null || o.ColumnEdit.GetType() != typeof(DevExpress.XtraEditors.Repository.RepositoryItemTextEdit))
