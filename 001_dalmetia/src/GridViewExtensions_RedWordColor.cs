@@ -18,19 +18,18 @@ namespace dalmetia
         /// Each call adds another RowCellStyle handler, so calling this twice on one view
         /// subscribes twice.
         /// </summary>
-        public static void BindEvent_RedWordRedColor(this GridView res, Type col)
+        public static void BindEvent_RedWordRedColor(this GridView gridView, Type editorType)
         {
-            GridView _ProductProccesor = res as GridView;
-            _ProductProccesor.OptionsPrint.ShowPrintExportProgress = true;
-            _ProductProccesor.RowCellStyle += new RowCellStyleEventHandler((object sender, RowCellStyleEventArgs e) =>
+            gridView.OptionsPrint.ShowPrintExportProgress = true;
+            gridView.RowCellStyle += new RowCellStyleEventHandler((object sender, RowCellStyleEventArgs e) =>
             {
                 GridView view = sender as GridView;
 
                 if (null != e.Column.FieldName && null != view.GetRowCellDisplayText(e.RowHandle, e.Column.FieldName))
                 {
-                    // The type match is exact, so an editor derived from col is not coloured.
+                    // The type match is exact, so an editor derived from editorType is not coloured.
                     // Columns with no editor never turn red.
-                    if (e.Column.ColumnEdit != null && e.Column.ColumnEdit.GetType() == col)
+                    if (e.Column.ColumnEdit != null && e.Column.ColumnEdit.GetType() == editorType)
                     {
                         e.Appearance.ForeColor = Color.Red;
                     }
