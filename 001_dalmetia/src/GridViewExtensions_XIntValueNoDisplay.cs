@@ -16,14 +16,13 @@ namespace dalmetia
     public static class GridViewExtensions_XIntValueNoDisplay
     {
         /// <summary>
-        /// Hides listed columns whose value equals max_cfg by painting both text and background
+        /// Hides listed columns whose value equals hiddenValue by painting both text and background
         /// white.
         /// </summary>
-        public static void BindEvent_XIntValueNoDisplay(this GridView item, int max_cfg, List<string> temp)
+        public static void BindEvent_XIntValueNoDisplay(this GridView gridView, int hiddenValue, List<string> fieldNames)
         {
-            GridView _CodeProccesor = item as GridView;
-            _CodeProccesor.OptionsPrint.ShowPrintExportProgress = true;
-            _CodeProccesor.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler((object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) =>
+            gridView.OptionsPrint.ShowPrintExportProgress = true;
+            gridView.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler((object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) =>
             {
                 GridView view = sender as GridView;
 
@@ -31,9 +30,9 @@ namespace dalmetia
                 // Convert.ToInt32 turns null into 0, throws on non-numeric text, and rounds halves
                 // to even (2.5 → 2, 3.5 → 4).
                 if (e.RowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle && !view.IsGroupRow(e.RowHandle)
-                    && (temp.Where(o => o == e.Column.FieldName).Count() > 0)
+                    && (fieldNames.Where(o => o == e.Column.FieldName).Count() > 0)
                     && view.GetRowCellValue(e.RowHandle, e.Column) is var value && !(value is DBNull)
-                    && (Convert.ToInt32(value) == max_cfg))
+                    && (Convert.ToInt32(value) == hiddenValue))
                 {
                     e.Appearance.ForeColor = Color.White;
                     e.Appearance.BackColor = Color.White;
