@@ -18,13 +18,12 @@ namespace dalmetia
         /// Blanks listed columns only when the formatted text is exactly "0", so text such as
         /// "0.00" stays visible. Field names must match exactly and case-sensitively.
         /// </summary>
-        public static void BindEvent_ZeroDecimalValueNoDisplay(this GridView param, List<string> cont)
+        public static void BindEvent_ZeroDecimalValueNoDisplay(this GridView view, List<string> fieldNames)
         {
-            GridView _PatchProccesor = param as GridView;
-            _PatchProccesor.OptionsPrint.ShowPrintExportProgress = true;
-            _PatchProccesor.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler((object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) =>
+            view.OptionsPrint.ShowPrintExportProgress = true;
+            view.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler((object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) =>
             {
-                if (e.DisplayText == "0" && cont.Where(o => o == e.Column.FieldName).Count() > 0)
+                if (e.DisplayText == "0" && fieldNames.Where(o => o == e.Column.FieldName).Count() > 0)
                 {
                     // Only the displayed text changes; the cell value and any summaries still
                     // include the zero.

@@ -18,13 +18,12 @@ namespace dalmetia
         /// Hides listed columns whose display text is exactly "0". The underlying value, sorting
         /// and summaries are unaffected, and each call adds another handler.
         /// </summary>
-        public static void BindEvent_ZeroIntValueNoDisplay(this GridView init, List<string> connection)
+        public static void BindEvent_ZeroIntValueNoDisplay(this GridView view, List<string> fieldNames)
         {
-            GridView _ProprietProccesor = init as GridView;
-            _ProprietProccesor.OptionsPrint.ShowPrintExportProgress = true;
-            _ProprietProccesor.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler((object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) =>
+            view.OptionsPrint.ShowPrintExportProgress = true;
+            view.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler((object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e) =>
             {
-                if (e.DisplayText == "0" && connection.Where(o => o == e.Column.FieldName).Count() > 0)
+                if (e.DisplayText == "0" && fieldNames.Where(o => o == e.Column.FieldName).Count() > 0)
                 {
                     e.DisplayText = "";
                 }
