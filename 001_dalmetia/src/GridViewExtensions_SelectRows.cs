@@ -7,23 +7,23 @@ namespace dalmetia
 {
     public static class GridViewExtensions_SelectRows
     {
-        public static List<int> GetSelectedDataSourceRowIndexList(this GridView i)
+        public static List<int> GetSelectedDataSourceRowIndexList(this GridView view)
         {
             var list = new List<int>();
-            foreach (var r in i.GetSelectedRows())
+            foreach (var r in view.GetSelectedRows())
             {
                 // Row handles follow the view's sorting and filtering, so convert each to its
                 // data-source position.
-                list.Add(i.GetDataSourceRowIndex(r));
+                list.Add(view.GetDataSourceRowIndex(r));
             }
             return list;
         }
 
-        public static List<T> GetSelectedModelList<T>(this GridView i) where T : class
+        public static List<T> GetSelectedModelList<T>(this GridView view) where T : class
         {
-            var rowIndexList = i.GetSelectedDataSourceRowIndexList();
+            var rowIndexList = view.GetSelectedDataSourceRowIndexList();
             // A non-T object becomes null, not an exception.
-            return rowIndexList.SelectionList(i).Select(i1 => i1 as T).ToList();
+            return rowIndexList.SelectionList(view).Select(row => row as T).ToList();
         }
     }
 }
