@@ -23,18 +23,16 @@ namespace dalmetia
         /// Grey-fills and redraws footer cells with a Verdana 9 font. Count summaries show the
         /// visible row count, and all other summaries are centred.
         /// </summary>
-        public static void SetColumnTextCenter(this GridView config, string second)
+        public static void SetColumnTextCenter(this GridView view, string label)
         {
             // This only covers building the list and subscribing. Exceptions thrown later inside
             // the handler are not caught here.
             try
             {
-                GridView view = config as GridView;
-
                 // A null or empty label falls back to "합계".
-                if (string.IsNullOrEmpty(second)) second = "합계";
+                if (string.IsNullOrEmpty(label)) label = "합계";
 
-                List<string> list = new List<string>() { second };
+                List<string> list = new List<string>() { label };
                 // Footer values are captured once, at call time, next to the label. The handler
                 // compares against this snapshot, not against the values at draw time.
                 list.AddRange(view.Columns.OfType<GridColumn>().Select(o => o.GetFooterItemValue().ConvertToString()));
