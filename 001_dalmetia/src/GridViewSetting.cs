@@ -9,36 +9,36 @@ namespace dalmetia
 {
     public class GridViewSetting
     {
-        public static void Setting(GridView last, bool ispred = true, bool setdir = true)
+        public static void Setting(GridView view, bool colorEvenRows = true, bool bindCommonEvents = true)
         {
             //列の並べ替えなし
-            last.OptionsCustomization.AllowColumnMoving = false;
+            view.OptionsCustomization.AllowColumnMoving = false;
             //セル:フォント・文字色
-            last.Appearance.Row.Font = PickStatus.Profile.m_BrivonorGridViewCellFont;
-            last.Appearance.Row.ForeColor = PickStatus.Profile.m_BrivonorGridViewCellColorDefault;
-            last.Appearance.Row.Options.UseFont = true;
-            last.Appearance.Row.Options.UseForeColor = true;
+            view.Appearance.Row.Font = PickStatus.Profile.m_BrivonorGridViewCellFont;
+            view.Appearance.Row.ForeColor = PickStatus.Profile.m_BrivonorGridViewCellColorDefault;
+            view.Appearance.Row.Options.UseFont = true;
+            view.Appearance.Row.Options.UseForeColor = true;
             //選択行
-            last.Appearance.FocusedRow.BackColor = PickStatus.Profile.m_BrivonorActiveRowColorDefault;
-            last.Appearance.FocusedRow.ForeColor = PickStatus.Profile.m_BrivonorActiveRowFontColorDefault;
-            last.Appearance.FocusedRow.Options.UseBackColor = true;
-            last.Appearance.FocusedRow.Options.UseForeColor = true;
+            view.Appearance.FocusedRow.BackColor = PickStatus.Profile.m_BrivonorActiveRowColorDefault;
+            view.Appearance.FocusedRow.ForeColor = PickStatus.Profile.m_BrivonorActiveRowFontColorDefault;
+            view.Appearance.FocusedRow.Options.UseBackColor = true;
+            view.Appearance.FocusedRow.Options.UseForeColor = true;
             //ヘッダー:フォント・文字色
-            last.Appearance.HeaderPanel.Font = PickStatus.Profile.m_BrivonorGridViewLabelFont;
-            last.Appearance.HeaderPanel.ForeColor = PickStatus.Profile.m_BrivonorGridViewLabelColorDefault;
-            last.Appearance.HeaderPanel.Options.UseFont = true;
-            last.Appearance.HeaderPanel.Options.UseForeColor = true;
+            view.Appearance.HeaderPanel.Font = PickStatus.Profile.m_BrivonorGridViewLabelFont;
+            view.Appearance.HeaderPanel.ForeColor = PickStatus.Profile.m_BrivonorGridViewLabelColorDefault;
+            view.Appearance.HeaderPanel.Options.UseFont = true;
+            view.Appearance.HeaderPanel.Options.UseForeColor = true;
             //偶数行の色
-            if (ispred) ChangeProccesor(last);
+            if (colorEvenRows) SetEvenRowColor(view);
             //行番号・空データ・フッター・コピー
-            if (setdir) BindEvent_Comm(last);
+            if (bindCommonEvents) BindEvent_Comm(view);
         }
 
-        public static void SettingBigLong(GridView instance, bool injectselection)
+        public static void SettingBigLong(GridView instance, bool showCheckboxSelector)
         {
             Setting(instance);
             instance.SetWideTable();
-            if (injectselection) instance.SetXPCheckboxSelectorColumn();
+            if (showCheckboxSelector) instance.SetXPCheckboxSelectorColumn();
         }
 
         public static void BindEvent_Comm(GridView instance)
@@ -49,12 +49,12 @@ namespace dalmetia
             instance.BindEvent_CopyCellContent();
         }
 
-        private static void ChangeProccesor(object info, int pred = 16777185)
+        private static void SetEvenRowColor(object gridView, int rgb = 16777185)
         {
-            // pred is an RGB value without alpha: 16777185 is (255, 255, 225).
-            var view = (GridView)info;
+            // rgb is an RGB value without alpha: 16777185 is (255, 255, 225).
+            var view = (GridView)gridView;
             view.OptionsView.EnableAppearanceEvenRow = true;
-            view.Appearance.EvenRow.BackColor = Color.FromArgb(255, Color.FromArgb(pred));
+            view.Appearance.EvenRow.BackColor = Color.FromArgb(255, Color.FromArgb(rgb));
             view.Appearance.EvenRow.Options.UseBackColor = true;
         }
     }
