@@ -6,12 +6,12 @@ namespace dalmetia
 {
     public static class GridViewSetting_BlueWhite
     {
-        public static void UseBlueWhiteStyle(this GridView init, Func<bool> pol)
+        public static void UseBlueWhiteStyle(this GridView view, Func<bool> isEnabled)
         {
-            // pol is asked on every paint, so the style can be switched off and on.
-            init.RowCellStyle += (sender, e) =>
+            // isEnabled is asked on every paint, so the style can be switched off and on.
+            view.RowCellStyle += (sender, e) =>
             {
-                if (e.RowHandle >= 0 && pol())
+                if (e.RowHandle >= 0 && isEnabled())
                 {
                     e.Appearance.BackColor = e.RowHandle % 2 == 0 ? Color.LightBlue : Color.White;
                 }
