@@ -7,11 +7,11 @@ namespace dalmetia
 {
     public static class GridViewSetting_CheckboxSelectorColumn
     {
-        public static void SetXPCheckboxSelectorColumn(this GridView init)
+        public static void SetXPCheckboxSelectorColumn(this GridView view)
         {
-            init.OptionsSelection.MultiSelect = true;
-            init.OptionsSelection.MultiSelectMode = GridMultiSelectMode.CheckBoxRowSelect;
-            init.OptionsSelection.ShowCheckBoxSelectorInColumnHeader = DefaultBoolean.True;
+            view.OptionsSelection.MultiSelect = true;
+            view.OptionsSelection.MultiSelectMode = GridMultiSelectMode.CheckBoxRowSelect;
+            view.OptionsSelection.ShowCheckBoxSelectorInColumnHeader = DefaultBoolean.True;
         }
     }
 }
