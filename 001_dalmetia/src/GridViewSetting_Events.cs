@@ -19,20 +19,20 @@ namespace dalmetia
         /// <summary>
         /// 绑定行头样式
         /// </summary>
-        /// <param name="spec"></param>
-        /// <param name="ivkHigh"></param>
-        /// <param name="state"></param>
-        public static void BindEvent_CustomDrawRowIndicator(this GridView spec, int ivkHigh = 50, string state = null)
+        /// <param name="view"></param>
+        /// <param name="indicatorWidth"></param>
+        /// <param name="indicatorText"></param>
+        public static void BindEvent_CustomDrawRowIndicator(this GridView view, int indicatorWidth = 50, string indicatorText = null)
         {
             // Each call adds another handler, so binding the same view twice draws the indicator
             // twice.
-            spec.CustomDrawRowIndicator += (sender, e) =>
+            view.CustomDrawRowIndicator += (sender, e) =>
             {
                 try
                 {
                     // The width is set on every indicator paint, so the default of 50 pixels is
                     // applied before any row is shown.
-                    spec.IndicatorWidth = ivkHigh;
+                    view.IndicatorWidth = indicatorWidth;
                     if (e.Info.Kind == DevExpress.Utils.Drawing.IndicatorKind.Header)
                     {
                         e.Info.Appearance.BackColor = Color.LightSkyBlue;
@@ -40,9 +40,9 @@ namespace dalmetia
                     }
                     else
                     {
-                        // RowHandle is zero-based, so handle 0 shows "1". A non-empty state makes
-                        // every row show that same text instead of a number.
-                        e.Info.DisplayText = string.IsNullOrEmpty(state) ? (e.RowHandle + 1).ToString() : state;
+                        // RowHandle is zero-based, so handle 0 shows "1". A non-empty indicatorText
+                        // makes every row show that same text instead of a number.
+                        e.Info.DisplayText = string.IsNullOrEmpty(indicatorText) ? (e.RowHandle + 1).ToString() : indicatorText;
                     }
                 }
                 catch { }
@@ -53,20 +53,19 @@ namespace dalmetia
         /// 绑定空数据提示内容
         /// </summary>
         /// <param name="view"></param>
-        /// <param name="selection"></param>
-        public static void BindEvent_CustomDrawEmptyForeground(this GridView view, string selection = "没有数据!")
+        /// <param name="message"></param>
+        public static void BindEvent_CustomDrawEmptyForeground(this GridView view, string message = "没有数据!")
         {
             view.CustomDrawEmptyForeground += (sender, e) =>
             {
-                var vMsg = selection;
                 var vFont = new Font("宋体", 10);
                 // The text is drawn one text width plus 5 pixels in from the left edge. For a
                 // 60-pixel message the text starts at X + 65, with its top at half the bounds
                 // height.
-                var vCount = TextUtils.GetStringSize(vMsg, vFont).Width + 5;
+                var vCount = TextUtils.GetStringSize(message, vFont).Width + 5;
                 var vHeight = e.Bounds.Height / 2;
                 Brush vBrush = new SolidBrush(Color.Gray);
-                e.Graphics.DrawString(vMsg, vFont, vBrush, new Point(e.Bounds.X + vCount, e.Bounds.Y + vHeight));
+                e.Graphics.DrawString(message, vFont, vBrush, new Point(e.Bounds.X + vCount, e.Bounds.Y + vHeight));
                 vFont.Dispose(); vBrush.Dispose();
             };
         }
@@ -75,23 +74,23 @@ namespace dalmetia
         /// 绑定
         /// </summary>
         /// <param name="view"></param>
-        /// <param name="vis"></param>
-        /// <param name="ispool"></param>
-        public static void BindEvent_CustomDrawFooterCell(this GridView view, EFooterAlignType vis = EFooterAlignType.eFooterAignSameColumn, bool ispool = true)
+        /// <param name="alignType"></param>
+        /// <param name="useTextOptions"></param>
+        public static void BindEvent_CustomDrawFooterCell(this GridView view, EFooterAlignType alignType = EFooterAlignType.eFooterAignSameColumn, bool useTextOptions = true)
         {
             view.CustomDrawFooterCell += (sender, e) =>
             {
                 // In same-column mode the column's cell alignment replaces the alignment set just
                 // above, so totals line up with the values above them.
-                e.Appearance.TextOptions.HAlignment = vis == EFooterAlignType.eFooterAlignNear ? HorzAlignment.Near
-                    : vis == EFooterAlignType.eFooterAlignFar ? HorzAlignment.Far : HorzAlignment.Center;
-                if (vis == EFooterAlignType.eFooterAignSameColumn)
+                e.Appearance.TextOptions.HAlignment = alignType == EFooterAlignType.eFooterAlignNear ? HorzAlignment.Near
+                    : alignType == EFooterAlignType.eFooterAlignFar ? HorzAlignment.Far : HorzAlignment.Center;
+                if (alignType == EFooterAlignType.eFooterAignSameColumn)
                 {
                     e.Appearance.TextOptions.HAlignment = e.Column.AppearanceCell.TextOptions.HAlignment;
                 }
-                // When ispool is false the alignment set above is not used and the footer keeps
-                // its own text options.
-                e.Appearance.Options.UseTextOptions = ispool;
+                // When useTextOptions is false the alignment set above is not used and the footer
+                // keeps its own text options.
+                e.Appearance.Options.UseTextOptions = useTextOptions;
             };
         }
 
@@ -107,14 +106,14 @@ namespace dalmetia
                 // is copied as an empty string.
                 if (e.Control && e.KeyCode == Keys.C)
                 {
-                    var _param1 = instance.GetFocusedRowCellValue(instance.FocusedColumn);
-                    string _param2 = string.Empty;
-                    if (_param1 != null)
+                    var value = instance.GetFocusedRowCellValue(instance.FocusedColumn);
+                    string text = string.Empty;
+                    if (value != null)
                     {
-                        _param2 = _param1.ToString();
+                        text = value.ToString();
                     }
                     // Passing true keeps the text on the clipboard after the application exits.
-                    Clipboard.SetDataObject(_param2, true);
+                    Clipboard.SetDataObject(text, true);
                 }
             };
         }
