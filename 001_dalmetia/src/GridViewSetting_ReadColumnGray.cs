@@ -19,19 +19,18 @@ namespace dalmetia
         /// Greys the listed columns by setting text and background to the same Gainsboro, which
         /// leaves their values unreadable.
         /// </summary>
-        public static void BindEvent_ReadColumnGray(this GridView res, List<string> ord, bool poolreguired = false)
+        public static void BindEvent_ReadColumnGray(this GridView view, List<string> fieldNames, bool includeInvalidRows = false)
         {
-            GridView _RepayProccesor = res as GridView;
-            _RepayProccesor.OptionsPrint.ShowPrintExportProgress = true;
-            _RepayProccesor.RowCellStyle += new RowCellStyleEventHandler((object sender, RowCellStyleEventArgs e) =>
+            view.OptionsPrint.ShowPrintExportProgress = true;
+            view.RowCellStyle += new RowCellStyleEventHandler((object sender, RowCellStyleEventArgs e) =>
             {
                 // With the default false, cells reported with InvalidRowHandle keep their colour.
                 // With true, those cells are greyed as well.
-                if (poolreguired == false)
+                if (includeInvalidRows == false)
                 {
                     // Field names must match exactly and case-sensitively, and an empty list greys
                     // nothing.
-                    if (e.RowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle && ord.Where(o => o == e.Column.FieldName).Count() > 0)
+                    if (e.RowHandle != DevExpress.XtraGrid.GridControl.InvalidRowHandle && fieldNames.Where(o => o == e.Column.FieldName).Count() > 0)
                     {
                         e.Appearance.ForeColor = Color.Gainsboro;
                         e.Appearance.BackColor = Color.Gainsboro;
@@ -39,7 +38,7 @@ namespace dalmetia
                 }
                 else
                 {
-                    if (ord.Where(o => o == e.Column.FieldName).Count() > 0)
+                    if (fieldNames.Where(o => o == e.Column.FieldName).Count() > 0)
                     {
                         e.Appearance.ForeColor = Color.Gainsboro;
                         e.Appearance.BackColor = Color.Gainsboro;
