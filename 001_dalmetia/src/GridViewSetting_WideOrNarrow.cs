@@ -15,20 +15,20 @@ namespace dalmetia
         /// <summary>
         /// 宽りのTABLE
         /// </summary>
-        /// <param name="value"></param>
-        public static void SetWideTable(this GridView value)
+        /// <param name="view"></param>
+        public static void SetWideTable(this GridView view)
         {
             // Columns keep their widths and the view scrolls horizontally.
-            value.OptionsView.ColumnAutoWidth = false;
+            view.OptionsView.ColumnAutoWidth = false;
         }
         /// <summary>
         /// 设置瘦长的TABLE
         /// </summary>
-        /// <param name="item"></param>
-        public static void SetNarrowTable(this GridView item)
+        /// <param name="view"></param>
+        public static void SetNarrowTable(this GridView view)
         {
             // Columns are shrunk or stretched to fit the view's width.
-            item.OptionsView.ColumnAutoWidth = true;
+            view.OptionsView.ColumnAutoWidth = true;
         }
     }
 }
