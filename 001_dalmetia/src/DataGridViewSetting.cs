@@ -16,67 +16,67 @@ namespace dalmetia
         }
 
         //DataGridViewにデザイン設定をする
-        public static void Setting(DataGridView ident)
+        public static void Setting(DataGridView grid)
         {
             //デザイン設定
             #region ヘッダ
             //列ヘッダのサイズをユーザーが変更できるかどうか
-            ident.AllowUserToResizeColumns = false;
+            grid.AllowUserToResizeColumns = false;
             //行ヘッダのサイズをユーザーが変更できるかどうか
-            ident.AllowUserToResizeRows = false;
+            grid.AllowUserToResizeRows = false;
             //ヘッダーの高さを変更できないようにする
-            ident.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             //列ヘッダーの改行を無くす
-            ident.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.False;
+            grid.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.False;
             #endregion
             #region 編集不可領域
             //コピー可にする
-            ident.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            grid.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             //選択時の色を通常時と同じにする
-            ident.DefaultCellStyle.SelectionBackColor = ident.DefaultCellStyle.BackColor;
+            grid.DefaultCellStyle.SelectionBackColor = grid.DefaultCellStyle.BackColor;
             // Both selection colours are copied from the values as they stand here, so the cell
             // font colour set further down does not reach them.
-            ident.DefaultCellStyle.SelectionForeColor = ident.DefaultCellStyle.ForeColor;
+            grid.DefaultCellStyle.SelectionForeColor = grid.DefaultCellStyle.ForeColor;
             //編集不可領域のバックグラウンドを定義
-            ident.RowsDefaultCellStyle.BackColor = PickStatus.Profile.m_BrivonorReadOnlyCellBackGround;
+            grid.RowsDefaultCellStyle.BackColor = PickStatus.Profile.m_BrivonorReadOnlyCellBackGround;
             //行の追加・削除・列の並べ替えの禁止
-            ident.AllowUserToDeleteRows = false;
+            grid.AllowUserToDeleteRows = false;
             // Turning off row adding also hides the empty new row at the bottom of the grid.
-            ident.AllowUserToAddRows = false;
-            ident.AllowUserToOrderColumns = false;
+            grid.AllowUserToAddRows = false;
+            grid.AllowUserToOrderColumns = false;
             #endregion
             //スタイル
-            ident.AdvancedColumnHeadersBorderStyle.All = DataGridViewAdvancedCellBorderStyle.Single; //ヘッダー罫
-            ident.AdvancedColumnHeadersBorderStyle.Top = DataGridViewAdvancedCellBorderStyle.Single; //ヘッダー罫
-            ident.AdvancedColumnHeadersBorderStyle.Bottom = DataGridViewAdvancedCellBorderStyle.Single; //ヘッダー罫
+            grid.AdvancedColumnHeadersBorderStyle.All = DataGridViewAdvancedCellBorderStyle.Single; //ヘッダー罫
+            grid.AdvancedColumnHeadersBorderStyle.Top = DataGridViewAdvancedCellBorderStyle.Single; //ヘッダー罫
+            grid.AdvancedColumnHeadersBorderStyle.Bottom = DataGridViewAdvancedCellBorderStyle.Single; //ヘッダー罫
             #region セル
-            ident.AdvancedCellBorderStyle.All = DataGridViewAdvancedCellBorderStyle.Single; //セル罫
-            ident.DefaultCellStyle.WrapMode = DataGridViewTriState.True; //セルの折り返し
-            ident.DefaultCellStyle.Font = PickStatus.Profile.m_BrivonorGridViewCellFont; //セル:テキストサイズ
-            ident.DefaultCellStyle.ForeColor = PickStatus.Profile.m_BrivonorGridViewCellColorDefault; //セル:文字色
+            grid.AdvancedCellBorderStyle.All = DataGridViewAdvancedCellBorderStyle.Single; //セル罫
+            grid.DefaultCellStyle.WrapMode = DataGridViewTriState.True; //セルの折り返し
+            grid.DefaultCellStyle.Font = PickStatus.Profile.m_BrivonorGridViewCellFont; //セル:テキストサイズ
+            grid.DefaultCellStyle.ForeColor = PickStatus.Profile.m_BrivonorGridViewCellColorDefault; //セル:文字色
             // Row styles take precedence over DefaultCellStyle, so these are the selection colours
             // rows actually show.
-            ident.RowsDefaultCellStyle.SelectionBackColor = PickStatus.Profile.m_BrivonorActiveRowColorDefault;
-            ident.RowsDefaultCellStyle.SelectionForeColor = PickStatus.Profile.m_BrivonorActiveRowFontColorDefault; //選択時
+            grid.RowsDefaultCellStyle.SelectionBackColor = PickStatus.Profile.m_BrivonorActiveRowColorDefault;
+            grid.RowsDefaultCellStyle.SelectionForeColor = PickStatus.Profile.m_BrivonorActiveRowFontColorDefault; //選択時
             #endregion
             #region ヘッダの共通フォント
             //ヘッダー:テキストサイズ
-            ident.ColumnHeadersDefaultCellStyle.Font = PickStatus.Profile.m_BrivonorGridViewLabelFont;
+            grid.ColumnHeadersDefaultCellStyle.Font = PickStatus.Profile.m_BrivonorGridViewLabelFont;
             //ヘッダー：文字色
-            ident.ColumnHeadersDefaultCellStyle.ForeColor = PickStatus.Profile.m_BrivonorGridViewLabelColorDefault;
+            grid.ColumnHeadersDefaultCellStyle.ForeColor = PickStatus.Profile.m_BrivonorGridViewLabelColorDefault;
             #endregion
         }
         /// <summary>
         /// Empties the grid whether it is bound or filled row by row.
         /// </summary>
-        public static void Clear(DataGridView i)
+        public static void Clear(DataGridView grid)
         {
             //DataGridViewの値を削除する
-            i.EndEdit();
+            grid.EndEdit();
             // EndEdit first commits an open cell edit; the source is detached before Rows.Clear
             // because clearing rows of a bound grid throws.
-            i.DataSource = null;
-            i.Rows.Clear();
+            grid.DataSource = null;
+            grid.Rows.Clear();
         }
 
         internal static bool IncludeStruct() => true;
