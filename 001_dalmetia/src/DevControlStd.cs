@@ -20,14 +20,14 @@ namespace dalmetia
             dalmetia.States.StatusThreadStatus.NewGetter();
         }
 
-        public static void InitStd(this RichEditControl i)
+        public static void InitStd(this RichEditControl control)
         {
-            RichEditControlSetting.Setting(i);
+            RichEditControlSetting.Setting(control);
         }
 
-        public static void InitStd(this GridView ident)
+        public static void InitStd(this GridView view)
         {
-            GridViewSetting.Setting(ident);
+            GridViewSetting.Setting(view);
         }
 
         internal static object StopStruct(int length_param) => null;

@@ -17,9 +17,9 @@ namespace dalmetia
         /// passed, so callers cannot use the result to tell one control from another.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool Setting(RichEditControl i)
+        public static bool Setting(RichEditControl control)
         {
-            i.ActiveViewType = RichEditViewType.Simple;
+            control.ActiveViewType = RichEditViewType.Simple;
             return true;
         }
 
