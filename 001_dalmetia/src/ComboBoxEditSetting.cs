@@ -17,14 +17,14 @@ namespace dalmetia
         }
 
         //CmBoxにデザイン設定をする. iscust: custステータスからだったかどうか. num_dic: 辞書の数(ドロップダウンの高さ制御用)
-        public static void Setting(DevExpress.XtraEditors.ComboBoxEdit i, bool iscust = true, int num_dic = 20)
+        public static void Setting(DevExpress.XtraEditors.ComboBoxEdit comboBox, bool iscust = true, int num_dic = 20)
         {
             //デザイン設定
-            i.Properties.Appearance.Options.UseBackColor = true;
+            comboBox.Properties.Appearance.Options.UseBackColor = true;
             // These flags make the editor use its own appearance colours instead of the skin's.
-            i.Properties.Appearance.Options.UseForeColor = true;
+            comboBox.Properties.Appearance.Options.UseForeColor = true;
             //ドロップダウンの高さを調整
-            if (num_dic >= 50) { i.Properties.DropDownRows = 40; } else { i.Properties.DropDownRows = 29; }
+            if (num_dic >= 50) { comboBox.Properties.DropDownRows = 40; } else { comboBox.Properties.DropDownRows = 29; }
         }
 
         internal static bool InitStruct() => true;
