@@ -13,7 +13,7 @@ namespace dalmetia
         JArray ResumeConf();
         void LoadCustomConf();
         Task<bool> SaveCustomConfAsync();
-        bool UpdateColumnWidthByUser(string setup, int token_amount);
+        bool UpdateColumnWidthByUser(string fieldName, int width);
         List<string> GetShownFieldList();
     }
 }
