@@ -7,18 +7,18 @@ namespace dalmetia
         /// <summary>
         /// The mouse wheel can no longer change the check, and the null text is cleared.
         /// </summary>
-        public static void SetXPStyle(this RepositoryItemCheckEdit key)
+        public static void SetXPStyle(this RepositoryItemCheckEdit item)
         {
-            key.AllowMouseWheel = false;
-            key.NullText = null;
+            item.AllowMouseWheel = false;
+            item.NullText = null;
         }
         /// <summary>
         /// Applies the same settings as SetXPStyle.
         /// </summary>
-        public static void SettingMultiSelect(this RepositoryItemCheckEdit ident)
+        public static void SettingMultiSelect(this RepositoryItemCheckEdit item)
         {
-            void _Hanlder(object setup, object cont) => SetXPStyle((RepositoryItemCheckEdit)setup);
-            _Hanlder(ident, null);
+            void Apply(object sender, object e) => SetXPStyle((RepositoryItemCheckEdit)sender);
+            Apply(item, null);
         }
     }
 }
