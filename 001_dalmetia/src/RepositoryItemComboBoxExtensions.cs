@@ -16,35 +16,35 @@ namespace dalmetia
     public static class RepositoryItemComboBoxExtensions
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void AddNames(this RepositoryItemComboBox _this, List<string> cont)
+        public static void AddNames(this RepositoryItemComboBox _this, List<string> names)
         {
-            foreach (var name in cont)
+            foreach (var name in names)
                 _this.Items.Add(name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void AddItems<T>(this RepositoryItemComboBox _this, List<T> cont)
+        public static void AddItems<T>(this RepositoryItemComboBox _this, List<T> items)
         {
-            foreach (var item in cont)
+            foreach (var item in items)
                 _this.Items.Add(item);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static MyComboItem AddItem(this RepositoryItemComboBox _this, string fieldname, object value)
+        public static MyComboItem AddItem(this RepositoryItemComboBox _this, string text, object value)
         {
-            var item = new MyComboItem(fieldname, value);
+            var item = new MyComboItem(text, value);
             _this.Items.Add(item);
             return item;
         }
 
         /// <summary>
-        /// filter_max is optional and defaults to 0 when a caller passes only the array. Each
-        /// element is added as its text; a filter_max above 0 adds at most that many.
+        /// maxCount is optional and defaults to 0 when a caller passes only the array. Each
+        /// element is added as its text; a maxCount above 0 adds at most that many.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void AddItems(this RepositoryItemComboBox _this, JArray arr, int filter_max = 0)
+        public static void AddItems(this RepositoryItemComboBox _this, JArray arr, int maxCount = 0)
         {
-            for (int i = 0; i < arr.Count && (filter_max <= 0 || i < filter_max); i++)
+            for (int i = 0; i < arr.Count && (maxCount <= 0 || i < maxCount); i++)
                 _this.Items.Add(arr[i].ToString());
         }
 
@@ -65,14 +65,14 @@ namespace dalmetia
         /// The items are drawn with a swatch of their colour before the text.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SetDataSourceEx(this RepositoryItemComboBox _this, IList<MyComboColorItem> value)
+        public static void SetDataSourceEx(this RepositoryItemComboBox _this, IList<MyComboColorItem> src)
         {
             _this.Items.Clear();
-            foreach (var item in value)
+            foreach (var item in src)
                 _this.Items.Add(item);
-            dg handler = new dg();
-            handler.m_ItemThread = _this;
-            _this.DrawItem += handler.CancelInvocation;
+            DrawItemHandler handler = new DrawItemHandler();
+            handler.m_ComboBox = _this;
+            _this.DrawItem += handler.OnDrawItem;
         }
 
         #region internal
@@ -88,14 +88,14 @@ namespace dalmetia
         {
         }
 
-        private sealed class dg
+        private sealed class DrawItemHandler
         {
-            public RepositoryItemComboBox m_ItemThread;
+            public RepositoryItemComboBox m_ComboBox;
 
-            internal static dg InvokeSerializer;
+            internal static DrawItemHandler InvokeSerializer;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public dg()
+            public DrawItemHandler()
             {
             }
 
@@ -104,7 +104,7 @@ namespace dalmetia
             /// draw-item handler.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void CancelInvocation(object sender, ListBoxDrawItemEventArgs e)
+            internal void OnDrawItem(object sender, ListBoxDrawItemEventArgs e)
             {
                 MyComboColorItem item = e.Item as MyComboColorItem;
                 if (item == null)
@@ -131,7 +131,7 @@ namespace dalmetia
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static dg PushSerializer()
+            internal static DrawItemHandler PushSerializer()
             {
                 return null;
             }
