@@ -11,16 +11,16 @@ namespace dalmetia
         /// Gives a combo box the shared look: the current skin instead of the default look and
         /// feel, pick-only input, and left-aligned text.
         /// </summary>
-        public static void Setting(RepositoryItemComboBox task,bool appendtoken = true)
+        public static void Setting(RepositoryItemComboBox item,bool appendtoken = true)
         {
-            task.LookAndFeel.UseDefaultLookAndFeel = false;
-            task.LookAndFeel.SetSkinStyle(bstFormAppearance.skinConfig.currentSkinConfig.skinJsonString);
+            item.LookAndFeel.UseDefaultLookAndFeel = false;
+            item.LookAndFeel.SetSkinStyle(bstFormAppearance.skinConfig.currentSkinConfig.skinJsonString);
             // Text cannot be typed, only picked from the list, so auto-complete has nothing to act
             // on.
-            task.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            task.Appearance.Options.UseTextOptions = true;
-            task.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
-            task.AutoComplete = false;
+            item.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            item.Appearance.Options.UseTextOptions = true;
+            item.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
+            item.AutoComplete = false;
         }
 
     }
@@ -32,15 +32,15 @@ namespace dalmetia
         /// <summary>
         /// 设置动作
         /// </summary>
-        /// <param name="key">弹出容器编辑器</param>
+        /// <param name="item">弹出容器编辑器</param>
         /// <param name="popupAction">弹出时执行</param>
         /// <param name="closedAction">关闭时执行</param>
-        public static void SettingActions(this RepositoryItemPopupContainerEdit key, Action<object> popupAction, Action<object> closedAction)
+        public static void SettingActions(this RepositoryItemPopupContainerEdit item, Action<object> popupAction, Action<object> closedAction)
         {
             // Handlers go on the repository item, so every editor built from it runs them. A null
             // action is skipped, and each action receives the editor that raised the event.
             // Calling this again adds another pair.
-            key.Popup += (o, e) =>
+            item.Popup += (o, e) =>
             {
                 if (popupAction != null)
                 {
@@ -49,7 +49,7 @@ namespace dalmetia
 
             };
 
-            key.Closed += (o, e) =>
+            item.Closed += (o, e) =>
             {
                 if (closedAction != null)
                 {
