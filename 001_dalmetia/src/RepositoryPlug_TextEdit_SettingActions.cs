@@ -7,18 +7,18 @@ namespace dalmetia
     public static class RepositoryPlug_TextEdit_SettingActions
     {
         /// <summary>
-        /// pred has no default and must always be passed; proc is optional and is null when
-        /// omitted. Both get the editor: pred on validating, then proc when the value is valid
-        /// (no handler cancelled the validation).
+        /// onValidating has no default and must always be passed; onValid is optional and is null
+        /// when omitted. Both get the editor: onValidating on validating, then onValid when the
+        /// value is valid (no handler cancelled the validation).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SettingValidActions(this RepositoryItemTextEdit last, Action<object> pred, Action<object> proc = null)
+        public static void SettingValidActions(this RepositoryItemTextEdit item, Action<object> onValidating, Action<object> onValid = null)
         {
-            last.Validating += (o, e) =>
+            item.Validating += (o, e) =>
             {
-                pred(o);
-                if (!e.Cancel && proc != null)
-                    proc(o);
+                onValidating(o);
+                if (!e.Cancel && onValid != null)
+                    onValid(o);
             };
         }
 
