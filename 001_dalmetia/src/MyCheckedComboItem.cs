@@ -50,19 +50,19 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// istemp is the item's starting check state.
+        /// isChecked is the item's starting check state.
         /// </summary>
-        public MyCheckedComboItem(string first, object second, bool istemp)
+        public MyCheckedComboItem(string text, object value, bool isChecked)
         {
-            sText = first;
-            Value = second;
-            bChecked = istemp;
+            sText = text;
+            Value = value;
+            bChecked = isChecked;
         }
         /// <summary>
         /// Texts equal to the language text of true or false are returned as they are; every other
         /// text is passed through LangText.
         /// </summary>
-        public override string ToString() { string result; result = string.Equals(sText, true.LangText()) || string.Equals(sText, false.LangText()) ? sText : (sText?.LangText() ?? null); return result; }
+        public override string ToString() { return string.Equals(sText, true.LangText()) || string.Equals(sText, false.LangText()) ? sText : sText?.LangText(); }
         internal static bool CalcConnection() => true;
         internal static MyCheckedComboItem ResolveConnection() => null;
         internal static void SortConnection() { }
