@@ -50,18 +50,18 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// Leaving out dir gives default(Color), which is Color.Empty rather than black.
+        /// Leaving out color gives default(Color), which is Color.Empty rather than black.
         /// </summary>
-        public MyComboColorItem(string spec, object attr, Color dir = new Color())
+        public MyComboColorItem(string text, object value, Color color = new Color())
         {
-            Text = spec;
-            Value = attr;
-            ColorObj = dir;
+            Text = text;
+            Value = value;
+            ColorObj = color;
         }
         /// <summary>
         /// Only Text, passed through LangText, is shown; Value and ColorObj take no part.
         /// </summary>
-        public override string ToString() { string dynamicNamespace; dynamicNamespace = Text.LangText(); return dynamicNamespace; }
+        public override string ToString() { return Text.LangText(); }
         internal static bool QueryConnection() => true;
         internal static MyComboColorItem ExcludeConnection() => null;
         internal static void LoginConnection() { }
