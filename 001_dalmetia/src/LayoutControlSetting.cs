@@ -17,19 +17,18 @@ namespace dalmetia
         /// 设置标签居中
         /// </summary>
         /// <param name="layoutControl"></param>
-        public static void Setting(LayoutControl layoutControl, bool compareselection = false)
+        public static void Setting(LayoutControl layoutControl, bool useUidPrefix = false)
         {
-            // The prefix stays null unless compareselection is set and a data source exists. A
+            // The prefix stays null unless useUidPrefix is set and a data source exists. A
             // null prefix formats as nothing, so the key is then just the item name.
             string _id = null;
-            if (compareselection && layoutControl.DataSource != null)
+            if (useUidPrefix && layoutControl.DataSource != null)
             {
-                _id = layoutControl.DataSource.GetPropertyValue<string>("Uid" + "");
+                _id = layoutControl.DataSource.GetPropertyValue<string>("Uid");
             }
-            var _focused = layoutControl.Focused;
             // Captions are only rewritten while the layout control has focus and a data source.
             // Otherwise this method changes nothing.
-            if (_focused && layoutControl.DataSource != null)
+            if (layoutControl.Focused && layoutControl.DataSource != null)
             {
                 foreach (BaseLayoutItem _item in layoutControl.Items)
                 {
@@ -44,13 +43,13 @@ namespace dalmetia
         /// <summary>
         /// 设置为只读
         /// </summary>
-        /// <param name="ident"></param>
-        /// <param name="isord"></param>
-        public static void SettingReadOnly(LayoutControl ident, bool isord = true)
+        /// <param name="layoutControl"></param>
+        /// <param name="isReadOnly"></param>
+        public static void SettingReadOnly(LayoutControl layoutControl, bool isReadOnly = true)
         {
             // This walks the child controls, not the layout items. Editor types not listed below
             // are left as they are.
-            foreach (var _it in ident.Controls)
+            foreach (var _it in layoutControl.Controls)
             {
                 if (_it is LabelControl || _it is SimpleLabelItem) continue;
 
@@ -58,34 +57,34 @@ namespace dalmetia
                 // step.
                 if (_it is DateEdit)
                 {
-                    (_it as DateEdit).ReadOnly = isord;
-                    (_it as DateEdit).Properties.ReadOnly = isord;
+                    (_it as DateEdit).ReadOnly = isReadOnly;
+                    (_it as DateEdit).Properties.ReadOnly = isReadOnly;
                     // Read-only editors get the system Control colour as a grey background.
                     // Editable ones go back to white.
-                    if(isord)
+                    if(isReadOnly)
                         (_it as DateEdit).Properties.AppearanceReadOnly.BackColor = Color.FromKnownColor(KnownColor.Control);
                     else
                         (_it as DateEdit).Properties.AppearanceReadOnly.BackColor = Color.White;
                 }
                 else if (_it is ButtonEdit)
                 {
-                    (_it as ButtonEdit).ReadOnly = isord;
-                    (_it as ButtonEdit).Properties.ReadOnly = isord;
-                    if (isord)
+                    (_it as ButtonEdit).ReadOnly = isReadOnly;
+                    (_it as ButtonEdit).Properties.ReadOnly = isReadOnly;
+                    if (isReadOnly)
                         (_it as ButtonEdit).Properties.AppearanceReadOnly.BackColor = Color.FromKnownColor(KnownColor.Control);
                     else
                         (_it as ButtonEdit).Properties.AppearanceReadOnly.BackColor = Color.White;
                 }
                 else if (_it is CheckEdit)
                 {
-                    (_it as CheckEdit).ReadOnly = isord;
-                    (_it as CheckEdit).Properties.ReadOnly = isord;
+                    (_it as CheckEdit).ReadOnly = isReadOnly;
+                    (_it as CheckEdit).Properties.ReadOnly = isReadOnly;
                 }
                 else if (_it is ComboBoxEdit)
                 {
-                    (_it as ComboBoxEdit).ReadOnly = isord;
-                    (_it as ComboBoxEdit).Properties.ReadOnly = isord;
-                    if (isord)
+                    (_it as ComboBoxEdit).ReadOnly = isReadOnly;
+                    (_it as ComboBoxEdit).Properties.ReadOnly = isReadOnly;
+                    if (isReadOnly)
                         (_it as ComboBoxEdit).Properties.AppearanceReadOnly.BackColor = Color.FromKnownColor(KnownColor.Control);
                     else
                         (_it as ComboBoxEdit).Properties.AppearanceReadOnly.BackColor = Color.White;
