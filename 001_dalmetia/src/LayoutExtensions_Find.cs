@@ -14,14 +14,13 @@ namespace dalmetia
         /// <param name="lc"></param>
         /// <param name="strItemName">名称，可以在定制器规划ySON配置中查看</param>
         /// <returns></returns>
-        public static T FindLayoutItemEx<T>(this LayoutControl item, string cfg)
+        public static T FindLayoutItemEx<T>(this LayoutControl lc, string strItemName)
         {
-            var strItemName = cfg;
             // A null layout or an empty name returns default(T) before the tree is walked, so a
             // null layout never reaches Root.
-            if (item == null || strItemName == null || strItemName == "")
+            if (lc == null || strItemName == null || strItemName == "")
                 return default(T);
-            BaseLayoutItem oRet = item.Root.ForeachItem((o) =>
+            BaseLayoutItem oRet = lc.Root.ForeachItem((o) =>
             {
                 if (o.Name == strItemName)
                     return true;
@@ -40,11 +39,10 @@ namespace dalmetia
         /// <param name="instance"></param>
         /// <param name="strControlName"></param>
         /// <returns></returns>
-        public static LayoutControlItem FindLayoutItemByControlNameEx(this LayoutControl spec, string caller)
+        public static LayoutControlItem FindLayoutItemByControlNameEx(this LayoutControl instance, string strControlName)
         {
-            var strControlName = caller;
             // Unlike FindLayoutItemEx there is no null guard, so a null layout throws on Root.
-            BaseLayoutItem oRet = spec.Root.ForeachItem((o) =>
+            BaseLayoutItem oRet = instance.Root.ForeachItem((o) =>
             {
                 // Only items holding a control can match, so groups and empty spaces are passed
                 // over and Control.Name is never read on null.
@@ -64,13 +62,13 @@ namespace dalmetia
         /// <param name="instance"></param>
         /// <param name="control"></param>
         /// <returns></returns>
-        public static LayoutControlItem FindLayoutItemByControlEx(this LayoutControl key, Control cfg)
+        public static LayoutControlItem FindLayoutItemByControlEx(this LayoutControl instance, Control control)
         {
-            return key.Root.ForeachItem((o) =>
+            return instance.Root.ForeachItem((o) =>
             {
                 // The match is by Name, not by reference, so another control with the same name
-                // also matches; cfg.Name is read for every item with a control.
-                if (o is LayoutControlItem && ((LayoutControlItem)o).Control != null && ((LayoutControlItem)o).Control.Name == cfg.Name)
+                // also matches; control.Name is read for every item with a control.
+                if (o is LayoutControlItem && ((LayoutControlItem)o).Control != null && ((LayoutControlItem)o).Control.Name == control.Name)
                     return true;
                 return false;
             }) as LayoutControlItem;
@@ -85,10 +83,9 @@ namespace dalmetia
         /// <param name="instance"></param>
         /// <param name="strControlName"></param>
         /// <returns></returns>
-        public static T FindControlEx<T>(this LayoutControl task, string cont)
+        public static T FindControlEx<T>(this LayoutControl instance, string strControlName)
         {
-            var strControlName = cont;
-            BaseLayoutItem oRet = task.Root.ForeachItem((o) =>
+            BaseLayoutItem oRet = instance.Root.ForeachItem((o) =>
             {
                 // The type check runs before the name check, so a control with the right name but
                 // another type is skipped and the walk goes on.
@@ -112,11 +109,11 @@ namespace dalmetia
         /// <param name="instance"></param>
         /// <param name="control"></param>
         /// <returns></returns>
-        public static LayoutControlItem GetLayoutItem(this LayoutControl res, Control connection)
+        public static LayoutControlItem GetLayoutItem(this LayoutControl instance, Control control)
         {
             // Same name-based lookup as FindLayoutItemByControlEx, so the result may hold a
             // different control with the same name.
-            return res.FindLayoutItemByControlEx(connection);
+            return instance.FindLayoutItemByControlEx(control);
         }
 
         /// <summary>
@@ -126,14 +123,14 @@ namespace dalmetia
         /// <param name="instance"></param>
         /// <param name="control"></param>
         /// <returns></returns>
-        public static LayoutControlItem GetLayoutItemInGroup(this LayoutControlGroup instance, Control pred)
+        public static LayoutControlItem GetLayoutItemInGroup(this LayoutControlGroup instance, Control control)
         {
             // Only direct children of this group are checked, nested groups are not searched, and
             // the control is compared by reference.
             for (int i = 0; i < instance.Items.Count; i++)
             {
-                if (instance.Items[i] is LayoutControlItem && ((LayoutControlItem)instance.Items[i]).Control == pred)
-                    return (LayoutControlItem)instance.Items[i]; ;
+                if (instance.Items[i] is LayoutControlItem && ((LayoutControlItem)instance.Items[i]).Control == control)
+                    return (LayoutControlItem)instance.Items[i];
             }
             return null;//需要调用端判断
         }
