@@ -18,28 +18,28 @@ namespace dalmetia
         /// <param name="instance"></param>
         /// <param name="oItem"></param>
         /// <param name="eInsertTypeControl"></param>
-        /// <param name="eInsertTypeOther"></param>
+        /// <param name="eMoveType"></param>
         /// <returns></returns>
-        public static bool SetItemPosition(this LayoutItem config, LayoutItem col, InsertType serv, EMoveTypeEx def2 = EMoveTypeEx.Inside)
+        public static bool SetItemPosition(this LayoutItem instance, LayoutItem oItem, InsertType eInsertTypeControl, EMoveTypeEx eMoveType = EMoveTypeEx.Inside)
         {
             LayoutControlGroup oContainer = null;//需要被移动到的group
-            switch (def2)
+            switch (eMoveType)
             {
                 case EMoveTypeEx.Inside:
-                    oContainer = col as LayoutControlGroup;
+                    oContainer = oItem as LayoutControlGroup;
                     // Inside needs a group as target; any other target, including null, returns
                     // false with nothing moved.
                     if (oContainer == null)
                         return false;
-                    col.SwitchParent(config, config.Control, serv);//这句能自行切换Item类型，lci切换到lcg，lcg切换到lci
+                    oItem.SwitchParent(instance, instance.Control, eInsertTypeControl);//这句能自行切换Item类型，lci切换到lcg，lcg切换到lci
                     break;
                 case EMoveTypeEx.Outside:
                     // The host groups are read before Restore detaches the item, because afterwards
                     // it is no longer the item's group.
-                    oContainer = col.HostGroup;
-                    LayoutControlGroup oFrom = config.HostGroup;
-                    config.Restore();//脱离当前group
-                    config.InsertItem(oContainer, col, serv, oFrom);
+                    oContainer = oItem.HostGroup;
+                    LayoutControlGroup oFrom = instance.HostGroup;
+                    instance.Restore();//脱离当前group
+                    instance.InsertItem(oContainer, oItem, eInsertTypeControl, oFrom);
                     break;
                 // Any other move type moves nothing yet still returns true.
                 default:
@@ -53,32 +53,32 @@ namespace dalmetia
         /// 会在行为上转换为move(LayoutItem,LayoutItem,InsertType)
         /// </summary>
         /// <param name="instance"></param>
-        /// <param name="oItem"></param>
+        /// <param name="oControl"></param>
         /// <param name="eInsertTypeControl"></param>
-        /// <param name="eInsertTypeOther"></param>
+        /// <param name="eMoveType"></param>
         /// <returns></returns>
-        public static bool SetItemPosition(this LayoutItem task, Control counter, InsertType role, EMoveTypeEx second2 = EMoveTypeEx.Inside)
+        public static bool SetItemPosition(this LayoutItem instance, Control oControl, InsertType eInsertTypeControl, EMoveTypeEx eMoveType = EMoveTypeEx.Inside)
         {
             LayoutControl oLayoutControl;
             // A direct cast, so a root whose owner is not a LayoutControl throws
             // InvalidCastException.
-            oLayoutControl = (LayoutControl)task.Root.Owner;
-            if (second2 == EMoveTypeEx.Outside)
+            oLayoutControl = (LayoutControl)instance.Root.Owner;
+            if (eMoveType == EMoveTypeEx.Outside)
             {
                 // Outside moves are resolved by control name through SetControlPosition, so this
                 // item must hold a control.
-                return oLayoutControl.SetControlPosition(task.Control, counter, role, second2);
+                return oLayoutControl.SetControlPosition(instance.Control, oControl, eInsertTypeControl, eMoveType);
             }
-            else if (second2 == EMoveTypeEx.Inside)
+            else if (eMoveType == EMoveTypeEx.Inside)
             {
-                //counter控件需要处于定制状态，即Control!=null
+                //oControl控件需要处于定制状态，即Control!=null
                 LayoutControlItem oContainer;
                 // A null from this lookup reaches SetItemPosition, whose Inside branch returns
                 // false for it.
-                oContainer = oLayoutControl.FindLayoutItemByControlEx(counter); //被移动到oConatiner控件上
+                oContainer = oLayoutControl.FindLayoutItemByControlEx(oControl); //被移动到oConatiner控件上
 
                 //这里不能改成推理函数，因为oLayoutControl.FindItemByControl如果没找到返回null，而CAST NULL出错！
-                return task.SetItemPosition(oContainer, role, second2);//Inside
+                return instance.SetItemPosition(oContainer, eInsertTypeControl, eMoveType);//Inside
             }
             // Any move type that is neither Inside nor Outside returns false.
             return false;
@@ -89,33 +89,33 @@ namespace dalmetia
         /// 另外 SetItemPosition(oItem,eInsertTypeControl,eInsertTypeOther) 是可以表达到同样的功能
         /// </summary>
         /// <param name="instance"></param>
-        /// <param name="lci"></param>
         /// <param name="oControl"></param>
+        /// <param name="oTargetControl"></param>
         /// <param name="eInsertTypeControl"></param>
-        /// <param name="eInsertTypeOther"></param>
+        /// <param name="eMoveType"></param>
         /// <returns></returns>
-        public static bool SetControlPosition(this LayoutControl setup, Control counter, Control filter, InsertType info2, EMoveTypeEx init3 = EMoveTypeEx.Inside)
+        public static bool SetControlPosition(this LayoutControl instance, Control oControl, Control oTargetControl, InsertType eInsertTypeControl, EMoveTypeEx eMoveType = EMoveTypeEx.Inside)
         {
             // Both controls are found by name, so each must sit in a layout item of this control.
-            LayoutControlItem moved_lci = setup.FindLayoutItemByControlEx(counter);
-            LayoutControlItem lci_Target = setup.FindLayoutItemByControlEx(filter);
-            return moved_lci.SetItemPosition(lci_Target, info2, init3);
+            LayoutControlItem moved_lci = instance.FindLayoutItemByControlEx(oControl);
+            LayoutControlItem lci_Target = instance.FindLayoutItemByControlEx(oTargetControl);
+            return moved_lci.SetItemPosition(lci_Target, eInsertTypeControl, eMoveType);
         }
 
         /// <summary>
         /// 也可以是EMoveType.Inside
         /// </summary>
         /// <param name="instance"></param>
-        /// <param name="counter"></param>
+        /// <param name="oControl"></param>
         /// <param name="oItem"></param>
         /// <param name="eInsertTypeControl"></param>
-        /// <param name="eInsertTypeOther"></param>
+        /// <param name="eMoveType"></param>
         /// <returns></returns>
-        public static bool SetControlPosition(this LayoutControl value, Control cont, LayoutItem control, InsertType t2, EMoveTypeEx counter3 = EMoveTypeEx.Inside)
+        public static bool SetControlPosition(this LayoutControl instance, Control oControl, LayoutItem oItem, InsertType eInsertTypeControl, EMoveTypeEx eMoveType = EMoveTypeEx.Inside)
         {
             // The moved control is found by name and must sit in a layout item of this control.
-            LayoutControlItem moved_lci = value.FindLayoutItemByControlEx(cont);
-            return moved_lci.SetItemPosition(control, t2, counter3);
+            LayoutControlItem moved_lci = instance.FindLayoutItemByControlEx(oControl);
+            return moved_lci.SetItemPosition(oItem, eInsertTypeControl, eMoveType);
         }
         #endregion
 
