@@ -5,15 +5,15 @@ namespace dalmetia
 {
     public static class LayoutExtensions_ItemBackColor
     {
-        public static void SetBackColorEx(this EmptySpaceItem instance, Color pol) //设置layoutitem/部分中间控件的背景色
+        public static void SetBackColorEx(this EmptySpaceItem instance, Color color) //设置layoutitem/部分中间控件的背景色
         {
             // Only the caption appearance changes; any content keeps its own colour.
-            instance.AppearanceItemCaption.BackColor = pol;
+            instance.AppearanceItemCaption.BackColor = color;
         }
-        public static void SetBackColorEx(this LayoutControlItem config, Color col) //设置layoutitem/部分中间控件的背景色
+        public static void SetBackColorEx(this LayoutControlItem instance, Color color) //设置layoutitem/部分中间控件的背景色
         {
             // Only the caption area is coloured; the hosted control keeps its own BackColor.
-            config.AppearanceItemCaption.BackColor = col;
+            instance.AppearanceItemCaption.BackColor = color;
         }
 
         /// <summary>
@@ -22,11 +22,11 @@ namespace dalmetia
         /// 但是某些容器的子的Layout不能用这个背景设置
         /// </summary>
         /// <param name="instance"></param>
-        /// <param name="Image"></param>
-        public static void SetBackImage(this LayoutControl spec, Image map) //设置控件container内的背景图片
+        /// <param name="image"></param>
+        public static void SetBackImage(this LayoutControl instance, Image image) //设置控件container内的背景图片
         {
             // Assigning null removes the background image.
-            spec.BackgroundImage = map;
+            instance.BackgroundImage = image;
         }
     }
 }

@@ -10,9 +10,9 @@ namespace dalmetia
     /// </summary>
     public static partial class LayoutExtensions_Print
     {
-        public static void PrintInfos(this LayoutControl item)
+        public static void PrintInfos(this LayoutControl layoutControl)
         {
-            item.Root.ForeachGroup((group, nLevel) => //打印树
+            layoutControl.Root.ForeachGroup((group, nLevel) => //打印树
             {
                 // One tab per nesting level; at level 2 the group name gets two tabs and its items
                 // three.
@@ -29,13 +29,13 @@ namespace dalmetia
                         continue;
                     Console.WriteLine(strTab + "\t" + group.Items[i].ToString());
                 }
-            }, item.Root);
+            }, layoutControl.Root);
         }
 
-        public static void PrintInfos(this LayoutItem i)
+        public static void PrintInfos(this LayoutItem item)
         {
             // The walk starts at depth 0.
-            Recursion(0, i);
+            Recursion(0, item);
         }
     }
 }

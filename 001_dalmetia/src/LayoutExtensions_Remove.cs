@@ -11,13 +11,13 @@ namespace dalmetia
         /// 如果layout没有与控件相关的Entity，则返回false
         /// </summary>
         /// <param name="instance"></param>
-        /// <param name="strEntityName"></param>
+        /// <param name="control"></param>
         /// <returns></returns>
-        public static bool RemoveControlEx(this LayoutControl setup, Control attr)
+        public static bool RemoveControlEx(this LayoutControl instance, Control control)
         {
             // Removal goes by the control's name, so any control in this layout with the same name
             // is targeted.
-            return setup.RemoveControlByName(attr.Name);
+            return instance.RemoveControlByName(control.Name);
         }
     }
 }
