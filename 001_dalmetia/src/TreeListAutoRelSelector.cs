@@ -27,22 +27,22 @@ namespace dalmetia {
 
 		public void BindEvent_AutoSelectRelNodes() {
 			// Checked is read after the change, so the callback gets the new state.
-			_TreeList.AfterCheckNode += (s, e) => SelectStatus(e.Node, e.Node.Checked);
-			_TreeList.BeforeCollapse += ResetStatus;
+			_TreeList.AfterCheckNode += (s, e) => SelectWithCounting(e.Node, e.Node.Checked);
+			_TreeList.BeforeCollapse += OnBeforeCollapse;
 		}
 
 
 		//樹狀checkbox的影響性配置與快取後執行選取，checkbox選取的連動事件
-		void SelectStatus(TreeListNode task, bool iscont) {
+		void SelectWithCounting(TreeListNode node, bool isChecked) {
 			// Nodes whose id is already in _IdSet skip the counting callback.
-			foreach(var id in _IdSet) if (task.GetValue("_TaskID").ToInt32() == id) return;
-			_Action_SelectWithCounting(task, iscont);
+			foreach(var id in _IdSet) if (node.GetValue("_TaskID").ToInt32() == id) return;
+			_Action_SelectWithCounting(node, isChecked);
 		}
 
 		//刪除id
-		void ExcludeStatus(TreeListNode Exclude, bool iscont) {
+		void ExcludeParentId(TreeListNode node, bool isChecked) {
 			var result = new HashSet<int>();
-			var excludeId = Exclude.GetValue("_TaskID").ToInt32();
+			var excludeId = node.GetValue("_TaskID").ToInt32();
 			// Passes a copy without this node's id; _IdSet itself stays unchanged.
 			foreach (var id in _IdSet) if (id != excludeId) result.Add(id);
 			_Action_CustomizeParentID(result.ToList(), false);
@@ -50,23 +50,23 @@ namespace dalmetia {
 
 
 		//新增id
-		void AddStatus(TreeListNode instance, bool iscol) {
+		void AddParentId(TreeListNode node, bool isChecked) {
 			var result = new HashSet<int>();
-			var addId = instance.GetValue("_TaskID").ToInt32();
+			var addId = node.GetValue("_TaskID").ToInt32();
 			// The list holds at most this node's own id, added once a visited node carries it.
-			_TreeList.iTree<TreeListNode>((X) => {
-				if (X.GetValue("_TaskID").ToInt32() == addId) result.Add(addId);
+			_TreeList.iTree<TreeListNode>((visited) => {
+				if (visited.GetValue("_TaskID").ToInt32() == addId) result.Add(addId);
 				return true;
-			}, instance);
+			}, node);
 			_Action_CustomizeParentID(result.ToList(), true);
 		}
 
-		void ResetStatus(object sender, NodeEventArgs e) {
+		void OnBeforeCollapse(object sender, NodeEventArgs e) {
 			var node = e.Node;
 			if (!node.Checked) {
-				ExcludeStatus(node, node.Checked);
+				ExcludeParentId(node, node.Checked);
 			} else {
-				AddStatus(node, node.Checked);
+				AddParentId(node, node.Checked);
 			}
 		}
 	}
