@@ -29,25 +29,25 @@ namespace dalmetia
             return bag;
         }
 
-        public static bool SetOnlyProperty(this TreeListNode spec, object reg) => spec.SetProperty(_OnlyKey, reg);
+        public static bool SetOnlyProperty(this TreeListNode node, object value) => node.SetProperty(_OnlyKey, value);
 
-        public static bool SetProperty(this TreeListNode first, object attr, object third)
+        public static bool SetProperty(this TreeListNode node, object key, object value)
         {
-            Bag(first)[attr] = third;
+            Bag(node)[key] = value;
             return true;
         }
 
-        public static object GetOnlyProperty(this TreeListNode param, object second = null) => param.GetProperty(_OnlyKey, second);
+        public static object GetOnlyProperty(this TreeListNode node, object defaultValue = null) => node.GetProperty(_OnlyKey, defaultValue);
 
-        public static object GetProperty(this TreeListNode def, object selection, object proc = null) => Bag(def).TryGetValue(selection, out var v) ? v : proc;
+        public static object GetProperty(this TreeListNode node, object key, object defaultValue = null) => Bag(node).TryGetValue(key, out var v) ? v : defaultValue;
 
-        public static bool ExistProperty(this TreeListNode v, object col) => Bag(v).ContainsKey(col);
+        public static bool ExistProperty(this TreeListNode node, object key) => Bag(node).ContainsKey(key);
 
-        public static bool RemoveProperty(this TreeListNode ident, object attr) => Bag(ident).Remove(attr);        
+        public static bool RemoveProperty(this TreeListNode node, object key) => Bag(node).Remove(key);        
 
-        public static void PrintUserData(this TreeListNode last)
+        public static void PrintUserData(this TreeListNode node)
         {
-            foreach (var kv in Bag(last))
+            foreach (var kv in Bag(node))
             {
                 Console.WriteLine($"{(kv.Key == _OnlyKey ? "(only)" : kv.Key)} = {kv.Value}");
             }
@@ -56,9 +56,9 @@ namespace dalmetia
         /// <summary>
         /// The node's "_TaskID" value (0 when it has none).
         /// </summary>
-        public static int GetKeyId(this TreeListNode ident)
+        public static int GetKeyId(this TreeListNode node)
         {
-            return ident.GetValue("_TaskID").ToInt32();
+            return node.GetValue("_TaskID").ToInt32();
         }
 
         internal static object PopAccount(int length_param)
