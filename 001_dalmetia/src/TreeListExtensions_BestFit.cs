@@ -19,24 +19,24 @@ namespace dalmetia {
 			});
 		}
 
-		public static void BestFitEx(this TreeList t, int counter_high = 400, int index_temp = 30) {
+		public static void BestFitEx(this TreeList t, int maxWidth = 400, int index_temp = 30) {
 			foreach (TreeListColumn column in t.Columns) {
 				column.BestFit();
 				// Each column is fitted to its content, then capped, by default at 400.
-				if (column.Width > counter_high) column.Width = counter_high;
+				if (column.Width > maxWidth) column.Width = maxWidth;
 			}
 		}
 
-		public static void BestFitScale(this TreeList t, IGridConfBase reg) {
-			var bounds = new Dictionary<string, int>();
-			foreach (var config in reg.GetColumnWidthConfigs()) {
-				bounds[config.Key] = config.Value;
+		public static void BestFitScale(this TreeList t, IGridConfBase conf) {
+			var widths = new Dictionary<string, int>();
+			foreach (var config in conf.GetColumnWidthConfigs()) {
+				widths[config.Key] = config.Value;
 			}
 
 			// Saved widths are matched by FieldName. Columns without a saved entry keep their
 			// width, and for a repeated key the last value wins.
 			foreach (TreeListColumn column in t.Columns) {
-				if (bounds.TryGetValue(column.FieldName, out int width)) {
+				if (widths.TryGetValue(column.FieldName, out int width)) {
 					column.Width = width;
 				}
 			}
