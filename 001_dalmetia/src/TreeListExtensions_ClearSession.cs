@@ -6,16 +6,16 @@ namespace dalmetia {
 		/// <summary>
 		/// 收合指定節點以外已展開的節點
 		/// </summary>
-		public static int ClearSession(this TreeList asset, int _FirstID, bool unit_Counter) {
+		public static int ClearSession(this TreeList t, int _FirstID, bool collapseDescendants) {
 			// The node whose id is _FirstID is filtered out, so it stays expanded.
-			asset.iScan(
-				b => _FirstID != b.GetValue("_TaskID").ToInt32() ? true : false, b => b.Expanded,
+			t.iScan(
+				b => _FirstID != b.GetValue("_TaskID").ToInt32(), b => b.Expanded,
 				b => b.Expanded = false);
 
-			if (unit_Counter) {
-				asset.iScan(
+			if (collapseDescendants) {
+				t.iScan(
 					b => true, b => _FirstID == b.GetValue("_TaskID").ToInt32(),
-					b => asset.iScan(
+					b => t.iScan(
 						b1 => true, c => c.Expanded && c.GetValue("_TaskID").ToInt32() != b.GetValue("_TaskID").ToInt32(),
 						c => c.Expanded = false));
 			}
