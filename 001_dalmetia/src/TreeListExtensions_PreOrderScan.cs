@@ -6,21 +6,21 @@ namespace dalmetia {
 	public static class TreeListExtensions_PreOrderScan {
 
 		/// <summary>
-		/// 遍訪所有node的時候進行一些事情，selection的第二個參數就是depth，第三個參數是起始編號，往下是1，以此類推。
+		/// 遍訪所有node的時候進行一些事情，action的第二個參數就是depth，第三個參數是起始編號，往下是1，以此類推。
 		/// </summary>
-		public static void PreOrderScan(this TreeList t, Action<TreeListNode, int, int> selection) {
+		public static void PreOrderScan(this TreeList t, Action<TreeListNode, int, int> action) {
 			var idx = 0;
-			void _(TreeListNodes nodes, int level) {
+			void Scan(TreeListNodes nodes, int level) {
 				foreach (TreeListNode node in nodes) {
 					// Every node is visited, each before its children; only level-0 nodes get a
 					// number, counting 1, 2, 3 over the roots.
-					selection(node, level, level == 0 ? ++idx : 0);
-					_(node.Nodes, level + 1);
+					action(node, level, level == 0 ? ++idx : 0);
+					Scan(node.Nodes, level + 1);
 				}
 			}
 			t.Invoke((System.Action)(() => {
 				if (t.Nodes.Count == 0) return;
-				_(t.Nodes, 0);
+				Scan(t.Nodes, 0);
 			}));
 		}
 	}
