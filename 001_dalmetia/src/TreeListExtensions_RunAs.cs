@@ -14,11 +14,11 @@ namespace dalmetia
     /// </summary>
     public static class TreeListExtensions_RunAs
     {
-        private static string _ClassStatus = "_read_column_list";
+        private static string _ReadColumnListKey = "_read_column_list";
 
-        private static string m_WriterStatus = "_edit_column_list";
+        private static string _EditColumnListKey = "_edit_column_list";
 
-        private static string m_ConfigurationStatus = "_run_as";
+        private static string _RunAsKey = "_run_as";
 
         private static readonly ConditionalWeakTable<TreeList, Dictionary<string, object>> _Store = new ConditionalWeakTable<TreeList, Dictionary<string, object>>();
 
@@ -27,15 +27,15 @@ namespace dalmetia
         /// its own call with its own stack frame.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SetReadColumnListProperty(this TreeList _this, List<string> col)
+        public static void SetReadColumnListProperty(this TreeList _this, List<string> fieldNames)
         {
-            _Store.GetOrCreateValue(_this)[_ClassStatus] = col;
+            _Store.GetOrCreateValue(_this)[_ReadColumnListKey] = fieldNames;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SetEditColumnListProperty(this TreeList _this, List<string> col)
+        public static void SetEditColumnListProperty(this TreeList _this, List<string> fieldNames)
         {
-            _Store.GetOrCreateValue(_this)[m_WriterStatus] = col;
+            _Store.GetOrCreateValue(_this)[_EditColumnListKey] = fieldNames;
         }
 
         /// <summary>
@@ -44,29 +44,29 @@ namespace dalmetia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<string> GetReadColumnListProperty(this TreeList _this)
         {
-            return _Store.GetOrCreateValue(_this).TryGetValue(_ClassStatus, out var o) ? (List<string>)o : new List<string>();
+            return _Store.GetOrCreateValue(_this).TryGetValue(_ReadColumnListKey, out var o) ? (List<string>)o : new List<string>();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetRunAsProperty(this TreeList _this, EGridViewRunAs em)
         {
-            _Store.GetOrCreateValue(_this)[m_ConfigurationStatus] = em;
+            _Store.GetOrCreateValue(_this)[_RunAsKey] = em;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static EGridViewRunAs GetRunAsProperty(this TreeList _this)
         {
-            return _Store.GetOrCreateValue(_this).TryGetValue(m_ConfigurationStatus, out var o) ? (EGridViewRunAs)o : default(EGridViewRunAs);
+            return _Store.GetOrCreateValue(_this).TryGetValue(_RunAsKey, out var o) ? (EGridViewRunAs)o : default(EGridViewRunAs);
         }
 
         /// <summary>
-        /// Keeps em; with appendres (the default) the tree also switches to it now.
+        /// Keeps em; with applyNow (the default) the tree also switches to it now.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SetRunAs(this TreeList _this, EGridViewRunAs em, bool appendres = true)
+        public static void SetRunAs(this TreeList _this, EGridViewRunAs em, bool applyNow = true)
         {
             _this.SetRunAsProperty(em);
-            if (!appendres) return;
+            if (!applyNow) return;
             if (em == EGridViewRunAs.RunAsReader) _this.RunAsReader(); else _this.RunAsEditor();
         }
 
@@ -86,24 +86,24 @@ namespace dalmetia
 
         /// <summary>
         /// The edit columns (all columns when no list is kept) can be edited, except the read
-        /// columns. caller is optional; when given, an editor opens only while it returns true.
+        /// columns. canEdit is optional; when given, an editor opens only while it returns true.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void RunAsEditor(this TreeList _this, Func<bool> caller = null)
+        public static void RunAsEditor(this TreeList _this, Func<bool> canEdit = null)
         {
             _this.SetRunAsProperty(EGridViewRunAs.RunAsEditor);
             _this.OptionsBehavior.Editable = true;
-            var edit = _Store.GetOrCreateValue(_this).TryGetValue(m_WriterStatus, out var o) ? (List<string>)o
-                : _this.Columns.Cast<TreeListColumn>().Select(df._InterpreterThread ?? (df._InterpreterThread = df._GlobalThread.EnableThread)).ToList();
+            var edit = _Store.GetOrCreateValue(_this).TryGetValue(_EditColumnListKey, out var o) ? (List<string>)o
+                : _this.Columns.Cast<TreeListColumn>().Select(ColumnSelectors._SelectEditFieldName ?? (ColumnSelectors._SelectEditFieldName = ColumnSelectors._Instance.EditFieldName)).ToList();
             var read = _this.GetReadColumnListProperty();
             foreach (TreeListColumn column in _this.Columns)
             {
                 column.OptionsColumn.AllowEdit = edit.Contains(column.FieldName) && !read.Contains(column.FieldName);
                 column.OptionsColumn.ReadOnly = !column.OptionsColumn.AllowEdit;
             }
-            if (caller != null)
+            if (canEdit != null)
             {
-                _this.ShowingEditor += (sender, e) => e.Cancel = !caller();
+                _this.ShowingEditor += (sender, e) => e.Cancel = !canEdit();
             }
         }
 
@@ -114,7 +114,7 @@ namespace dalmetia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RunAsPsiReader(this TreeList _this)
         {
-            _this.SetReadColumnListProperty(_this.Columns.Cast<TreeListColumn>().Select(df.m_ManagerThread ?? (df.m_ManagerThread = df._GlobalThread.RevertThread)).ToList());
+            _this.SetReadColumnListProperty(_this.Columns.Cast<TreeListColumn>().Select(ColumnSelectors._SelectReadFieldName ?? (ColumnSelectors._SelectReadFieldName = ColumnSelectors._Instance.ReadFieldName)).ToList());
             _this.RunAsEditor();
             _this.SetRunAsProperty(EGridViewRunAs.RunAsReader);
         }
@@ -133,10 +133,10 @@ namespace dalmetia
         /// Takes the field off the read list and lets its column be edited.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SetCanEdit(this TreeList _this, string attr)
+        public static void SetCanEdit(this TreeList _this, string fieldName)
         {
-            _this.GetReadColumnListProperty().Remove(attr);
-            var column = _this.Columns.ColumnByFieldName(attr);
+            _this.GetReadColumnListProperty().Remove(fieldName);
+            var column = _this.Columns.ColumnByFieldName(fieldName);
             if (column == null) return;
             column.OptionsColumn.AllowEdit = true;
             column.OptionsColumn.ReadOnly = false;
@@ -203,27 +203,27 @@ namespace dalmetia
         }
 
         [Serializable]
-        private sealed class df
+        private sealed class ColumnSelectors
         {
             /// <summary>
             /// One shared instance, created once when the type is first initialised; the CLR runs
             /// that initialiser only once even across threads.
             /// </summary>
-            public static readonly df _GlobalThread = new df();
+            public static readonly ColumnSelectors _Instance = new ColumnSelectors();
 
             /// <summary>
             /// Both delegate fields have the Func&lt;TreeListColumn, string&gt; shape, the same
-            /// signature as EnableThread and RevertThread, so those instance methods can be stored
+            /// signature as EditFieldName and ReadFieldName, so those instance methods can be stored
             /// in them.
             /// </summary>
-            public static Func<TreeListColumn, string> _InterpreterThread;
+            public static Func<TreeListColumn, string> _SelectEditFieldName;
 
-            public static Func<TreeListColumn, string> m_ManagerThread;
+            public static Func<TreeListColumn, string> _SelectReadFieldName;
 
-            internal static df FindSerializer;
+            internal static ColumnSelectors FindSerializer;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public df()
+            public ColumnSelectors()
             {
             }
 
@@ -231,13 +231,13 @@ namespace dalmetia
             /// Takes a column and returns a string, matching the delegate fields above.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal string EnableThread(TreeListColumn o)
+            internal string EditFieldName(TreeListColumn o)
             {
                 return o.FieldName;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal string RevertThread(TreeListColumn o)
+            internal string ReadFieldName(TreeListColumn o)
             {
                 return o.FieldName;
             }
@@ -264,7 +264,7 @@ namespace dalmetia
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static df PublishSerializer()
+            internal static ColumnSelectors PublishSerializer()
             {
                 return null;
             }
