@@ -19,94 +19,93 @@ namespace dalmetia
         /// <summary>
         /// Dynamic Configuration
         /// </summary>
-        public static void Setting(TreeList first, bool iscont = false)
+        public static void Setting(TreeList treeList, bool disableDelete = false)
         {
             #region Configuration TreeList Appearance
             // Each call attaches new event handlers, so calling it twice on one tree makes every
-            // handler run twice. With iscont false, the Delete key also removes the focused node.
-            first.OptionsBehavior.ImmediateEditor = false;
-            first.OptionsView.EnableAppearanceEvenRow = true;
-            first.OptionsView.EnableAppearanceOddRow = true;
+            // handler run twice. With disableDelete false, the Delete key also removes the focused node.
+            treeList.OptionsBehavior.ImmediateEditor = false;
+            treeList.OptionsView.EnableAppearanceEvenRow = true;
+            treeList.OptionsView.EnableAppearanceOddRow = true;
             #endregion
 
             #region Configure TreeList Behaviour
 
             //TreeList layout
-            first.OptionsView.ShowIndentAsRowStyle = true;
-            first.OptionsBehavior.AutoNodeHeight = true;
+            treeList.OptionsView.ShowIndentAsRowStyle = true;
+            treeList.OptionsBehavior.AutoNodeHeight = true;
 
             // One bold 14 pt font is shared by every parent-node cell of this tree.
             Font parentFont = new Font("Microsoft YaHei", 14, FontStyle.Bold);
 
             // TreeList Editing Configuration
-            first.OptionsBehavior.KeepSelectedOnClick = false;
-            first.OptionsBehavior.AllowPixelScrolling = DefaultBoolean.True;
-            first.OptionsSelection.EnableAppearanceFocusedRow = false;
-            first.OptionsView.ShowCheckBoxes = true;
-            first.OptionsView.ShowColumns = true;
-            first.OptionsView.FocusRectStyle = DrawFocusRectStyle.CellFocus;
+            treeList.OptionsBehavior.KeepSelectedOnClick = false;
+            treeList.OptionsBehavior.AllowPixelScrolling = DefaultBoolean.True;
+            treeList.OptionsSelection.EnableAppearanceFocusedRow = false;
+            treeList.OptionsView.ShowCheckBoxes = true;
+            treeList.OptionsView.ShowColumns = true;
+            treeList.OptionsView.FocusRectStyle = DrawFocusRectStyle.CellFocus;
 
             // Column 0 is touched from here on, so the tree must already have at least one column.
-            first.OptionsBehavior.AutoChangeParent = true;
+            treeList.OptionsBehavior.AutoChangeParent = true;
             // 每列单元格对象.
-            first.Columns[0].OptionsColumn.AllowEdit = true;
-            first.Columns[0].OptionsColumn.ReadOnly = false;
-            first.Columns[0].OptionsColumn.AllowFocus = true;
+            treeList.Columns[0].OptionsColumn.AllowEdit = true;
+            treeList.Columns[0].OptionsColumn.ReadOnly = false;
+            treeList.Columns[0].OptionsColumn.AllowFocus = true;
 
 
             //设置父节点不能选中
-            first.BeforeCheckNode += (o, init) =>
+            treeList.BeforeCheckNode += (o, e) =>
             {
                 // Only leaf nodes can be checked by the user. A node with children refuses the
                 // check, but the clicked node still takes focus either way.
-                if (init.Node.HasChildren)
+                if (e.Node.HasChildren)
                 {
-                    init.CanCheck = false;
+                    e.CanCheck = false;
                 }
-                init.Node.Focused = true;
-                first.SetFocusedNode(init.Node);
+                e.Node.Focused = true;
+                treeList.SetFocusedNode(e.Node);
             };
 
             // Nodes with at least one child are drawn in the bold parent font, and leaves keep the
             // default font.
-            first.NodeCellStyle += (o, k) =>
+            treeList.NodeCellStyle += (o, e) =>
             {
-                if (k.Node.FirstNode != null)
+                if (e.Node.FirstNode != null)
                 {
-                    k.Appearance.Font = parentFont;
+                    e.Appearance.Font = parentFont;
                 }
             };
             #endregion
 
             #region TreeList Shortkeys
-            // When iscont is true, no Delete-key handler is attached.
-            if (!iscont)
+            // When disableDelete is true, no Delete-key handler is attached.
+            if (!disableDelete)
             {
-                first.Refresh();
-                first.KeyDown += (o, init) =>
+                treeList.Refresh();
+                treeList.KeyDown += (o, e) =>
                 {
-                    if (init.KeyCode == Keys.Delete)
+                    if (e.KeyCode == Keys.Delete)
                     {
-                        RemoveFocusedNode(first, init);
+                        RemoveFocusedNode(treeList, e);
                     }
                 };
             }
             #endregion
             #region Catalog Tree Configuration
-            first.BeforeFocusNode += (o, init) =>
+            treeList.BeforeFocusNode += (o, e) =>
             {
                 // BeforeFocusNode can arrive with no node, so stop before touching it.
-                if (init.Node == null)
+                if (e.Node == null)
                 {
                     return;
                 }
-                first.SetFocusedNode(init.Node);
+                treeList.SetFocusedNode(e.Node);
                 // The focused node's "num" value is copied into the tree's Name. Nodes without a
                 // value leave the previous Name in place.
-                if (init.Node.GetValue("num") != null)
+                if (e.Node.GetValue("num") != null)
                 {
-                    string counter = init.Node.GetValue("num").ToString();
-                    first.Name = counter;
+                    treeList.Name = e.Node.GetValue("num").ToString();
                 }
             };
 
@@ -115,96 +114,96 @@ namespace dalmetia
         /// <summary>
         /// Set Style
         /// </summary>
-        public static void SetTableScene(TreeList init, ETableSubject result)
+        public static void SetTableScene(TreeList treeList, ETableSubject subject)
         {
             #region Configure TreeList Editing
 
             // Every call adds handlers, so switching scenes on one tree keeps the handlers added
             // by earlier scenes.
-            switch (result)
+            switch (subject)
             {
                 // Read-only catalog: no editing, recursive checking on, no grid lines, and
                 // filtering allowed with the filter panel hidden.
                 case ETableSubject.OnlyRead:
-                    init.OptionsBehavior.Editable = false;
-                    init.OptionsBehavior.AllowRecursiveNodeChecking = true;
-                    init.OptionsView.AutoWidth = false;
-                    init.OptionsView.ShowAutoFilterRow = false;
-                    init.OptionsView.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
-                    init.OptionsView.ShowCheckBoxes = true;
-                    init.OptionsView.ShowColumns = true;
-                    init.OptionsBehavior.EnableFiltering = true;
-                    init.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.Never;//不显示过滤器
+                    treeList.OptionsBehavior.Editable = false;
+                    treeList.OptionsBehavior.AllowRecursiveNodeChecking = true;
+                    treeList.OptionsView.AutoWidth = false;
+                    treeList.OptionsView.ShowAutoFilterRow = false;
+                    treeList.OptionsView.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
+                    treeList.OptionsView.ShowCheckBoxes = true;
+                    treeList.OptionsView.ShowColumns = true;
+                    treeList.OptionsBehavior.EnableFiltering = true;
+                    treeList.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.Never;//不显示过滤器
                        
-                    init.OptionsView.ShowHorzLines = false;
-                    init.OptionsView.ShowIndicator = true;
-                    init.OptionsView.ShowVertLines = false;
-                    init.OptionsSelection.MultiSelect = true;
+                    treeList.OptionsView.ShowHorzLines = false;
+                    treeList.OptionsView.ShowIndicator = true;
+                    treeList.OptionsView.ShowVertLines = false;
+                    treeList.OptionsSelection.MultiSelect = true;
 
-                    init.SelectImageList = CatalogAppResource.CheckBoxesImages;
+                    treeList.SelectImageList = CatalogAppResource.CheckBoxesImages;
                     // The indicator column is 80 pixels wide.
-                    init.IndicatorWidth = 80;
-                    AutoFollowCheck(init);
+                    treeList.IndicatorWidth = 80;
+                    AutoFollowCheck(treeList);
                     // Same rule as in Setting: parents cannot be checked, and the clicked node
                     // takes focus.
-                    init.BeforeCheckNode += (o, kas) =>
+                    treeList.BeforeCheckNode += (o, e) =>
                     {
-                        if (kas.Node.HasChildren)
+                        if (e.Node.HasChildren)
                         {
-                            kas.CanCheck = false;
+                            e.CanCheck = false;
                         }
-                        kas.Node.Focused = true;
-                        init.SetFocusedNode(kas.Node);
+                        e.Node.Focused = true;
+                        treeList.SetFocusedNode(e.Node);
                     };
                     break;
                 // Same as OnlyRead but without recursive checking, AutoWidth, filtering and the
                 // hidden horizontal lines. Vertical lines are still hidden.
                 case ETableSubject.ReadCanCopy:
 
-                    init.OptionsBehavior.Editable = false;
-                    init.OptionsView.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
-                    init.OptionsView.ShowCheckBoxes = true;
-                    init.OptionsView.ShowColumns = true;
-                    init.OptionsView.ShowVertLines = false;
-                    init.OptionsSelection.MultiSelect = true;
+                    treeList.OptionsBehavior.Editable = false;
+                    treeList.OptionsView.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
+                    treeList.OptionsView.ShowCheckBoxes = true;
+                    treeList.OptionsView.ShowColumns = true;
+                    treeList.OptionsView.ShowVertLines = false;
+                    treeList.OptionsSelection.MultiSelect = true;
 
-                    init.SelectImageList = CatalogAppResource.CheckBoxesImages;
-                    init.OptionsView.ShowIndicator = true;
-                    init.IndicatorWidth = 80;
-                    AutoFollowCheck(init);
-                    init.BeforeCheckNode += (o, kas) =>
+                    treeList.SelectImageList = CatalogAppResource.CheckBoxesImages;
+                    treeList.OptionsView.ShowIndicator = true;
+                    treeList.IndicatorWidth = 80;
+                    AutoFollowCheck(treeList);
+                    treeList.BeforeCheckNode += (o, e) =>
                     {
-                        if (kas.Node.HasChildren)
+                        if (e.Node.HasChildren)
                         {
-                            kas.CanCheck = false;
+                            e.CanCheck = false;
                         }
-                        kas.Node.Focused = true;
-                        init.SetFocusedNode(kas.Node);
+                        e.Node.Focused = true;
+                        treeList.SetFocusedNode(e.Node);
                     };
                     break;
                 // Editable mode: no check boxes, column 0 editable, and Delete removes the focused
                 // node.
                 case ETableSubject.CanEdit:
 
-                    init.OptionsBehavior.Editable = true;
-                    init.OptionsBehavior.AllowPixelScrolling = DefaultBoolean.True;
-                    init.OptionsSelection.EnableAppearanceFocusedRow = false;
-                    init.OptionsView.ShowCheckBoxes = false;
-                    init.OptionsView.ShowColumns = true;
-                    init.OptionsView.FocusRectStyle = DrawFocusRectStyle.CellFocus;
-                    init.OptionsView.ShowIndentAsRowStyle = true;
+                    treeList.OptionsBehavior.Editable = true;
+                    treeList.OptionsBehavior.AllowPixelScrolling = DefaultBoolean.True;
+                    treeList.OptionsSelection.EnableAppearanceFocusedRow = false;
+                    treeList.OptionsView.ShowCheckBoxes = false;
+                    treeList.OptionsView.ShowColumns = true;
+                    treeList.OptionsView.FocusRectStyle = DrawFocusRectStyle.CellFocus;
+                    treeList.OptionsView.ShowIndentAsRowStyle = true;
 
-                    init.OptionsBehavior.AutoChangeParent = true;
+                    treeList.OptionsBehavior.AutoChangeParent = true;
                     // 每列单元格对象
-                    init.Columns[0].OptionsColumn.AllowEdit = true;
-                    init.Columns[0].OptionsColumn.ReadOnly = false;
-                    init.Columns[0].OptionsColumn.AllowFocus = true;
+                    treeList.Columns[0].OptionsColumn.AllowEdit = true;
+                    treeList.Columns[0].OptionsColumn.ReadOnly = false;
+                    treeList.Columns[0].OptionsColumn.AllowFocus = true;
 
-                    init.KeyDown += (o, e) =>
+                    treeList.KeyDown += (o, e) =>
                     {
                         if (e.KeyCode == Keys.Delete)
                         {
-                            RemoveFocusedNode(init, e);
+                            RemoveFocusedNode(treeList, e);
                         }
                     };
                     break;
@@ -218,16 +217,16 @@ namespace dalmetia
         /// <summary>
         /// Monitor for updating the catalog tree
         /// </summary>
-        public static void AutoFollowCheck(TreeList var1)
+        public static void AutoFollowCheck(TreeList treeList)
         {
             // After a check, the node's whole subtree is set to the node's new state, and then the
             // direct parent is updated. Example: parent P has children A and B, both checked.
             // Unchecking A leaves P checked because B still is, and unchecking B as well clears P.
-            var1.AfterCheckNode += (o, kvs) =>
+            treeList.AfterCheckNode += (o, e) =>
             {
                 // Captured once, so every descendant receives the state the node had right after
                 // the click.
-                bool isChecked = kvs.Node.Checked;
+                bool isChecked = e.Node.Checked;
                 Action<TreeListNodes> checkChildren = null;
                 checkChildren = children =>
                 {
@@ -237,7 +236,7 @@ namespace dalmetia
                         checkChildren(child.Nodes);
                     }
                 };
-                TreeListNodes nodes = kvs.Node.Nodes;
+                TreeListNodes nodes = e.Node.Nodes;
                 // If setting a descendant throws, the node itself is unchecked, and the parent
                 // step below then runs as it would for an unchecked node.
                 try
@@ -246,25 +245,25 @@ namespace dalmetia
                 }
                 catch (Exception)
                 {
-                    kvs.Node.Checked = false;
+                    e.Node.Checked = false;
                 }
                 #region Parent control child moniting
                 // A checked node checks only its direct parent; higher ancestors are not touched
                 // here.
-                if (kvs.Node.Checked)
+                if (e.Node.Checked)
                 {
-                    if (kvs.Node.ParentNode != null)
+                    if (e.Node.ParentNode != null)
                     {
-                        kvs.Node.ParentNode.Checked = true;
+                        e.Node.ParentNode.Checked = true;
                     }
                     return;
                 }
 
                 // An unchecked node leaves its parent checked only while some sibling is still
                 // checked.
-                if (kvs.Node.ParentNode != null)
+                if (e.Node.ParentNode != null)
                 {
-                    kvs.Node.ParentNode.Checked = kvs.Node.ParentNode.Nodes.Cast<TreeListNode>().Any(n => n.Checked);
+                    e.Node.ParentNode.Checked = e.Node.ParentNode.Nodes.Cast<TreeListNode>().Any(n => n.Checked);
                 }
                 #endregion
             };
@@ -275,21 +274,21 @@ namespace dalmetia
         private static void RemoveFocusedNode(object sender, object args)
         {
             // Only a TreeList sender is handled, and the args are not read.
-            var item = sender as TreeList;
-            if (item != null)
+            var treeList = sender as TreeList;
+            if (treeList != null)
             {
-                var FocusedNode = item.FocusedNode;
+                var FocusedNode = treeList.FocusedNode;
 
                 // Deletion happens only when a node is focused and GetTreeListFocuNode returns
                 // anything other than "none".
                 if (FocusedNode != null && EnterInvoker.GetTreeListFocuNode(FocusedNode) != "none")//向下能查询
                 {
                     //指定删除
-                    item.DeleteNode(FocusedNode);
+                    treeList.DeleteNode(FocusedNode);
                     // After a deletion, the first root node is unchecked if any root remains.
-                    if (item.Nodes.Count > 0)
+                    if (treeList.Nodes.Count > 0)
                     {
-                        item.Nodes[0].Checked = false;
+                        treeList.Nodes[0].Checked = false;
                     }
                 }
             }
@@ -298,50 +297,49 @@ namespace dalmetia
         /// <summary>
         /// Configuration of the full check tree in any case
         /// </summary>
-        public static void ApplyCatShow(TreeList asset, bool iscounter = true)
+        public static void ApplyCatShow(TreeList treeList, bool trackNum = true)
         {
             //TreeList layout;
-            asset.OptionsView.ShowIndentAsRowStyle = true;
-            // Full check-tree look with recursive checking. With iscounter true, focusing a node
+            treeList.OptionsView.ShowIndentAsRowStyle = true;
+            // Full check-tree look with recursive checking. With trackNum true, focusing a node
             // copies its "num" value into the tree's Name; with false, the Name is left alone.
-            asset.OptionsBehavior.AutoNodeHeight = true;
-            asset.SelectImageList = CatalogAppResource.CheckBoxesImages;
-            asset.OptionsView.ShowIndicator = false;
+            treeList.OptionsBehavior.AutoNodeHeight = true;
+            treeList.SelectImageList = CatalogAppResource.CheckBoxesImages;
+            treeList.OptionsView.ShowIndicator = false;
 
-            asset.OptionsView.FocusRectStyle = DrawFocusRectStyle.CellFocus;
-            asset.OptionsView.EnableAppearanceEvenRow = true;
-            asset.OptionsView.EnableAppearanceOddRow = true;
-            asset.OptionsBehavior.ImmediateEditor = false;
-            asset.OptionsBehavior.AutoChangeParent = true;
-            asset.OptionsView.ShowHorzLines = false;//隐藏横向表格线
-            asset.OptionsView.ShowVertLines = false;//隐藏纵向表格线
-            asset.OptionsView.AutoWidth = false;//禁止AutoWidth
-            asset.OptionsView.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
-            asset.OptionsView.ShowCheckBoxes = true;
-            asset.OptionsSelection.MultiSelect = true;
-            asset.OptionsBehavior.EnableFiltering = true;
-            asset.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.Never;//不显示过滤器
-            asset.OptionsBehavior.AllowRecursiveNodeChecking = true;  // Parent node and children set.
+            treeList.OptionsView.FocusRectStyle = DrawFocusRectStyle.CellFocus;
+            treeList.OptionsView.EnableAppearanceEvenRow = true;
+            treeList.OptionsView.EnableAppearanceOddRow = true;
+            treeList.OptionsBehavior.ImmediateEditor = false;
+            treeList.OptionsBehavior.AutoChangeParent = true;
+            treeList.OptionsView.ShowHorzLines = false;//隐藏横向表格线
+            treeList.OptionsView.ShowVertLines = false;//隐藏纵向表格线
+            treeList.OptionsView.AutoWidth = false;//禁止AutoWidth
+            treeList.OptionsView.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
+            treeList.OptionsView.ShowCheckBoxes = true;
+            treeList.OptionsSelection.MultiSelect = true;
+            treeList.OptionsBehavior.EnableFiltering = true;
+            treeList.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.Never;//不显示过滤器
+            treeList.OptionsBehavior.AllowRecursiveNodeChecking = true;  // Parent node and children set.
                                                                       // 父节点选中（子节点的checked = true） .
                                                                       // 子节点不选中父节点的checkstate = null
 
-            asset.OptionsView.ShowColumns = true;
+            treeList.OptionsView.ShowColumns = true;
 
-            if (iscounter)
+            if (trackNum)
             {
                 // Stores the focused node's "num" value in the tree's Name, as in Setting. Each
                 // call adds another handler.
-                asset.BeforeFocusNode += (o, e) =>
+                treeList.BeforeFocusNode += (o, e) =>
                 {
-                    asset.SetFocusedNode(e.Node);
+                    treeList.SetFocusedNode(e.Node);
                     if (e.Node == null)
                     {
                         return;
                     }
                     if (e.Node.GetValue("num") != null)
                     {
-                        string consumer = e.Node.GetValue("num").ToString();
-                        asset.Name = consumer;
+                        treeList.Name = e.Node.GetValue("num").ToString();
                     }
                 };
             }
@@ -349,47 +347,46 @@ namespace dalmetia
         /// <summary>
         /// Show All Settings
         /// </summary>
-        public static void ApplyFullShow(TreeList asset)
+        public static void ApplyFullShow(TreeList treeList)
         {
             // Same look as ApplyCatShow but without recursive node checking. "num" tracking is
             // always on, and any node, parent or leaf, can be checked.
-            asset.OptionsView.ShowIndentAsRowStyle = true;
-            asset.OptionsBehavior.AutoNodeHeight = true;
-            asset.SelectImageList = CatalogAppResource.CheckBoxesImages;
-            asset.OptionsView.ShowIndicator = false;
+            treeList.OptionsView.ShowIndentAsRowStyle = true;
+            treeList.OptionsBehavior.AutoNodeHeight = true;
+            treeList.SelectImageList = CatalogAppResource.CheckBoxesImages;
+            treeList.OptionsView.ShowIndicator = false;
 
-            asset.OptionsView.FocusRectStyle = DrawFocusRectStyle.CellFocus;
-            asset.OptionsView.EnableAppearanceEvenRow = true;
-            asset.OptionsView.EnableAppearanceOddRow = true;
-            asset.OptionsBehavior.ImmediateEditor = false;
-            asset.OptionsBehavior.AutoChangeParent = true;
-            asset.OptionsView.ShowHorzLines = false;
-            asset.OptionsView.ShowVertLines = false;
-            asset.OptionsView.AutoWidth = false;
-            asset.OptionsView.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
-            asset.OptionsView.ShowCheckBoxes = true;
-            asset.OptionsSelection.MultiSelect = true;
-            asset.OptionsBehavior.EnableFiltering = true;
-            asset.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.Never;   // Not show the filter 
-            asset.OptionsView.ShowColumns = true;
+            treeList.OptionsView.FocusRectStyle = DrawFocusRectStyle.CellFocus;
+            treeList.OptionsView.EnableAppearanceEvenRow = true;
+            treeList.OptionsView.EnableAppearanceOddRow = true;
+            treeList.OptionsBehavior.ImmediateEditor = false;
+            treeList.OptionsBehavior.AutoChangeParent = true;
+            treeList.OptionsView.ShowHorzLines = false;
+            treeList.OptionsView.ShowVertLines = false;
+            treeList.OptionsView.AutoWidth = false;
+            treeList.OptionsView.ShowButtonMode = ShowButtonModeEnum.ShowAlways;
+            treeList.OptionsView.ShowCheckBoxes = true;
+            treeList.OptionsSelection.MultiSelect = true;
+            treeList.OptionsBehavior.EnableFiltering = true;
+            treeList.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.Never;   // Not show the filter 
+            treeList.OptionsView.ShowColumns = true;
 
             // Checking a node focuses it first, and no check is blocked here.
-            asset.BeforeCheckNode += (o, kvs) =>
+            treeList.BeforeCheckNode += (o, e) =>
             {
-                asset.SetFocusedNode(kvs.Node);
+                treeList.SetFocusedNode(e.Node);
             };
 
-            asset.BeforeFocusNode += (o, e) =>
+            treeList.BeforeFocusNode += (o, e) =>
             {
-                asset.SetFocusedNode(e.Node);
+                treeList.SetFocusedNode(e.Node);
                 if (e.Node == null)
                 {
                     return;
                 }
                 if (e.Node.GetValue("num") != null)
                 {
-                    string consumer = e.Node.GetValue("num").ToString();
-                    asset.Name = consumer;
+                    treeList.Name = e.Node.GetValue("num").ToString();
                 }
             };
         }
