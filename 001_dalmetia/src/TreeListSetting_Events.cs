@@ -16,17 +16,17 @@ namespace dalmetia
         /// changing them needs those callers rebuilt.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BindEvent_CustomDrawRowIndicator(this TreeList param, int min_token = 50, string c = null)
+        public static void BindEvent_CustomDrawRowIndicator(this TreeList treeList, int indicatorWidth = 50, string displayText = null)
         {
             // As the GridView binder: the width is set on every paint, nodes show their visible
-            // position from 1, or c when it is not empty.
-            param.CustomDrawNodeIndicator += (sender, e) =>
+            // position from 1, or displayText when it is not empty.
+            treeList.CustomDrawNodeIndicator += (sender, e) =>
             {
                 try
                 {
-                    param.IndicatorWidth = min_token;
+                    treeList.IndicatorWidth = indicatorWidth;
                     var info = (IndicatorObjectInfoArgs)e.ObjectArgs;
-                    info.DisplayText = string.IsNullOrEmpty(c) ? (param.GetVisibleIndexByNode(e.Node) + 1).ToString() : c;
+                    info.DisplayText = string.IsNullOrEmpty(displayText) ? (treeList.GetVisibleIndexByNode(e.Node) + 1).ToString() : displayText;
                 }
                 catch { }
             };
@@ -36,9 +36,9 @@ namespace dalmetia
         /// A callback left out does nothing.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BindEvent_AutoSelectRelNodes(this TreeList key, Action<TreeListNode, bool> pol = null, Action<List<int>, bool> field = null)
+        public static void BindEvent_AutoSelectRelNodes(this TreeList treeList, Action<TreeListNode, bool> selectWithCounting = null, Action<List<int>, bool> customizeParentId = null)
         {
-            new TreeListAutoRelSelector(key, pol ?? ((n, b) => { }), field ?? ((l, b) => { })) { _IdSet = new HashSet<int>() }.BindEvent_AutoSelectRelNodes();
+            new TreeListAutoRelSelector(treeList, selectWithCounting ?? ((n, b) => { }), customizeParentId ?? ((l, b) => { })) { _IdSet = new HashSet<int>() }.BindEvent_AutoSelectRelNodes();
         }
 
         /// <summary>
@@ -46,15 +46,15 @@ namespace dalmetia
         /// it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BindEvent_CustomDrawEmptyForeground(this TreeList key, string result = "没有数据!")
+        public static void BindEvent_CustomDrawEmptyForeground(this TreeList treeList, string message = "没有数据!")
         {
             // Drawn as the GridView binder draws it, while the tree has no nodes.
-            key.CustomDrawEmptyArea += (sender, e) =>
+            treeList.CustomDrawEmptyArea += (sender, e) =>
             {
-                if (key.Nodes.Count > 0) return;
+                if (treeList.Nodes.Count > 0) return;
                 var vFont = new Font("宋体", 10);
-                var vCount = TextUtils.GetStringSize(result, vFont).Width + 5;
-                e.Graphics.DrawString(result, vFont, new SolidBrush(Color.Gray), new Point(e.Bounds.X + vCount, e.Bounds.Y + e.Bounds.Height / 2));
+                var vCount = TextUtils.GetStringSize(message, vFont).Width + 5;
+                e.Graphics.DrawString(message, vFont, new SolidBrush(Color.Gray), new Point(e.Bounds.X + vCount, e.Bounds.Y + e.Bounds.Height / 2));
             };
         }
 
