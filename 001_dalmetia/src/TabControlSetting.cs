@@ -8,21 +8,21 @@ namespace dalmetia
         /// <summary>
         /// Reverses HidTabOption. An empty ItemSize lets headers size to their text again.
         /// </summary>
-        public static void ShowTabOption(TabControl reference)
+        public static void ShowTabOption(TabControl tabControl)
         {
-            reference.Appearance = TabAppearance.Normal;
-            reference.ItemSize = Size.Empty;
-            reference.SizeMode = TabSizeMode.Normal;
+            tabControl.Appearance = TabAppearance.Normal;
+            tabControl.ItemSize = Size.Empty;
+            tabControl.SizeMode = TabSizeMode.Normal;
         }
 
         /// <summary>
         /// A fixed header height of one pixel hides the tabs.
         /// </summary>
-        public static void HidTabOption(TabControl instance)
+        public static void HidTabOption(TabControl tabControl)
         {
-            instance.Appearance = TabAppearance.FlatButtons;
-            instance.ItemSize = new Size(0, 1);
-            instance.SizeMode = TabSizeMode.Fixed;
+            tabControl.Appearance = TabAppearance.FlatButtons;
+            tabControl.ItemSize = new Size(0, 1);
+            tabControl.SizeMode = TabSizeMode.Fixed;
         }
     }
 }

@@ -10,16 +10,16 @@ namespace dalmetia
     public static class XtraTabControlExtensions_Base
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SetTabHeaderVisibleEx(this XtraTabControl i, bool attrreguired)
+        public static void SetTabHeaderVisibleEx(this XtraTabControl tabControl, bool visible)
         {
-            i.ShowTabHeader = attrreguired ? DefaultBoolean.True : DefaultBoolean.False;
+            tabControl.ShowTabHeader = visible ? DefaultBoolean.True : DefaultBoolean.False;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool GetTabHeaderVisibleEx(this XtraTabControl v)
+        public static bool GetTabHeaderVisibleEx(this XtraTabControl tabControl)
         {
             // Default counts as shown.
-            return v.ShowTabHeader != DefaultBoolean.False;
+            return tabControl.ShowTabHeader != DefaultBoolean.False;
         }
 
         /// <summary>

@@ -7,13 +7,13 @@ namespace dalmetia
     public static class XtraTabControlExtensions_IProc
     {
         /// <summary>
-        /// The first control of type T placed directly on the page, or null; num_counter is -1
+        /// The first control of type T placed directly on the page, or null; pageIndex is -1
         /// when omitted, which means the selected page.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static T GetIfc<T>(this XtraTabControl setup, int num_counter = -1) where T : class
+        public static T GetIfc<T>(this XtraTabControl tabControl, int pageIndex = -1) where T : class
         {
-            XtraTabPage page = num_counter < 0 ? setup.SelectedTabPage : setup.TabPages[num_counter];
+            XtraTabPage page = pageIndex < 0 ? tabControl.SelectedTabPage : tabControl.TabPages[pageIndex];
             return page.Controls.OfType<T>().FirstOrDefault();
         }
 

@@ -9,21 +9,21 @@ namespace dalmetia
     public static class XtraTabControlExtensions_TrunPage
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool GotoPreviousPageEx(this XtraTabControl init)
+        public static bool GotoPreviousPageEx(this XtraTabControl tabControl)
         {
             // Stays on the first page and says false.
-            if (init.SelectedTabPageIndex <= 0)
+            if (tabControl.SelectedTabPageIndex <= 0)
                 return false;
-            init.SelectedTabPageIndex--;
+            tabControl.SelectedTabPageIndex--;
             return true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool GotoNextPageEx(this XtraTabControl res)
+        public static bool GotoNextPageEx(this XtraTabControl tabControl)
         {
-            if (res.SelectedTabPageIndex >= res.TabPages.Count - 1)
+            if (tabControl.SelectedTabPageIndex >= tabControl.TabPages.Count - 1)
                 return false;
-            res.SelectedTabPageIndex++;
+            tabControl.SelectedTabPageIndex++;
             return true;
         }
 
@@ -31,15 +31,15 @@ namespace dalmetia
         /// IsFirstPageEx and IsLastPageEx take only the control and return a bool.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsFirstPageEx(this XtraTabControl instance)
+        public static bool IsFirstPageEx(this XtraTabControl tabControl)
         {
-            return instance.SelectedTabPageIndex == 0;
+            return tabControl.SelectedTabPageIndex == 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsLastPageEx(this XtraTabControl init)
+        public static bool IsLastPageEx(this XtraTabControl tabControl)
         {
-            return init.SelectedTabPageIndex == init.TabPages.Count - 1;
+            return tabControl.SelectedTabPageIndex == tabControl.TabPages.Count - 1;
         }
 
         /// <summary>
