@@ -10,16 +10,16 @@ namespace dalmetia
         /// <summary>
         /// 清空所有条目
         /// </summary>
-        /// <param name="item"></param>
+        /// <param name="listBox"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void ClearAllItems(this ListBoxControl item)
+        public static void ClearAllItems(this ListBoxControl listBox)
         {
 
             // Removing from the end keeps the remaining indexes valid. An empty list skips the
             // loop.
-            for (var i = item.Items.Count - 1; i >= 0; i--)
+            for (var i = listBox.Items.Count - 1; i >= 0; i--)
             {
-                item.Items.RemoveAt(i);
+                listBox.Items.RemoveAt(i);
             }
 
         }

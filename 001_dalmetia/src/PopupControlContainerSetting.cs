@@ -37,10 +37,10 @@ namespace dalmetia
         /// own call frame. The container takes the current skin's popup menu colours.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Setting(PopupControlContainer i)
+        public void Setting(PopupControlContainer container)
         {
-            i.BackColor = bstFormAppearance.skinConfig.currentSkinConfig.PopupMenuBackColor;
-            i.ForeColor = bstFormAppearance.skinConfig.currentSkinConfig.PopupMenuForeColor;
+            container.BackColor = bstFormAppearance.skinConfig.currentSkinConfig.PopupMenuBackColor;
+            container.ForeColor = bstFormAppearance.skinConfig.currentSkinConfig.PopupMenuForeColor;
         }
 
         /// <summary>

@@ -11,11 +11,11 @@ namespace dalmetia
         /// Fills its parent and takes the current skin.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void Setting(this SplitContainerControl _Value)
+        public static void Setting(this SplitContainerControl splitContainer)
         {
-            _Value.Dock = DockStyle.Fill;
-            _Value.LookAndFeel.UseDefaultLookAndFeel = false;
-            _Value.LookAndFeel.SetSkinStyle(bstFormAppearance.skinConfig.currentSkinConfig.skinJsonString);
+            splitContainer.Dock = DockStyle.Fill;
+            splitContainer.LookAndFeel.UseDefaultLookAndFeel = false;
+            splitContainer.LookAndFeel.SetSkinStyle(bstFormAppearance.skinConfig.currentSkinConfig.skinJsonString);
         }
         #region internal
 

@@ -11,13 +11,13 @@ namespace dalmetia
     public static class ToolTipContainerExtensions
     {
         /// <summary>
-        /// c is the hint's title and is optional, so every call that passes only cont gets the same
+        /// title is the hint's title and is optional, so every call that passes only text gets the same
         /// fixed default for it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void ShowHintEx(this DevExpress.Utils.ToolTipController _this, string cont, string c = "温馨提示")
+        public static void ShowHintEx(this DevExpress.Utils.ToolTipController _this, string text, string title = "温馨提示")
         {
-            _this.ShowHint(cont, c);
+            _this.ShowHint(text, title);
         }
 
         #region internal
