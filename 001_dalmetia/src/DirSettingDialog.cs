@@ -78,20 +78,20 @@ namespace dalmetia
         /// </summary>
         public bool OpenDirBtnVisible { set => simpleButton5.Visible = value; }
         /// <summary>
-        /// Returns the box text when the dialog closes with OK, and an empty string otherwise. last
-        /// is the window title, ivk the starting path and consumer the hint text.
+        /// Returns the box text when the dialog closes with OK, and an empty string otherwise. title
+        /// is the window title, pathName the starting path and tipText the hint text.
         /// </summary>
-        public static string GetPathName(string last, string ivk, string consumer, bool iscont2 = true)
+        public static string GetPathName(string title, string pathName, string tipText, bool openDirBtnVisible = true)
         {
-            using (DirSettingDialog pp = new DirSettingDialog())
+            using (DirSettingDialog dialog = new DirSettingDialog())
             {
-                pp.Title = last;
-                pp.PathName = ivk;
-                pp.TipText = consumer;
-                pp.OpenDirBtnVisible = iscont2;
-                if (pp.ShowDialog() == DialogResult.OK)
+                dialog.Title = title;
+                dialog.PathName = pathName;
+                dialog.TipText = tipText;
+                dialog.OpenDirBtnVisible = openDirBtnVisible;
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    return pp.textEdit1.Text;
+                    return dialog.textEdit1.Text;
                 }
             }
 
