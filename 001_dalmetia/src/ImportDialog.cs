@@ -82,7 +82,7 @@ namespace dalmetia
         private void SLet_InputBox_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Ctrl+Enter (a line feed) imports; a plain Enter starts a new line in the box.
-            if (e.KeyChar == 10)
+            if (e.KeyChar == (char)Keys.LineFeed)
                 SLet_OkButton_Click(null, null);
         }
 
