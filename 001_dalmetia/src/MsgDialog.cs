@@ -9,55 +9,50 @@ namespace dalmetia
     /// </summary>
     public class MsgDialog
     {
-        public static DialogResult Succeed(string def, string token = "提示")
+        public static DialogResult Succeed(string text, string caption = "提示")
         {
-            DialogResult result = XtraMessageBox.Show(def, token, MessageBoxButtons.OK, MessageBoxIcon.Information);
-            return result;
+            return XtraMessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
-        public static DialogResult Information(string info, string pred = "提示")
+        public static DialogResult Information(string text, string caption = "提示")
         {
-            DialogResult result = XtraMessageBox.Show(info, pred, MessageBoxButtons.OK, MessageBoxIcon.Information);
-            return result;
+            return XtraMessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
-        public static DialogResult Question(string param, string ord = "提示")
+        public static DialogResult Question(string text, string caption = "提示")
         {
             // Returns OK or Cancel depending on the button pressed.
-            DialogResult result = XtraMessageBox.Show(param, ord, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-            return result;
+            return XtraMessageBox.Show(text, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
         }
-        public static DialogResult Warning(string ident, string second = "提示")
+        public static DialogResult Warning(string text, string caption = "提示")
         {
-            DialogResult result = XtraMessageBox.Show(ident, second, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            return result;
+            return XtraMessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
-        public static DialogResult Error(string init, string selection = "提示")
+        public static DialogResult Error(string text, string caption = "提示")
         {
-            DialogResult result = XtraMessageBox.Show(init, selection, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            return result;
+            return XtraMessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         /// <summary>
-        /// Shows def in a modal box that closes itself after visitorPtr seconds.
+        /// Shows text in a modal box that closes itself after the given number of seconds.
         /// </summary>
-        public static void DisplayShortTime(string def, int visitorPtr = 1)
+        public static void DisplayShortTime(string text, int seconds = 1)
         {
             XtraMessageBoxArgs args = new XtraMessageBoxArgs();
             args.Caption = "提示";
-            args.Text = def;
-            args.AutoCloseOptions.Delay = visitorPtr * 1000;
+            args.Text = text;
+            args.AutoCloseOptions.Delay = seconds * 1000;
             XtraMessageBox.Show(args);
         }
-        public static DialogResult RichDialog(string task, string connection, string dir, int max_setup2 = 65535)
+        public static DialogResult RichDialog(string caption, string text, string dir, int max_setup2 = 65535)
         {
-            // task becomes the caption and connection the message body.
-            return XtraMessageBox.Show(connection, task, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            // caption, given first, becomes the caption and text the message body.
+            return XtraMessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
         }
 
-        public static string GetInputText(string init, string second, string util= "")
+        public static string GetInputText(string prompt, string caption, string defaultText= "")
         {
-            // init is the prompt, second the caption and util the preset text.
-            return XtraInputBox.Show(init, second, util);
+            // prompt is the prompt, caption the caption and defaultText the preset text.
+            return XtraInputBox.Show(prompt, caption, defaultText);
         }
     }
 }
