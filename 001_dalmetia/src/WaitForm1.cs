@@ -21,21 +21,21 @@ namespace dalmetia
             // The window text carries the application's product version.
             Text = "统资系统 v" + Application.ProductVersion;
         }
-        public override void SetCaption(string spec)
+        public override void SetCaption(string caption)
         {
             // The base state is updated first, and then the text is mirrored to the visible panel.
-            base.SetCaption(spec);
-            this.progressPanel1.Caption = spec;
+            base.SetCaption(caption);
+            this.progressPanel1.Caption = caption;
         }
-        public override void SetDescription(string reference)
+        public override void SetDescription(string description)
         {
             // The description is mirrored the same way, base first.
-            base.SetDescription(reference);
-            this.progressPanel1.Description = reference;
+            base.SetDescription(description);
+            this.progressPanel1.Description = description;
         }
-        public override void ProcessCommand(Enum item, object result)
+        public override void ProcessCommand(Enum cmd, object arg)
         {
-            base.ProcessCommand(item, result);
+            base.ProcessCommand(cmd, arg);
         }
         protected override void Dispose(bool disposing)
         {
