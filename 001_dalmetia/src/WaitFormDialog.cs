@@ -17,11 +17,11 @@ namespace dalmetia
             public Func<WaitFormDialog, Task> DoingAction { get; set; }
         }
 
-        private SCrossPageData m_Annotation;
+        private SCrossPageData m_CrossPageData;
         private IContainer components = null;
         private ProgressPanel progressPanel1;
         private Exception m_Error;
-        public SCrossPageData CrossPageData { get => m_Annotation; set => m_Annotation = value; }
+        public SCrossPageData CrossPageData { get => m_CrossPageData; set => m_CrossPageData = value; }
 
         /// <summary>
         /// Protected, so callers outside the class hierarchy go through OpenWaitFormDialog.
@@ -39,8 +39,8 @@ namespace dalmetia
         {
             try
             {
-                if (m_Annotation != null && m_Annotation.DoingAction != null)
-                    await m_Annotation.DoingAction(this);
+                if (m_CrossPageData != null && m_CrossPageData.DoingAction != null)
+                    await m_CrossPageData.DoingAction(this);
             }
             catch (Exception ex)
             {
@@ -49,12 +49,12 @@ namespace dalmetia
             Close();
         }
 
-        protected void SetCaption(string ident)
+        protected void SetCaption(string caption)
         {
             Action act = () =>
             {
                 if (progressPanel1 != null)
-                    progressPanel1.Caption = ident;
+                    progressPanel1.Caption = caption;
             };
             // The job may run off the UI thread; Invoke applies the change there and waits for it.
             if (InvokeRequired)
@@ -63,12 +63,12 @@ namespace dalmetia
                 act();
         }
 
-        protected void SetDesc(string def)
+        protected void SetDesc(string desc)
         {
             Action act = () =>
             {
                 if (progressPanel1 != null)
-                    progressPanel1.Description = def;
+                    progressPanel1.Description = desc;
             };
             if (InvokeRequired)
                 Invoke(act);
@@ -79,26 +79,26 @@ namespace dalmetia
         /// <summary>
         /// Public entry for the job to update the description from any thread.
         /// </summary>
-        public void BestSetDesc(string instance)
+        public void BestSetDesc(string desc)
         {
-            SetDesc(instance);
+            SetDesc(desc);
         }
         /// <summary>
         /// 打开全局等待窗
         /// </summary>
         /// <param name="iskey2">指定为true是为了测试一下畸形波</param>
-        public static WaitFormDialog OpenWaitFormDialog(Func<WaitFormDialog, Task> item, string visitor = "请等待", string pool = "正在加载中...", bool iskey2 = false)
+        public static WaitFormDialog OpenWaitFormDialog(Func<WaitFormDialog, Task> doingAction, string caption = "请等待", string desc = "正在加载中...", bool iskey2 = false)
         {
             WaitFormDialog dlg = new WaitFormDialog();
             dlg.CrossPageData = new SCrossPageData
             {
-                Caption = visitor,
-                Desc = pool,
-                DoingAction = item
+                Caption = caption,
+                Desc = desc,
+                DoingAction = doingAction
             };
             // Set before ShowDialog so the first frame shows the given texts.
-            dlg.SetCaption(visitor);
-            dlg.SetDesc(pool);
+            dlg.SetCaption(caption);
+            dlg.SetDesc(desc);
             // ShowDialog blocks until the job ends and Close runs, so the returned dialog is
             // already closed; the job's exception, if any, is thrown here to the caller.
             dlg.ShowDialog();
@@ -107,16 +107,16 @@ namespace dalmetia
             return dlg;
         }
 
-        protected override void Dispose(bool injectasset)
+        protected override void Dispose(bool disposing)
         {
-            if (injectasset)
+            if (disposing)
             {
                 if (components != null)
                 {
                     components.Dispose();
                 }
             }
-            base.Dispose(injectasset);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
