@@ -79,20 +79,20 @@ namespace dalmetia
         /// 设置Form窗体的高宽,高宽的值是根据参考值增大后的值
         /// </summary>
         /// <param name="form"></param>
-        /// <param name="count">增值量宽度基准</param>
-        /// <param name="next">增值量高度基准</param>
+        /// <param name="widthIncrement">增值量宽度基准</param>
+        /// <param name="heightIncrement">增值量高度基准</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SetFormSize(this Form form, int count = 50, int next = 50)
+        public static void SetFormSize(this Form form, int widthIncrement = 50, int heightIncrement = 50)
         {
             // Centring uses the primary screen's full bounds, so on another monitor the form still
             // lands on the primary one.
             int screenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
             int screenHeight = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
 
-            // count enlarges the width and next the height. For example, an 800-wide form gets
-            // 850, and on a 1920-wide screen Left becomes (1920 - 850) / 2 = 535.
-            int formWidth = count + form.Width;
-            int formHeight = next + form.Height;
+            // widthIncrement enlarges the width and heightIncrement the height. For example, an 800-wide
+            // form gets 850, and on a 1920-wide screen Left becomes (1920 - 850) / 2 = 535.
+            int formWidth = widthIncrement + form.Width;
+            int formHeight = heightIncrement + form.Height;
 
             form.Width = formWidth;
             form.Left = (screenWidth - formWidth) / 2;
@@ -107,10 +107,10 @@ namespace dalmetia
         /// </summary>
         /// <param name="form"></param>
         /// <param name="title"></param>
-        /// <param name="proc"></param>
-        /// <param name="operation"></param>
+        /// <param name="widthRatio"></param>
+        /// <param name="heightRatio"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SetRecommendSize(this Form form, string title, double proc = 0.8, double operation = 0.88)
+        public static void SetRecommendSize(this Form form, string title, double widthRatio = 0.8, double heightRatio = 0.88)
         {
             // The size may be forced from the command line as /width=N and /height=N. When a
             // switch is absent the whole command line is parsed, which fails and falls back to the
@@ -140,8 +140,8 @@ namespace dalmetia
             {
                 // Height is derived from the working-area width, not its height. For example,
                 // width 1920 with 0.8 and 0.88 gives 1536 by 1351.
-                form.Width = (int)(System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width * proc);
-                form.Height = (int)(System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width * proc * operation);
+                form.Width = (int)(System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width * widthRatio);
+                form.Height = (int)(System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width * widthRatio * heightRatio);
             }
 
 
@@ -167,7 +167,7 @@ namespace dalmetia
             }
             else
             {
-                form.Height = (int)(System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width * proc * operation);
+                form.Height = (int)(System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width * widthRatio * heightRatio);
             }
 
 
