@@ -12,18 +12,18 @@ namespace dalmetia
         /// <summary>
         /// FlowLayoutPanelにデザイン設定をする
         /// </summary>
-        /// <param name="config">設定するFlowLayoutPanel</param>
-        /// <param name="connection">スクロールさせるコントロール</param>
-        public static void Setting(FlowLayoutPanel config, XtraScrollableControl connection)
+        /// <param name="panel">設定するFlowLayoutPanel</param>
+        /// <param name="scrollControl">スクロールさせるコントロール</param>
+        public static void Setting(FlowLayoutPanel panel, XtraScrollableControl scrollControl)
         {
             //ドックを設定
-            config.Dock = DockStyle.Fill;
+            panel.Dock = DockStyle.Fill;
             //フローの方向を左から右へ設定
-            config.FlowDirection = FlowDirection.LeftToRight;
+            panel.FlowDirection = FlowDirection.LeftToRight;
             //垂直方向のスクロールを表示させる
-            config.AutoScroll = true;
+            panel.AutoScroll = true;
             //マウスホイールでスクロールさせる
-            config.MouseWheel += ((s, e) => { var bar = connection.VerticalScroll; bar.Value = System.Math.Max(bar.Minimum, System.Math.Min(bar.Maximum, bar.Value + (e.Delta < 0 ? 10 : -10))); });
+            panel.MouseWheel += ((s, e) => { var bar = scrollControl.VerticalScroll; bar.Value = System.Math.Max(bar.Minimum, System.Math.Min(bar.Maximum, bar.Value + (e.Delta < 0 ? 10 : -10))); });
         }
 
         internal static bool SetupStruct() => true;

@@ -12,15 +12,15 @@ namespace dalmetia
         /// <summary>
         /// Formのマウスホイールでスクロールさせる
         /// </summary>
-        /// <param name="reference">対象のForm</param>
-        /// <param name="selection">スクロールさせるコントロール</param>
-        public static void SetMouseWhellToScrollableControl(Form reference, XtraScrollableControl selection)
+        /// <param name="form">対象のForm</param>
+        /// <param name="scrollControl">スクロールさせるコントロール</param>
+        public static void SetMouseWhellToScrollableControl(Form form, XtraScrollableControl scrollControl)
         {
             // Each call adds another handler, so calling twice scrolls twice per wheel notch.
-            reference.MouseWheel += ((s, e) => {
+            form.MouseWheel += ((s, e) => {
                 // A negative delta scrolls down by 10 and a positive one up by 10, within the
                 // scroll bar's range.
-                var bar = selection.VerticalScroll;
+                var bar = scrollControl.VerticalScroll;
                 bar.Value = System.Math.Max(bar.Minimum, System.Math.Min(bar.Maximum, bar.Value + (e.Delta < 0 ? 10 : -10)));
             });
         }
