@@ -17,25 +17,25 @@ namespace dalmetia
         /// Both offsets default to 60; the form is placed that far right of and below where it is
         /// now, and keeps that place when shown.
         /// </summary>
-        public static void SetOffset(this XtraForm instance, int position_ivk = 60, int dicID = 60)
+        public static void SetOffset(this XtraForm form, int offsetX = 60, int offsetY = 60)
         {
-            instance.StartPosition = FormStartPosition.Manual;
-            instance.Location = new System.Drawing.Point(instance.Left + position_ivk, instance.Top + dicID);
+            form.StartPosition = FormStartPosition.Manual;
+            form.Location = new System.Drawing.Point(form.Left + offsetX, form.Top + offsetY);
         }
 
         /// <summary>
         /// KeyPreview lets the form see Escape before the focused control; Escape closes the form.
         /// </summary>
-        public static void SetEscExist(this Form def)
+        public static void SetEscExist(this Form form)
         {
-            def.KeyPreview = true;
-            def.KeyDown += InterruptProccesor;
+            form.KeyPreview = true;
+            form.KeyDown += OnFormKeyDown;
         }
 
-        private static void InterruptProccesor(object i, object token)
+        private static void OnFormKeyDown(object sender, object e)
         {
-            if (((KeyEventArgs)token).KeyCode == Keys.Escape)
-                ((Form)i).Close();
+            if (((KeyEventArgs)e).KeyCode == Keys.Escape)
+                ((Form)sender).Close();
         }
 
         internal static bool PrepareAccount()
