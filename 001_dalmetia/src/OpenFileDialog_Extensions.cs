@@ -14,21 +14,21 @@ namespace dalmetia
             RemoveConnection();
         }
 
-        public static (bool, string) OpenOneExcel(this OpenFileDialog def)
+        public static (bool, string) OpenOneExcel(this OpenFileDialog dialog)
         {
             //フィルタをかけて展開し、ファイルパスを返却
-            string backupName = def.Filter; //念のためバックアップ
+            string backupName = dialog.Filter; //念のためバックアップ
             // The caller's filter is restored once the dialog closes.
-            def.Filter = "xlsxファイル(*.xlsx)|*.xlsx"; //絞る
+            dialog.Filter = "xlsxファイル(*.xlsx)|*.xlsx"; //絞る
             // FileName is read whatever the result, so rely on it only when the flag is true.
-            var result = (def.ShowDialog() == DialogResult.OK, def.FileName);
-            def.Filter = backupName;
+            var result = (dialog.ShowDialog() == DialogResult.OK, dialog.FileName);
+            dialog.Filter = backupName;
             return result;
         }
-        public static (bool, List<string>) OpenMultiExcel(this OpenFileDialog reference)
+        public static (bool, List<string>) OpenMultiExcel(this OpenFileDialog dialog)
         {
             //複数ファイルへ対応
-            return (reference.ShowDialog() == DialogResult.OK, reference.FileNames.ToList());
+            return (dialog.ShowDialog() == DialogResult.OK, dialog.FileNames.ToList());
         }
 
         internal static void WriteConnection() { }
