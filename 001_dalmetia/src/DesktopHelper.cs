@@ -34,14 +34,14 @@ namespace dalmetia
         {
             WshShell shell = new WshShell();
             //定义快捷方式文件名和文件放置的位置
-            IWshShortcut item = (IWshShortcut)shell.CreateShortcut(shortcutFileName);
-            item.TargetPath = targetPath;
+            IWshShortcut shortcut = (IWshShortcut)shell.CreateShortcut(shortcutFileName);
+            shortcut.TargetPath = targetPath;
             // The working directory is the executable's own folder, so relative paths the program
             // opens resolve next to it.
-            item.WorkingDirectory = Path.GetDirectoryName(targetPath);
-            item.Description = description;
+            shortcut.WorkingDirectory = Path.GetDirectoryName(targetPath);
+            shortcut.Description = description;
             // Saving to an existing shortcut name overwrites that shortcut.
-            item.Save();
+            shortcut.Save();
         }
     }
 }
