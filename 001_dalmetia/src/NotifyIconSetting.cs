@@ -10,25 +10,25 @@ namespace dalmetia
         /// <summary>
         /// Double-clicking the icon only shows the form again; closing a balloon tip quits the app.
         /// </summary>
-        public static void Setting(NotifyIcon instance, Form caller, string comp)
+        public static void Setting(NotifyIcon notifyIcon, Form form, string comp)
         {
-            instance.MouseDoubleClick +=
+            notifyIcon.MouseDoubleClick +=
                 delegate (object sender, MouseEventArgs e)
                 {
-                    caller.Show();
+                    form.Show();
                 };
 
-            void _Handler(object sender, EventArgs e)
+            void OnBalloonTipClosed(object sender, EventArgs e)
             {
-                caller.Close();
+                form.Close();
                 // The icon is cleared and hidden before the process exits so it does not linger in
                 // the tray.
-                instance.Icon = null;
-                instance.Visible = false;
-                instance.Dispose();
+                notifyIcon.Icon = null;
+                notifyIcon.Visible = false;
+                notifyIcon.Dispose();
                 System.Environment.Exit(0);
             }
-            instance.BalloonTipClosed += _Handler;
+            notifyIcon.BalloonTipClosed += OnBalloonTipClosed;
         }
     }
 }
