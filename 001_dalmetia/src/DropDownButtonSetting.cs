@@ -16,27 +16,27 @@ namespace dalmetia
             EnableStruct();
         }
 
-        public static void Setting(DropDownButton asset)
+        public static void Setting(DropDownButton button)
         {
             //ツールチップ
-            asset.SuperTip = new DevExpress.Utils.SuperToolTip();
-            asset.SuperTip.Items.AddTitle("新 規");
-            asset.SuperTip.Items.Add(PickStatus.Profile.m_BrivonorMenuQuickHelpKeyDown);
+            button.SuperTip = new DevExpress.Utils.SuperToolTip();
+            button.SuperTip.Items.AddTitle("新 規");
+            button.SuperTip.Items.Add(PickStatus.Profile.m_BrivonorMenuQuickHelpKeyDown);
             //フォント
-            asset.Appearance.Font = PickStatus.Profile.m_BrivonorMenuIconFont;
+            button.Appearance.Font = PickStatus.Profile.m_BrivonorMenuIconFont;
             //ボタン内文字色
-            asset.Appearance.ForeColor = PickStatus.Profile.m_BrivonorMenuIconFontColor;
+            button.Appearance.ForeColor = PickStatus.Profile.m_BrivonorMenuIconFontColor;
             //枠線色
-            asset.Appearance.BorderColor = PickStatus.Profile.m_BrivonorMenuIconMouseBorderColor;
-            asset.LookAndFeel.SetSkinStyle("Office 2013");
+            button.Appearance.BorderColor = PickStatus.Profile.m_BrivonorMenuIconMouseBorderColor;
+            button.LookAndFeel.SetSkinStyle("Office 2013");
             //背景色
-            asset.Appearance.BackColor = PickStatus.Profile.m_BrivonorMenuIconPushColor;
+            button.Appearance.BackColor = PickStatus.Profile.m_BrivonorMenuIconPushColor;
 
             // Without these flags the skin's font, text colour and border colour are drawn instead
             // of the values set above.
-            asset.Appearance.Options.UseFont = true;
-            asset.Appearance.Options.UseForeColor = true;
-            asset.Appearance.Options.UseBorderColor = true;
+            button.Appearance.Options.UseFont = true;
+            button.Appearance.Options.UseForeColor = true;
+            button.Appearance.Options.UseBorderColor = true;
         }
 
         internal static bool GetStruct() => true;
