@@ -33,45 +33,45 @@ namespace dalmetia
         /// <summary>
         /// 实例化
         /// </summary>
-        /// <param name="value"></param>
-        public KeyPressBinder(Form value)
+        /// <param name="form"></param>
+        public KeyPressBinder(Form form)
         {
             // Every registration below is made in the constructor, so creating a second binder for
             // the same form registers a second set.
-            FormHost = value;
+            FormHost = form;
             // Enter, PageUp, PageDown, Escape and the general key registration all go to
-            // CallProccesor. Shown and Activated go to MoveProccesor.
-            var enter = new KeyPressHelper(KeyPressHelper.Keys.Enter, CallProccesor);
-            var pgup = new KeyPressHelper(KeyPressHelper.Keys.PageUp, CallProccesor);
-            var pgdn = new KeyPressHelper(KeyPressHelper.Keys.PageDown, CallProccesor);
-            var esc = new KeyPressHelper(KeyPressHelper.Keys.Escape, CallProccesor);
-            var keypress = new KeyPressHelper(KeyPressHelper.Keys.VirtualKeyCode, CallProccesor);
-            var shown = new KeyPressHelper(KeyPressHelper.Keys.Shown, MoveProccesor);
-            var activated = new KeyPressHelper(KeyPressHelper.Keys.Activated, MoveProccesor);
-            KeyPressHelper.RegisterFormHost(value, enter);
-            KeyPressHelper.RegisterFormHost(value, pgup);
-            KeyPressHelper.RegisterFormHost(value, pgdn);
-            KeyPressHelper.RegisterFormHost(value, esc);
-            KeyPressHelper.RegisterFormHost(value, keypress);
-            KeyPressHelper.RegisterFormHost(value, shown);
-            KeyPressHelper.RegisterFormHost(value, activated);
+            // OnKeyPress. Shown and Activated go to OnActivated.
+            var enter = new KeyPressHelper(KeyPressHelper.Keys.Enter, OnKeyPress);
+            var pgup = new KeyPressHelper(KeyPressHelper.Keys.PageUp, OnKeyPress);
+            var pgdn = new KeyPressHelper(KeyPressHelper.Keys.PageDown, OnKeyPress);
+            var esc = new KeyPressHelper(KeyPressHelper.Keys.Escape, OnKeyPress);
+            var keypress = new KeyPressHelper(KeyPressHelper.Keys.VirtualKeyCode, OnKeyPress);
+            var shown = new KeyPressHelper(KeyPressHelper.Keys.Shown, OnActivated);
+            var activated = new KeyPressHelper(KeyPressHelper.Keys.Activated, OnActivated);
+            KeyPressHelper.RegisterFormHost(form, enter);
+            KeyPressHelper.RegisterFormHost(form, pgup);
+            KeyPressHelper.RegisterFormHost(form, pgdn);
+            KeyPressHelper.RegisterFormHost(form, esc);
+            KeyPressHelper.RegisterFormHost(form, keypress);
+            KeyPressHelper.RegisterFormHost(form, shown);
+            KeyPressHelper.RegisterFormHost(form, activated);
         }
 
         /// <summary>
         /// 回调方法
         /// </summary>
-        /// <param name="asset"></param>
-        /// <param name="ord"></param>
-        private void CallProccesor(object asset, KeyPressEventArgs ord)
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnKeyPress(object sender, KeyPressEventArgs e)
         {
             // Escape arrives as character 27 and Enter as carriage return 13. Any other character
             // goes to OtherAction with its event args.
-            if (ord.KeyChar == '\u001b')
+            if (e.KeyChar == '\u001b')
             {
                 // Unset actions are skipped, so a key with no action does nothing.
                 if (EscAction != null) EscAction();
             }
-            else if (ord.KeyChar == '\u000d')
+            else if (e.KeyChar == '\r')
             {
                 if (EnterAction != null) 
                     EnterAction();
@@ -79,16 +79,16 @@ namespace dalmetia
             else
             {
                 if(OtherAction!=null)
-                    OtherAction(ord);
+                    OtherAction(e);
             }
         }
 
         /// <summary>
         /// 窗体开启后自动激活
         /// </summary>
-        /// <param name="ident"></param>
-        /// <param name="col"></param>
-        private void MoveProccesor(object ident, EventArgs col)
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnActivated(object sender, EventArgs e)
         {
             // Shown and Activated both land here, so ActivatedAction can run more than once for
             // one opening of the form.
