@@ -14,19 +14,19 @@ namespace dalmetia
         /// <summary>
         /// 设定Tip标签为成功样式
         /// </summary>
-        /// <param name="con"></param>
+        /// <param name="label"></param>
         /// <param name="msg"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void WriteSuccInfo(this LabelControl con, string msg)
+        public static void WriteSuccInfo(this LabelControl label, string msg)
         {
             // Success style is white text on green. ForeColor is set directly while the background
             // goes through Appearance.
-            con.ForeColor = Color.White;
-            con.Appearance.BackColor = Color.FromArgb(113, 216, 24);
-            con.Text = msg;
-            con.Visible = true;
+            label.ForeColor = Color.White;
+            label.Appearance.BackColor = Color.FromArgb(113, 216, 24);
+            label.Text = msg;
+            label.Visible = true;
             // BringToFront keeps the message above any sibling controls that overlap the label.
-            con.BringToFront();
+            label.BringToFront();
         }
 
         /// <summary>
