@@ -45,12 +45,12 @@ namespace dalmetia
         /// <summary>
         /// 自动将一个List数据赋值到MemoEdit多行文本控件
         /// </summary>
-        /// <param name="txt"></param>
+        /// <param name="memo"></param>
         /// <param name="list"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SetContentList(this MemoEdit txt, List<string> list)
+        public static void SetContentList(this MemoEdit memo, List<string> list)
         {
-            txt.Text = string.Join("\r\n", list);
+            memo.Text = string.Join("\r\n", list);
         }
 
 
@@ -63,7 +63,7 @@ namespace dalmetia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BindEvent_DragFile(this MemoEdit memo, Func<string, bool> filterFunc, Action<string> draged)
         {
-            memo.DragEnter += new DragEventHandler((o, f) =>
+            memo.DragEnter += new DragEventHandler((s, e) =>
             {
                 // The hint is drawn straight onto the control and is not kept; the next repaint
                 // erases it. VisualStyleRenderer requires visual styles to be enabled.
@@ -74,31 +74,31 @@ namespace dalmetia
                 g.Dispose();
 
                 // Only file drops are accepted. Any other data is refused before DragDrop.
-                if (f.Data.GetDataPresent(DataFormats.FileDrop))
-                    f.Effect = DragDropEffects.All;
+                if (e.Data.GetDataPresent(DataFormats.FileDrop))
+                    e.Effect = DragDropEffects.All;
                 else
-                    f.Effect = DragDropEffects.None;
+                    e.Effect = DragDropEffects.None;
             });
 
             //被拖拽对象数据交给dragList对象.  
-            memo.DragDrop += (o, f) =>
+            memo.DragDrop += (s, e) =>
             {
-                string[] file = (string[])(f.Data.GetData(DataFormats.FileDrop));
+                string[] files = (string[])(e.Data.GetData(DataFormats.FileDrop));
                 // Nothing is reported when the drop holds no files.
-                if (file == null || file.Length == 0) return;
+                if (files == null || files.Length == 0) return;
 
                 var dragedList = new List<string>();
 
-                for (var i = 0; i <= file.Length - 1; i++)
+                for (var i = 0; i <= files.Length - 1; i++)
                 {
-                    if (filterFunc(file[i]))
+                    if (filterFunc(files[i]))
                     {
-                        dragedList.Add(file[i]); //获取选择文件路径
+                        dragedList.Add(files[i]); //获取选择文件路径
                     }
                     // Folders are kept whether or not filterFunc accepts them, once each.
-                    else if (Directory.Exists(file[i]))//如果拖拽的文件夹
+                    else if (Directory.Exists(files[i]))//如果拖拽的文件夹
                     {
-                        dragedList.Add(file[i]);
+                        dragedList.Add(files[i]);
                     }
 
                 }
@@ -121,7 +121,7 @@ namespace dalmetia
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BindEvent_DragFileList(this MemoEdit memo, Func<List<string>, bool> filterFunc, Action<List<string>> dragedList)
         {
-            memo.DragEnter += new DragEventHandler((o, f) =>
+            memo.DragEnter += new DragEventHandler((s, e) =>
             {
                 System.Windows.Forms.VisualStyles.VisualStyleRenderer r = new System.Windows.Forms.VisualStyles.VisualStyleRenderer(System.Windows.Forms.VisualStyles.VisualStyleElement.Window.Caption.Active);
                 Graphics g = memo.CreateGraphics();
@@ -129,31 +129,31 @@ namespace dalmetia
                     TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
                 g.Dispose();
 
-                if (f.Data.GetDataPresent(DataFormats.FileDrop))
-                    f.Effect = DragDropEffects.All;
+                if (e.Data.GetDataPresent(DataFormats.FileDrop))
+                    e.Effect = DragDropEffects.All;
                 else
-                    f.Effect = DragDropEffects.None;
+                    e.Effect = DragDropEffects.None;
             });
 
             //被拖拽对象数据交给dragList对象.  
-            memo.DragDrop +=(o, f) =>
+            memo.DragDrop +=(s, e) =>
             {
-                string[] file = (string[])(f.Data.GetData(DataFormats.FileDrop));
-                if (file == null || file.Length == 0) return;
+                string[] files = (string[])(e.Data.GetData(DataFormats.FileDrop));
+                if (files == null || files.Length == 0) return;
 
                 var resultList = new List<string>();
 
-                for (var i = 0; i <= file.Length - 1; i++)
+                for (var i = 0; i <= files.Length - 1; i++)
                 {
                     // The filter is called with a one-element list for each path, not with the
                     // whole drop.
-                    if (filterFunc(new List<string>() { file[i] }))
+                    if (filterFunc(new List<string>() { files[i] }))
                     {
-                        resultList.Add(file[i]); //获取选择文件路径
+                        resultList.Add(files[i]); //获取选择文件路径
                     }
-                    else if (Directory.Exists(file[i]))//如果拖拽的文件夹
+                    else if (Directory.Exists(files[i]))//如果拖拽的文件夹
                     {
-                        resultList.Add(file[i]);
+                        resultList.Add(files[i]);
                     }
 
                 }
