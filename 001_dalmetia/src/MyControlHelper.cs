@@ -15,62 +15,62 @@ namespace dalmetia
         /// <summary>
         /// 设置下拉框数据源
         /// </summary>
-        /// <param name="init"></param>
-        /// <param name="second"></param>
-        public static void SetDataSource(ComboBox init, System.Collections.Generic.IList<MyComboItem> second)
+        /// <param name="comboBox"></param>
+        /// <param name="items"></param>
+        public static void SetDataSource(ComboBox comboBox, System.Collections.Generic.IList<MyComboItem> items)
         {
             // "Value" and "Text" must match the MyComboItem property names, or binding fails.
-            init.DataSource = second;
-            init.ValueMember = "Value";
-            init.DisplayMember = "Text";
+            comboBox.DataSource = items;
+            comboBox.ValueMember = "Value";
+            comboBox.DisplayMember = "Text";
             // A null or empty list clears the text and leaves nothing selected. Otherwise the
             // first item is selected.
-            if (second == null || second.Count == 0)
+            if (items == null || items.Count == 0)
             {
-                init.Text = null;
+                comboBox.Text = null;
                 return;
             }
 
-            init.SelectedIndex = 0;
+            comboBox.SelectedIndex = 0;
         }
 
         /// <summary>
         /// 设置下拉框数据源
         /// </summary>
-        /// <param name="spec"></param>
-        /// <param name="cust"></param>
-        public static void SetDataSource(DevExpress.XtraEditors.ComboBoxEdit spec, System.Collections.Generic.IList<MyComboItem> cust)
+        /// <param name="comboBox"></param>
+        /// <param name="items"></param>
+        public static void SetDataSource(DevExpress.XtraEditors.ComboBoxEdit comboBox, System.Collections.Generic.IList<MyComboItem> items)
         {
             // Items are cleared first, so repeated calls replace the list instead of appending to
             // it.
-            spec.Properties.Items.Clear();
-            if (cust != null)
+            comboBox.Properties.Items.Clear();
+            if (items != null)
             {
-                foreach (var _item in cust)
-                    spec.Properties.Items.Add(_item);
+                foreach (var _item in items)
+                    comboBox.Properties.Items.Add(_item);
             }
             // Enter closes the open drop-down.
-            spec.Properties.CloseUpKey = new KeyShortcut(Keys.Enter);
-            if (cust == null || cust.Count == 0)
+            comboBox.Properties.CloseUpKey = new KeyShortcut(Keys.Enter);
+            if (items == null || items.Count == 0)
             {
-                spec.Text = null;
+                comboBox.Text = null;
                 return;
             }
 
-            spec.SelectedIndex = 0;
+            comboBox.SelectedIndex = 0;
         }
 
         /// <summary>
         /// 设置下拉框数据源
         /// </summary>
-        /// <param name="info"></param>
-        /// <param name="attr"></param>
-        public static void SetDataSource(DevExpress.XtraEditors.ListBoxControl info, IList<MyComboItem> attr)
+        /// <param name="listBox"></param>
+        /// <param name="items"></param>
+        public static void SetDataSource(DevExpress.XtraEditors.ListBoxControl listBox, IList<MyComboItem> items)
         {
             // Unlike the combo overloads, this one does not reset the text or selection.
-            info.DataSource = attr;
-            info.ValueMember = "Value";
-            info.DisplayMember = "Text";
+            listBox.DataSource = items;
+            listBox.ValueMember = "Value";
+            listBox.DisplayMember = "Text";
         }
         #endregion
 
@@ -93,14 +93,14 @@ namespace dalmetia
         /// <summary>
         /// 等待一下且不挂起GUI窗口
         /// </summary>
-        /// <param name="paramcount"></param>
-        public static void Wait(int paramcount)
+        /// <param name="seconds"></param>
+        public static void Wait(int seconds)
         {
             DateTime _time = DateTime.Now;
             // This is a busy loop measured in whole seconds. Zero or a negative value returns at
             // once. Because messages are pumped, user input and other event handlers can run
             // during the wait.
-            while (DateTime.Now.Subtract(_time).TotalSeconds < paramcount)
+            while (DateTime.Now.Subtract(_time).TotalSeconds < seconds)
             {
                 Application.DoEvents();
             }
@@ -109,15 +109,14 @@ namespace dalmetia
         /// <summary>
         /// 计算字符串需要的字号，String.Lenth当中中文占2个字长
         /// </summary>
-        /// <param name="first"></param>
-        /// <param name="second"></param>
+        /// <param name="text"></param>
+        /// <param name="font"></param>
         /// <returns></returns>
-        public static Size MeasureText(System.String first, System.Drawing.Font second)
+        public static Size MeasureText(System.String text, System.Drawing.Font font)
         {
             // TextRenderer measures with GDI, so the result can differ from Graphics.MeasureString
             // for the same text and font.
-            System.Drawing.Size _size = System.Windows.Forms.TextRenderer.MeasureText(first, second);
-            return _size;
+            return System.Windows.Forms.TextRenderer.MeasureText(text, font);
         }
         #endregion
     }
