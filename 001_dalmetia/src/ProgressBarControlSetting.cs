@@ -9,24 +9,24 @@ namespace dalmetia
         /// <summary>
         /// The caption comes before the value. For example, EditValue 42 shows "任务进度 42%".
         /// </summary>
-        public static void Setting(ProgressBarControl asset, string visitor = "任务进度")
+        public static void Setting(ProgressBarControl progressBar, string caption = "任务进度")
         {
-            asset.Properties.Step = 1;
-            asset.Properties.PercentView = false;
-            void _Handler(object sender, CustomDisplayTextEventArgs e)
+            progressBar.Properties.Step = 1;
+            progressBar.Properties.PercentView = false;
+            void OnCustomDisplayText(object sender, CustomDisplayTextEventArgs e)
             {
                 // DBNull keeps the control's own text, while null is shown as 0.
-                if (asset.EditValue is DBNull)
+                if (progressBar.EditValue is DBNull)
                 {
-                    e.DisplayText = asset.Text;
+                    e.DisplayText = progressBar.Text;
                 }
                 else
                 {
-                    var value = asset.EditValue == null ? 0.0f : Convert.ToSingle(asset.EditValue);
-                    e.DisplayText = $"{visitor} {value}%";
+                    var value = progressBar.EditValue == null ? 0.0f : Convert.ToSingle(progressBar.EditValue);
+                    e.DisplayText = $"{caption} {value}%";
                 }
             }
-            asset.CustomDisplayText += _Handler;
+            progressBar.CustomDisplayText += OnCustomDisplayText;
         }
     }
 }
