@@ -9,9 +9,9 @@ namespace dalmetia
 {
     public class PullEventArgs : System.EventArgs
     {
-        bool predicateStatus;
+        bool m_IsToLeft;
 
-        int m_InitializerStatus;
+        int m_PullLength;
 
         /// <summary>
         /// Starts as null until something assigns it.
@@ -20,20 +20,20 @@ namespace dalmetia
         
         public bool IsToLeft
         {
-            get { return predicateStatus; }
-            set { predicateStatus = value; }
+            get { return m_IsToLeft; }
+            set { m_IsToLeft = value; }
         }
 
         public int PullLength
         {
-            get { return m_InitializerStatus; }
-            set { m_InitializerStatus = value; }
+            get { return m_PullLength; }
+            set { m_PullLength = value; }
         }
 
-        public PullEventArgs(bool havetask, int selection_X)                  
+        public PullEventArgs(bool isToLeft, int pullLength)                  
         {                                                              
-            predicateStatus = havetask;
-            m_InitializerStatus = selection_X;
+            m_IsToLeft = isToLeft;
+            m_PullLength = pullLength;
 		}                                                               
 
 					 		 
