@@ -7,10 +7,10 @@ namespace dalmetia
         /// <summary>
         /// Index and Text are fixed at construction, and Text defaults to an empty string.
         /// </summary>
-        public SelectedIndexEventArgs(int setup_length, string result = "")
+        public SelectedIndexEventArgs(int index, string text = "")
         {
-            Index = setup_length;
-            Text = result;
+            Index = index;
+            Text = text;
         }
         public int Index { get; }
         public string Text { get; }

@@ -5,9 +5,9 @@ namespace dalmetia
         /// <summary>
         /// Message is set once here and cannot change afterwards.
         /// </summary>
-        public TextChangedEventArgs(string i)
+        public TextChangedEventArgs(string message)
         {
-            Message = i;
+            Message = message;
         }
         public string Message { get; }
     }

@@ -5,9 +5,9 @@ namespace dalmetia
         /// <summary>
         /// Text is set once here and is read-only afterwards.
         /// </summary>
-        public TextEventArgs(string init)
+        public TextEventArgs(string text)
         {
-            Text = init;
+            Text = text;
         }
         public string Text { get; }
     }
