@@ -13,13 +13,13 @@ namespace dalmetia
     public static class SimpleButtonExtensions
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool SetLayoutItemVisible(this SimpleButton _this, LayoutControl layoutControl, bool val)
+        public static bool SetLayoutItemVisible(this SimpleButton button, LayoutControl layoutControl, bool visible)
         {
             // False when the button sits in no layout item of this layout control.
-            LayoutControlItem item = layoutControl.GetItemByControl(_this);
+            LayoutControlItem item = layoutControl.GetItemByControl(button);
             if (item == null)
                 return false;
-            item.Visibility = val ? LayoutVisibility.Always : LayoutVisibility.Never;
+            item.Visibility = visible ? LayoutVisibility.Always : LayoutVisibility.Never;
             return true;
         }
 
@@ -47,20 +47,20 @@ namespace dalmetia
         public static bool IsDefinedMethod(this DevExpress.XtraEditors.XtraForm form, string strMethodName)
         {
             // Public methods of any parameter list count, overloads included.
-            dh d = new dh();
-            d.m_ComparatorThread = strMethodName;
-            return form.GetType().GetMethods().Any(d.ChangeInvocation);
+            MethodNameMatcher matcher = new MethodNameMatcher();
+            matcher.m_MethodName = strMethodName;
+            return form.GetType().GetMethods().Any(matcher.IsMatch);
         }
 
         /// <summary>
-        /// Runs the form's AutoInit(string) with man when the form defines one, and says whether it ran.
+        /// Runs the form's AutoInit(string) with param when the form defines one, and says whether it ran.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool ExeAutoInitIfDefined(this XtraForm _this, string man = "")
+        public static bool ExeAutoInitIfDefined(this XtraForm form, string param = "")
         {
-            if (!_this.IsDefinedMethod("AutoInit"))
+            if (!form.IsDefinedMethod("AutoInit"))
                 return false;
-            _this.ExeMethodIfDefined<object>("AutoInit", man);
+            form.ExeMethodIfDefined<object>("AutoInit", param);
             return true;
         }
 
@@ -112,21 +112,21 @@ namespace dalmetia
         {
         }
 
-        private sealed class dh
+        private sealed class MethodNameMatcher
         {
-            public string m_ComparatorThread;
+            public string m_MethodName;
 
-            internal static dh InstantiateSerializer;
+            internal static MethodNameMatcher InstantiateSerializer;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public dh()
+            public MethodNameMatcher()
             {
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool ChangeInvocation(MethodInfo o)
+            internal bool IsMatch(MethodInfo o)
             {
-                return o.Name == m_ComparatorThread;
+                return o.Name == m_MethodName;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -141,7 +141,7 @@ namespace dalmetia
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static dh CheckSerializer()
+            internal static MethodNameMatcher CheckSerializer()
             {
                 return null;
             }
