@@ -13,20 +13,20 @@ namespace dalmetia
     public static class SimpleButton_Extensions_Drag
     {
         /// <summary>
-        /// Single-file variant. cont takes one path and returns a bool, and res takes one path: it
-        /// runs once for each dropped path that cont accepts.
+        /// Single-file variant. filter takes one path and returns a bool, and onFile takes one path: it
+        /// runs once for each dropped path that filter accepts.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BindEvent_DragFile(this SimpleButton item,
-            Func<string, bool> cont,
-            Action<string> res)
+        public static void BindEvent_DragFile(this SimpleButton button,
+            Func<string, bool> filter,
+            Action<string> onFile)
         {
             DragFileHandler handler = new DragFileHandler();
-            handler.m_ContainerProccesor = cont;
-            handler.structProccesor = res;
-            item.AllowDrop = true;
-            item.DragEnter += handler.ExcludeProccesor;
-            item.DragDrop += handler.AddProccesor;
+            handler.m_Filter = filter;
+            handler.m_OnFile = onFile;
+            button.AllowDrop = true;
+            button.DragEnter += handler.OnDragEnter;
+            button.DragDrop += handler.OnDragDrop;
         }
 
         /// <summary>
@@ -35,30 +35,30 @@ namespace dalmetia
         /// </summary>
         private sealed class DragFileHandler
         {
-            public Func<string, bool> m_ContainerProccesor;
-            public Action<string> structProccesor;
+            public Func<string, bool> m_Filter;
+            public Action<string> m_OnFile;
 
             /// <summary>
             /// Matches the DragEventHandler signature, so it can be subscribed to a drag event
             /// directly.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ExcludeProccesor(object sender, DragEventArgs e)
+            internal void OnDragEnter(object sender, DragEventArgs e)
             {
                 // Only file drops are accepted.
                 e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.All : DragDropEffects.None;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void AddProccesor(object sender, DragEventArgs e)
+            internal void OnDragDrop(object sender, DragEventArgs e)
             {
                 string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
                 if (files == null)
                     return;
                 foreach (string file in files)
                 {
-                    if (m_ContainerProccesor(file))
-                        structProccesor(file);
+                    if (m_Filter(file))
+                        m_OnFile(file);
                 }
             }
             private static DragFileHandler VisitSchema;
@@ -92,20 +92,20 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// List variant. pred and third each get all dropped paths together as one
+        /// List variant. filter and onFiles each get all dropped paths together as one
         /// List&lt;string&gt;, not one call per file.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BindEvent_DragFileList(this SimpleButton i,
-            Func<List<string>, bool> pred,
-            Action<List<string>> third)
+        public static void BindEvent_DragFileList(this SimpleButton button,
+            Func<List<string>, bool> filter,
+            Action<List<string>> onFiles)
         {
             DragFileListHandler handler = new DragFileListHandler();
-            handler._SystemProccesor = pred;
-            handler.m_WatcherProccesor = third;
-            i.AllowDrop = true;
-            i.DragEnter += handler.ResetProccesor;
-            i.DragDrop += handler.DefineProccesor;
+            handler.m_Filter = filter;
+            handler.m_OnFiles = onFiles;
+            button.AllowDrop = true;
+            button.DragEnter += handler.OnDragEnter;
+            button.DragDrop += handler.OnDragDrop;
         }
 
         /// <summary>
@@ -114,11 +114,11 @@ namespace dalmetia
         /// </summary>
         private sealed class DragFileListHandler
         {
-            public Func<List<string>, bool> _SystemProccesor;
-            public Action<List<string>> m_WatcherProccesor;
+            public Func<List<string>, bool> m_Filter;
+            public Action<List<string>> m_OnFiles;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void ResetProccesor(object sender, DragEventArgs e)
+            internal void OnDragEnter(object sender, DragEventArgs e)
             {
                 e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.All : DragDropEffects.None;
             }
@@ -127,14 +127,14 @@ namespace dalmetia
             /// The whole drop goes to the action only when the filter accepts it.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void DefineProccesor(object sender, DragEventArgs e)
+            internal void OnDragDrop(object sender, DragEventArgs e)
             {
                 string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
                 if (files == null)
                     return;
                 List<string> list = new List<string>(files);
-                if (_SystemProccesor(list))
-                    m_WatcherProccesor(list);
+                if (m_Filter(list))
+                    m_OnFiles(list);
             }
             internal static DragFileListHandler TestSchema;
 
