@@ -14,18 +14,18 @@ namespace dalmetia
     public static class TextEdit_Extensions
     {
         /// <summary>
-        /// map takes one string, the editor's text when Enter is pressed. Each call builds its own
+        /// onEnter takes one string, the editor's text when Enter is pressed. Each call builds its own
         /// binding, so two calls on one editor give two separate handlers.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BindEvent_EnterDoSomething(this TextEdit key,
-            Action<string> map
+        public static void BindEvent_EnterDoSomething(this TextEdit edit,
+            Action<string> onEnter
         )
         {
             EnterKeyHandler handler = new EnterKeyHandler();
-            handler.m_ValProccesor = map;
-            handler.descriptorProccesor = key;
-            key.KeyDown += handler.PopProccesor;
+            handler.m_OnEnter = onEnter;
+            handler.m_Edit = edit;
+            edit.KeyDown += handler.OnKeyDown;
         }
 
         /// <summary>
@@ -34,18 +34,18 @@ namespace dalmetia
         /// </summary>
         private sealed class EnterKeyHandler
         {
-            public Action<string> m_ValProccesor;
-            public TextEdit descriptorProccesor;
+            public Action<string> m_OnEnter;
+            public TextEdit m_Edit;
 
             /// <summary>
             /// Matches the KeyEventHandler signature, so it can be attached to a key event of the
             /// editor.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void PopProccesor(object sender, KeyEventArgs e)
+            internal void OnKeyDown(object sender, KeyEventArgs e)
             {
                 if (e.KeyCode == Keys.Enter)
-                    m_ValProccesor(descriptorProccesor.Text);
+                    m_OnEnter(m_Edit.Text);
             }
             internal static EnterKeyHandler CountSchema;
 
@@ -83,19 +83,19 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// As MemoEditExtensions.BindEvent_DragFile: third gets the accepted paths joined with ','.
+        /// As MemoEditExtensions.BindEvent_DragFile: onFiles gets the accepted paths joined with ','.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BindEvent_DragFile(this TextEdit value, Func<string, bool> second,
-            Action<string> third
+        public static void BindEvent_DragFile(this TextEdit edit, Func<string, bool> filter,
+            Action<string> onFiles
         )
         {
             DragFileHandler handler = new DragFileHandler();
-            handler.algoProccesor = second;
-            handler.customerProccesor = third;
-            value.AllowDrop = true;
-            value.DragEnter += handler.NewProccesor;
-            value.DragDrop += handler.RegisterProccesor;
+            handler.m_Filter = filter;
+            handler.m_OnFiles = onFiles;
+            edit.AllowDrop = true;
+            edit.DragEnter += handler.OnDragEnter;
+            edit.DragDrop += handler.OnDragDrop;
         }
 
         /// <summary>
@@ -104,22 +104,22 @@ namespace dalmetia
         /// </summary>
         private sealed class DragFileHandler
         {
-            public Func<string, bool> algoProccesor;
-            public Action<string> customerProccesor;
+            public Func<string, bool> m_Filter;
+            public Action<string> m_OnFiles;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void NewProccesor(object sender, DragEventArgs e)
+            internal void OnDragEnter(object sender, DragEventArgs e)
             {
                 e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.All : DragDropEffects.None;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void RegisterProccesor(object sender, DragEventArgs e)
+            internal void OnDragDrop(object sender, DragEventArgs e)
             {
                 string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
                 if (files == null || files.Length == 0)
                     return;
-                customerProccesor(string.Join(",", Array.FindAll(files, f => algoProccesor(f))));
+                m_OnFiles(string.Join(",", Array.FindAll(files, f => m_Filter(f))));
             }
             private static DragFileHandler CloneRule;
 
@@ -174,11 +174,11 @@ namespace dalmetia
         /// the editor switches the input language to English.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BindEvent_SwitchToEnglishInput(this TextEdit key)
+        public static void BindEvent_SwitchToEnglishInput(this TextEdit edit)
         {
-            if (SwitchInputHandler.composerProccesor == null)
-                SwitchInputHandler.composerProccesor = SwitchInputHandler.identifierProccesor.EnableProccesor;
-            key.Enter += SwitchInputHandler.composerProccesor;
+            if (SwitchInputHandler.EnterHandler == null)
+                SwitchInputHandler.EnterHandler = SwitchInputHandler.Instance.OnEnter;
+            edit.Enter += SwitchInputHandler.EnterHandler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -212,20 +212,20 @@ namespace dalmetia
         }
 
         /// <summary>
-        /// One shared instance lives in identifierProccesor. The class is marked Serializable, so
+        /// One shared instance lives in Instance. The class is marked Serializable, so
         /// it can go through .NET serialization.
         /// </summary>
         [Serializable]
         private sealed class SwitchInputHandler
         {
-            public static readonly SwitchInputHandler identifierProccesor;
+            public static readonly SwitchInputHandler Instance;
             /// <summary>
             /// Static, so one EventHandler value is shared across all editors.
             /// </summary>
-            public static EventHandler composerProccesor;
+            public static EventHandler EnterHandler;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void EnableProccesor(object sender, EventArgs e)
+            internal void OnEnter(object sender, EventArgs e)
             {
                 // The first installed English layout; nothing changes when none is installed.
                 foreach (InputLanguage language in InputLanguage.InstalledInputLanguages)
@@ -240,7 +240,7 @@ namespace dalmetia
             internal static SwitchInputHandler OrderRule;
 
             /// <summary>
-            /// identifierProccesor is assigned last. It is still null while CompareRule,
+            /// Instance is assigned last. It is still null while CompareRule,
             /// InvokeParam, PublishRule and PostParameter run, so those steps must not read it.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -251,7 +251,7 @@ namespace dalmetia
                 WrapperThreadStatus.InvokeParam();
                 PublishRule();
                 ContextInvocation.PostParameter();
-                identifierProccesor = new SwitchInputHandler();
+                Instance = new SwitchInputHandler();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
