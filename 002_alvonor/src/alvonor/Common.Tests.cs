@@ -1,7 +1,7 @@
 namespace alvonor.Common
 {
     /// <summary>
-    /// Obfuscation leftovers called from static constructors; they do nothing.
+    /// These methods are called from static constructors and do nothing.
     /// </summary>
     public static class Tests
     {

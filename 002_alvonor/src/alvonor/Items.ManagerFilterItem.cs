@@ -1,7 +1,7 @@
 namespace alvonor.Items
 {
     /// <summary>
-    /// Obfuscation leftover called from static constructors; it does nothing.
+    /// PublishInfo is called from static constructors and does nothing.
     /// </summary>
     public static class ManagerFilterItem
     {
