@@ -33,7 +33,7 @@ namespace alvonor
 			return new SqlParameter("@" + p.Name, p.GetValue(instance, null) ?? DBNull.Value);
 		}
 
-		static SqlParameter[] FindPool(object value, Dictionary<string, object> values)
+		static SqlParameter[] GetParameters(object instance, Dictionary<string, object> values)
 		{
 			return values.Select(kv => new SqlParameter("@" + kv.Key, kv.Value ?? DBNull.Value)).ToArray();
 		}

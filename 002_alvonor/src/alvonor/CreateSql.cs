@@ -13,18 +13,18 @@ namespace alvonor
 		/// <typeparam name="T"></typeparam>
 		/// <param name="nameSpace"></param>
 		/// <returns></returns>
-		public static string _GetPageSelectSql<T>(string nameSpace, string counter)
+		public static string _GetPageSelectSql<T>(string nameSpace, string fields)
 		{
 			return ("select 0 as pagecount,* from (select row_number() over (order by " + nameSpace + "[ID]) as rownum,* from (select {field} from " + nameSpace + " {where})[rn])[c] where rownum>= {offset} order by [{ordercol}]")
-				.Replace("{field}", "[ID]," + counter);
+				.Replace("{field}", "[ID]," + fields);
 		}
 
-		public static string GetSelectSql<T>(string nameSpace,string cfg)
+		public static string GetSelectSql<T>(string nameSpace,string fields)
 		{
 			var result = "select * from " + nameSpace + " {where}";
-			if (cfg != "")
+			if (fields != "")
 			{
-				result = "select " + cfg + ",[ID] from " + nameSpace + " {where}";
+				result = "select " + fields + ",[ID] from " + nameSpace + " {where}";
 			}
 			return result;
 		}
@@ -40,112 +40,106 @@ namespace alvonor
 		{
 			var InstanceType = instance.GetType();
 			var namespaceText = InstanceType.FullName;
-			var factorDbname = namespaceText;
 			var priName = "ID";
 			var base_properties = GetClassPropertyInfo0<T>(priName);
 
 			var values = from p in base_properties select FindInstanceValue(instance, p);
 			var keys = from info in base_properties select info.Name;
 
-			var factorVcode = " \n INSERT INTO $1 {0} VALUES({1});";
-			if (retType == ERetunType.ReturnLastId) { factorVcode = "SET NOCOUNT ON;" + factorVcode + "SELECT SCOPE_IDENTITY() AS [ID];"; }
-			factorVcode = factorVcode.Replace("$1", factorDbname);
+			var sqlFormat = " \n INSERT INTO $1 {0} VALUES({1});";
+			if (retType == ERetunType.ReturnLastId) { sqlFormat = "SET NOCOUNT ON;" + sqlFormat + "SELECT SCOPE_IDENTITY() AS [ID];"; }
+			sqlFormat = sqlFormat.Replace("$1", namespaceText);
 
 
-			var _code_fomatter = factorVcode;
-			var sql = string.Format(_code_fomatter, "(" + string.Join(",", keys) + ")", string.Join(",", from v in values select "" + v.ParameterName + ""));
-			var pools = FindPool(instance, instance);
+			var sql = string.Format(sqlFormat, "(" + string.Join(",", keys) + ")", string.Join(",", from v in values select v.ParameterName));
+			var pools = GetParameters(instance, instance);
 			if (embedded != "")
 			{
-				sql = embedded + "" + sql + "--embedded end";
+				sql = embedded + sql + "--embedded end";
 				var pools2 = new List<SqlParameter>();
 				pools2.AddRange(pools);
 				pools2.AddRange(embedded.GetConditionBySql<T>());
 				pools = pools2.ToArray();
 			}
-			SqlModel result = new SqlModel("CRUD-001", sql, pools);
-			return result;
+			return new SqlModel("CRUD-001", sql, pools);
 		}
 
 		/// <summary>
 		/// 返回更新的语句
 		/// </summary>
 		/// <typeparam name="T"></typeparam>
-		/// <param name="setup"></param>
-		/// <param name="pred"></param>
-		/// <param name="consumer"></param>
+		/// <param name="instance"></param>
+		/// <param name="where"></param>
+		/// <param name="embedded"></param>
 		/// <returns></returns>
-		public static SqlModel GetUpdateSqlModel<T>(T setup, string pred, string consumer)
+		public static SqlModel GetUpdateSqlModel<T>(T instance, string where, string embedded)
 		{
-			var InstanceType = setup.GetType();
+			var InstanceType = instance.GetType();
 			var namespaceText = InstanceType.FullName;
-			var factorDbname = namespaceText;
 			var priName = "ID";
 			var base_properties = GetClassPropertyInfo0<T>(priName);
 
-			var values = from p in base_properties select FindInstanceValue(setup, p);
+			var values = from p in base_properties select FindInstanceValue(instance, p);
 
-			var factorVcode = " UPDATE {1} set {0} {2}";
+			var sqlFormat = " UPDATE {1} set {0} {2}";
 			var kvs = GetArrySetSql(values.ToList());
 
-			var _8o = string.Format(factorVcode, string.Join(", ", kvs), factorDbname, pred);
-			var pools = FindPool(setup, setup);
+			var sql = string.Format(sqlFormat, string.Join(", ", kvs), namespaceText, where);
+			var pools = GetParameters(instance, instance);
 
-			if (consumer != "")
+			if (embedded != "")
 			{
-				_8o = consumer + "" + _8o;
+				sql = embedded + sql;
 				var pools2 = new List<SqlParameter>();
 				pools2.AddRange(pools);
-				pools2.AddRange(consumer.GetConditionBySql<T>());
+				pools2.AddRange(embedded.GetConditionBySql<T>());
 				pools = pools2.ToArray();
 			}
 
-			var result = new SqlModel("CRUD-002", _8o, pools);
-			return result;
+			return new SqlModel("CRUD-002", sql, pools);
 		}
 
-		public static string GetDeleteSql<T>(string sql)
+		public static string GetDeleteSql<T>(string id)
 		{
-			var result = " delete from " + typeof(T).FullName + " where ID = " + sql;
-			return result;
+			return " delete from " + typeof(T).FullName + " where ID = " + id;
 		}
 
-		public static SqlModel GetLogicDeleteSqlModel<T>(int limit, int condition=1)
+		public static SqlModel GetLogicDeleteSqlModel<T>(int limit, int id=1)
 		{
-			var t_7 = " ;update $1 set [IsDeleted] = 1 ,[DeletedUid]=@accessUid,[DeletedTime]=@nowTime where ID in ({0})";
+			var sqlFormat = " ;update $1 set [IsDeleted] = 1 ,[DeletedUid]=@accessUid,[DeletedTime]=@nowTime where ID in ({0})";
 			var InstanceType = typeof(T);
 			var namespaceText = InstanceType.FullName;
 
-			var next = new List<SqlParameter>();
+			var paras = new List<SqlParameter>();
 			var ids = new List<string>();
 			for (int i = 0; i < limit; i++)
 			{
 				var key = "@Id_" + i;
-				next.Add(new SqlParameter(key, System.Data.SqlDbType.Int) { Value = condition });
+				paras.Add(new SqlParameter(key, System.Data.SqlDbType.Int) { Value = id });
 				ids.Add(key);
 			}
-			var sql = t_7.Replace("$1", namespaceText) ;
+			var sql = sqlFormat.Replace("$1", namespaceText) ;
 
 			sql = string.Format(sql, string.Join(",",ids));
 
-			return new SqlModel("CRUD-003",  sql, next.ToArray());
+			return new SqlModel("CRUD-003",  sql, paras.ToArray());
 		}
 
 		/// <summary>
 		/// .NET 获取查数据库的语句
 		/// </summary>
 		/// <typeparam name="T"></typeparam>
-		/// <param name="pre"></param>
+		/// <param name="where"></param>
 		/// <param name="col"></param>
 		/// <returns></returns>
-		public static string GetRowsSelectSql<T>(string pre, string col)
+		public static string GetRowsSelectSql<T>(string where, string col)
 		{
-			var t_7 = " select  COUNT(ID) from $0  $1";
+			var sqlFormat = " select  COUNT(ID) from $0  $1";
 			var InstanceType = typeof(T);
 			var namespaceText = InstanceType.FullName;
 
-			var sql = t_7.Replace("$0", namespaceText);
-			sql = sql.Replace("$1", pre);
+			var sql = sqlFormat.Replace("$0", namespaceText);
+			sql = sql.Replace("$1", where);
 			return sql;
 		}
 
@@ -156,18 +150,18 @@ namespace alvonor
 		/// <returns></returns>
 		static List<string> GetArrySetSql(List<SqlParameter> values)
 		{
-			var pires = from kv in values select kv.ParameterName.Substring(1) + "=" + kv.ParameterName;
-			return pires.ToList();
+			var pairs = from kv in values select kv.ParameterName.Substring(1) + "=" + kv.ParameterName;
+			return pairs.ToList();
 		}
 
 		/// <summary>
 		///  参数化返回SqlParameter
 		/// </summary>
 		/// <typeparam name="T"></typeparam>
-		/// <param name="value"></param>
-		/// <param name="attr"></param>
+		/// <param name="instance"></param>
+		/// <param name="entity"></param>
 		/// <returns></returns>
-		static SqlParameter[] FindPool<T>(object value, T attr)
+		static SqlParameter[] GetParameters<T>(object instance, T entity)
 		{
 			var InstanceType = typeof(T);
 			var priName = "ID";
@@ -177,8 +171,7 @@ namespace alvonor
 			var base_properties = pinfos.Where(
 				(p) => { return p.Name.ToLower() != priName.ToLower() && p.CanRead && p.CanWrite; });
 
-			var result = FindPool(value, base_properties.ToDictionary(p => p.Name, p => p.GetValue(value, null)));
-			return result;
+			return GetParameters(instance, base_properties.ToDictionary(p => p.Name, p => p.GetValue(instance, null)));
 		}
 
 		static CreateSql AssetProxy;

@@ -26,7 +26,7 @@ namespace alvonor
         }
 
         /// <summary>
-        /// 列名表;不在字段表fields(逗号分隔,同CreateSql.GetSelectSql的cfg,""为全部)中的列记为null
+        /// 列名表;不在字段表fields(逗号分隔,同CreateSql.GetSelectSql的fields,""为全部)中的列记为null
         /// </summary>
         internal static List<string> Columns(IEnumerable<string> names, string fields)
         {
