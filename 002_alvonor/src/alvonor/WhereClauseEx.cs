@@ -37,30 +37,29 @@ namespace alvonor
 		/// 视图,子查询中的Where查询条件
 		/// </summary>
 		/// <param name="value"></param>
-		/// <param name="counter"></param>
+		/// <param name="queryType"></param>
 		/// <returns></returns>
-		public static string GetWhereClause<T>(string value, EDataQueryType counter)
+		public static string GetWhereClause<T>(string value, EDataQueryType queryType)
 		{
 			var r = " ";
-			var pool = DisablePool(counter);
-			if (value.Length > 0 || pool.Length > 0)
+			var filter = GetQueryTypeFilter(queryType);
+			if (value.Length > 0 || filter.Length > 0)
 			{
 				r = " where 1=1 ";
 			}
-			var result = r + "" + pool + "" + value + "";
-			return result;
+			return r + filter + value;
 
 		}
 
 		/// <summary>
 		///  参数化添加
 		/// </summary>
-		/// <param name="info"></param>
+		/// <param name="queryType"></param>
 		/// <returns></returns>
-		static string DisablePool(EDataQueryType info)
+		static string GetQueryTypeFilter(EDataQueryType queryType)
 		{
 			var result = "";
-			if (info == EDataQueryType.ValidData)
+			if (queryType == EDataQueryType.ValidData)
 			{
 				result = and_sql_dic_none["Delete IS NULL"];
 			}
