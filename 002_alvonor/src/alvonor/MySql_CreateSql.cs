@@ -16,31 +16,30 @@ namespace alvonor
         /// 创建一个insert语句
         /// </summary>
         /// <typeparam name="T"></typeparam>
-        /// <param name="setup">主键名</param>
-        /// <param name="result">表名</param>
+        /// <param name="keyName">主键名</param>
+        /// <param name="tableName">表名</param>
         /// <returns></returns>
         #region 创建insert语句
-        public static string GetSelectSql<T>(string setup, string result)
+        public static string GetSelectSql<T>(string keyName, string tableName)
         {
             // Builds "insert into <table> set a=@a, b=@b;select last_insert_id() ServerID;" from
-            // every public property of T except the one named by setup, so setup is the key column
+            // every public property of T except the one named by keyName, so keyName is the key column
             // that is left out.
             StringBuilder builder = new StringBuilder();
-            bool tag = true;
-            builder.Append(string.Format("insert into {0} set ", result));
+            bool flag = true;
+            builder.Append(string.Format("insert into {0} set ", tableName));
 
-            string priName = setup;
             Type type = typeof(T);
             type.GetProperties().ToList().ForEach(delegate(PropertyInfo p)
             {
                 string name = p.Name;
-                if (name != priName)
+                if (name != keyName)
                 {
                     // The first column has no leading comma; after it each one is prefixed with "
                     // , ", e.g. "Name=@Name , Age=@Age".
-                    builder.Append(tag ? name : " " + ","+" "+ name);
+                    builder.Append(flag ? name : " " + ","+" "+ name);
                     builder.Append(string.Format("=@{0}", name));
-                    tag = false;
+                    flag = false;
                 }
             });
             builder.Append(";");
@@ -55,16 +54,16 @@ namespace alvonor
         /// </summary>
         /// <typeparam name="T"></typeparam>
         /// <param name="instance"></param>
-        /// <param name="result"></param>
-        /// <param name="pool"></param>
+        /// <param name="keyName"></param>
+        /// <param name="retType"></param>
         /// <returns></returns>
-        public static MySql_SqlModel GetInsertSqlModel<T>(T instance, string result, ERetunType pool = ERetunType.ReturnNormal)
+        public static MySql_SqlModel GetInsertSqlModel<T>(T instance, string keyName, ERetunType retType = ERetunType.ReturnNormal)
         {
             MySql_SqlModel model = new MySql_SqlModel();
 
-            // The table name passed is typeof(T).Name, not the result argument; result is handed
+            // The table name passed is typeof(T).Name, not an argument; keyName is handed
             // over as the key name to leave out of the column list.
-            model.Setting(MySql_CreateSql.GetSelectSql<T>(result, typeof(T).Name), CommandType.Text, MySql_CreateSql.DeletePool<T>(instance, instance));
+            model.Setting(MySql_CreateSql.GetSelectSql<T>(keyName, typeof(T).Name), CommandType.Text, MySql_CreateSql.GetParameters<T>(instance, instance));
             return model;
         }
         #endregion
@@ -75,25 +74,23 @@ namespace alvonor
         /// </summary>
         /// <typeparam name="T"></typeparam>
         /// <param name="entity">对象实例</param>
-        /// <param name="visitor">主键名</param>
-        /// <param name="temp">表名</param>
+        /// <param name="keyName">主键名</param>
+        /// <param name="tableName">表名</param>
         /// <returns></returns>
-        public static MySql_SqlModel GetUpdateSqlModel<T>(T entity, string visitor, string temp)
+        public static MySql_SqlModel GetUpdateSqlModel<T>(T entity, string keyName, string tableName)
         {
             // Every property except the key becomes "col=@col", and the key goes into the where
             // clause; a key name that matches no property gives a where on a parameter that was
             // never set from a matching column.
             StringBuilder builder = new StringBuilder();
             bool flag = true;
-            builder.Append(string.Format("update {0} set ", temp));
-
-            string priName = visitor;
+            builder.Append(string.Format("update {0} set ", tableName));
 
             Type type = typeof(T);
             type.GetProperties().ToList().ForEach(delegate(PropertyInfo p)
             {
                 string name = p.Name;
-                if (name != priName)
+                if (name != keyName)
                 {
                     builder.Append(flag ? name : " " + "," + " " + name);
                     builder.Append(string.Format("=@{0}", name));
@@ -103,11 +100,11 @@ namespace alvonor
             });
 
             // The key parameter comes from the same parameter list as the columns, because
-            // DeletePool adds a parameter for every property, key included.
-            builder.Append(" where " + priName + "=@" + priName);
+            // GetParameters adds a parameter for every property, key included.
+            builder.Append(" where " + keyName + "=@" + keyName);
 
             MySql_SqlModel model = new MySql_SqlModel();
-            model.Setting(builder.ToString(), CommandType.Text, MySql_CreateSql.DeletePool<T>(entity, entity));
+            model.Setting(builder.ToString(), CommandType.Text, MySql_CreateSql.GetParameters<T>(entity, entity));
             return model;
         }
         #endregion
@@ -117,24 +114,24 @@ namespace alvonor
         /// 创建一个Delete语句
         /// </summary>
         /// <typeparam name="T"></typeparam>
-        /// <param name="info">表名</param>
+        /// <param name="tableName">表名</param>
         /// <returns></returns>
-        public static string GetDeleteSql<T>(string info)
+        public static string GetDeleteSql<T>(string tableName)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append(string.Format("delete from {0}", info));
+            builder.Append(string.Format("delete from {0}", tableName));
             return builder.ToString();
         }
         #endregion
 
-        private static MySqlParameter[] DeletePool<T>(object def, T caller)
+        private static MySqlParameter[] GetParameters<T>(object instance, T entity)
         {
             // 封装一个MySqlParameter参数列表
             List<MySqlParameter> list = new List<MySqlParameter>();
             Type type = typeof(T);
 
             // 修改支持IList<T>的列表主键获取
-            if (def != null && type != def.GetType())
+            if (instance != null && type != instance.GetType())
             {
                 return list.ToArray();
             }
@@ -153,7 +150,7 @@ namespace alvonor
                  });
 
                 // A null property value is sent as DBNull.Value, so it is written as SQL NULL.
-                object val = p.GetValue(caller, null) ?? DBNull.Value;
+                object val = p.GetValue(entity, null) ?? DBNull.Value;
 
                 // A DateTime is formatted and then parsed back with the same pattern, which drops
                 // milliseconds and ticks; 12:30:45.678 becomes 12:30:45.
@@ -173,17 +170,17 @@ namespace alvonor
         /// 创建一个GetRows语句
         /// </summary>
         /// <typeparam name="T"></typeparam>
-        /// <param name="init"></param>
-        /// <param name="map"></param>
+        /// <param name="columns"></param>
+        /// <param name="moreColumns"></param>
         /// <returns></returns>
         #region 创建GetRows语句
-        public static string GetRowsSelectSql<T>(string init, string map)
+        public static string GetRowsSelectSql<T>(string columns, string moreColumns)
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("select ");
-            // init and map are put in as raw column text with a comma between them, and the table
+            // columns and moreColumns are put in as raw column text with a comma between them, and the table
             // name is typeof(T).Name.
-            builder.Append(init + "," + map);
+            builder.Append(columns + "," + moreColumns);
             builder.Append(string.Format(" from {0}", typeof(T).Name));
 
             return builder.ToString();
@@ -195,19 +192,19 @@ namespace alvonor
         /// 创建一个清除标记语句
         /// </summary>
         /// <typeparam name="T"></typeparam>
-        /// <param name="taskLow"></param>
-        /// <param name="cust_Low"></param>
+        /// <param name="id"></param>
+        /// <param name="status"></param>
         /// <returns></returns>
-        public static MySql_SqlModel GetLogicDeleteSqlModel<T>(int taskLow, int cust_Low = 1)
+        public static MySql_SqlModel GetLogicDeleteSqlModel<T>(int id, int status = 1)
         {
             MySql_SqlModel model = new MySql_SqlModel();
             StringBuilder builder = new StringBuilder();
             // Soft delete: sets status on the row with the given id instead of removing it;
-            // cust_Low defaults to 1.
+            // status defaults to 1.
             builder.Append(string.Format("update {0} set status = @{1}  ", typeof(T).Name, "status"));
             builder.Append(" where " + "id" + "=@" + "id");
             model.Setting(builder.ToString(), CommandType.Text, 
-                new MySqlParameter("@id", taskLow), new MySqlParameter("@status", cust_Low));
+                new MySqlParameter("@id", id), new MySqlParameter("@status", status));
             return model;
         }
         #endregion
