@@ -12,13 +12,13 @@ namespace alvonor
     public class MySqlHelperEx
     {
         #region 连接字符串
-        private static string status;
+        private static string connectStr;
         public static string ConnectStr
         {
-            get { return status; }
+            get { return connectStr; }
             set
             {
-                status = value;
+                connectStr = value;
             }
         }
         #endregion
@@ -30,15 +30,15 @@ namespace alvonor
             {
                 sqlcon.Open();
                 MySqlTransaction trans = sqlcon.BeginTransaction();
-                MySqlCommand tran = sqlcon.CreateCommand();
-                tran.Transaction = trans;
+                MySqlCommand cmd = sqlcon.CreateCommand();
+                cmd.Transaction = trans;
                 try
                 {
                     foreach (string s in commandTextList)
                     {
-                        tran.CommandType = CommandType.Text;
-                        tran.CommandText = s;
-                        tran.ExecuteNonQuery();
+                        cmd.CommandType = CommandType.Text;
+                        cmd.CommandText = s;
+                        cmd.ExecuteNonQuery();
                     }
 
                     trans.Commit();
@@ -55,7 +55,7 @@ namespace alvonor
                 }
             }
         }
-        public static bool ExecuteTrans(List<MySql_CommandInfo> setup)
+        public static bool ExecuteTrans(List<MySql_CommandInfo> commandInfoList)
         {
             using (MySqlConnection conn = new MySqlConnection(ConnectStr))
             {
@@ -64,7 +64,7 @@ namespace alvonor
                 {
                     try
                     {
-                        foreach (MySql_CommandInfo cmdent in setup)
+                        foreach (MySql_CommandInfo cmdent in commandInfoList)
                         {
                             MySqlCommand cmd = conn.CreateCommand();
                             cmd.Transaction = trans;
@@ -89,7 +89,7 @@ namespace alvonor
             }
         }
 
-        public static T ExecuteTrans<T>(Func<IDbCommand, T> spec) where T : class
+        public static T ExecuteTrans<T>(Func<IDbCommand, T> func) where T : class
         {
             using (MySqlConnection conn = new MySqlConnection(ConnectStr))
             {
@@ -99,7 +99,7 @@ namespace alvonor
                 {
                     try
                     {
-                        T result = spec(cmd);
+                        T result = func(cmd);
                         trans.Commit();
 
                         return result;
@@ -114,7 +114,7 @@ namespace alvonor
             }
         }
 
-        public static bool ExecuteTransSimple(Action<IDbCommand, MySql_SqlModel> instance, string selection = "")
+        public static bool ExecuteTransSimple(Action<IDbCommand, MySql_SqlModel> action, string selection = "")
         {
             using (MySqlConnection conn = new MySqlConnection(ConnectStr))
             {
@@ -126,7 +126,7 @@ namespace alvonor
 
                     try
                     {
-                        instance(cmd, msm);
+                        action(cmd, msm);
                         trans.Commit();
 
                         return true;
@@ -146,12 +146,12 @@ namespace alvonor
         }
 
         #region 万能运用查询SqlHelper
-        public static bool TryConnect(string info, ref string cust)
+        public static bool TryConnect(string database, ref string connStr)
         {
-            cust = string.Format(cust, info);
+            connStr = string.Format(connStr, database);
             try
             {
-                using (MySqlConnection conn = new MySqlConnection(cust))
+                using (MySqlConnection conn = new MySqlConnection(connStr))
                     conn.Open();
                 return true;
             }
@@ -165,46 +165,46 @@ namespace alvonor
         /// <summary>
         /// 执行ExecuteNonQuery
         /// </summary>
-        /// <param name="reference">商业SQL语句</param>
-        /// <param name="command">类型 例如Proc为存储过程模式</param>
+        /// <param name="cmdText">商业SQL语句</param>
+        /// <param name="cmdType">类型 例如Proc为存储过程模式</param>
         /// <param name="vparams">参数</param>
         /// <returns>查询结果 为所影响行数</returns>
-        public static int ExecuteNonQuery(string reference, CommandType command, params MySqlParameter[] vparams)
+        public static int ExecuteNonQuery(string cmdText, CommandType cmdType, params MySqlParameter[] vparams)
         {
             using (MySqlConnection conn = new MySqlConnection(ConnectStr))
             {
                 conn.Open();
                 MySqlCommand cmd = conn.CreateCommand();
                 cmd.CommandTimeout = 0;
-                cmd.CommandType = command;
-                cmd.CommandText = reference;
+                cmd.CommandType = cmdType;
+                cmd.CommandText = cmdText;
                 cmd.Parameters.AddRange(vparams);
                 return cmd.ExecuteNonQuery();
             }
         }
 
-        public static object ExecuteScalar(string info, CommandType cont, params MySqlParameter[] vparams) {
+        public static object ExecuteScalar(string cmdText, CommandType cmdType, params MySqlParameter[] vparams) {
             using (MySqlConnection conn = new MySqlConnection(ConnectStr)) {
                 conn.Open();
-                return MapPool(conn, null, cont, info, vparams).ExecuteScalar();
+                return PrepareCommand(conn, null, cmdType, cmdText, vparams).ExecuteScalar();
             }
         }
 
         /// <summary>
         /// 执行带有“ExecuteReader”的SQL指令，并返回结果
         /// </summary>
-        /// <param name="value">商业SQL语句</param>
-        /// <param name="caller">类型 例如Proc为存储过程模式</param>
+        /// <param name="cmdText">商业SQL语句</param>
+        /// <param name="cmdType">类型 例如Proc为存储过程模式</param>
         /// <param name="vparams">参数</param>
         /// <returns>MySqlDataReader对象</returns>
-        public static MySqlDataReader ExecuteReader(string value, CommandType caller, params MySqlParameter[] vparams) {
+        public static MySqlDataReader ExecuteReader(string cmdText, CommandType cmdType, params MySqlParameter[] vparams) {
             MySqlConnection conn = new MySqlConnection(ConnectStr);
             try {
                 MySqlCommand cmd = new MySqlCommand();
                 cmd.Connection = conn;
                 cmd.CommandTimeout = 0;
-                cmd.CommandType = caller;
-                cmd.CommandText = value;
+                cmd.CommandType = cmdType;
+                cmd.CommandText = cmdText;
                 cmd.Parameters.AddRange(vparams);
                 conn.Open();
                 return cmd.ExecuteReader(CommandBehavior.CloseConnection);
@@ -215,17 +215,17 @@ namespace alvonor
             }
         }
 
-        public static DataTable GetDataTable(string param, CommandType col, params MySqlParameter[] vparams)
+        public static DataTable GetDataTable(string cmdText, CommandType cmdType, params MySqlParameter[] vparams)
         {
             using (MySqlConnection conn = new MySqlConnection(ConnectStr))
             {
                 conn.Open();
-                MySqlCommand temp = new MySqlCommand(param, conn);
+                MySqlCommand cmd = new MySqlCommand(cmdText, conn);
 
-                temp.CommandType = col;
-                temp.Parameters.AddRange(vparams);
+                cmd.CommandType = cmdType;
+                cmd.Parameters.AddRange(vparams);
 
-                MySqlDataAdapter adapter = new MySqlDataAdapter(temp);
+                MySqlDataAdapter adapter = new MySqlDataAdapter(cmd);
                 DataTable table = new DataTable();
                 adapter.Fill(table);
 
@@ -234,17 +234,17 @@ namespace alvonor
             }
         }
 
-        public static DataSet GetDataSet(string last, CommandType attr, params MySqlParameter[] vParams)
+        public static DataSet GetDataSet(string cmdText, CommandType cmdType, params MySqlParameter[] vParams)
         {
             using (MySqlConnection conn = new MySqlConnection(ConnectStr))
             {
                 conn.Open();
-                MySqlDataAdapter marktext = new MySqlDataAdapter(last, conn);
-                marktext.SelectCommand.CommandType = attr;
-                marktext.SelectCommand.Parameters.AddRange(vParams);
+                MySqlDataAdapter adapter = new MySqlDataAdapter(cmdText, conn);
+                adapter.SelectCommand.CommandType = cmdType;
+                adapter.SelectCommand.Parameters.AddRange(vParams);
                 DataSet ds = new DataSet();
 
-                marktext.Fill(ds);
+                adapter.Fill(ds);
                 return ds;
             }
         }
@@ -257,7 +257,7 @@ namespace alvonor
         /// <param name="cmdType"></param>
         /// <param name="cmdText"></param>
         /// <param name="cmdParms"></param>
-        private static MySqlCommand MapPool(object conn, object trans, CommandType cmdType, object cmdText, params MySqlParameter[] cmdParms)
+        private static MySqlCommand PrepareCommand(object conn, object trans, CommandType cmdType, object cmdText, params MySqlParameter[] cmdParms)
         {
             MySqlCommand cmd = new MySqlCommand();
             try
