@@ -15,27 +15,27 @@ namespace alvonor
 		private BaseDAL<T> dal = new BaseDAL<T>();
         internal static object UpdateModel;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Add(T model, string token)
+        public bool Add(T model, string embedded)
         {
-            return dal.Add(model, token) > 0;
+            return dal.Add(model, embedded) > 0;
         }
        
         /// <summary>
         /// 新增一条返回Int 目前适用与row_id logId
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int Add<M>(M model, string token, ERetunType pred = ERetunType.ReturnNormal)
+        public int Add<M>(M model, string embedded, ERetunType retType = ERetunType.ReturnNormal)
         {
-            return dal.Add<M>(model, token, pred);
+            return dal.Add<M>(model, embedded, retType);
         }
 
         /// <summary>
         /// 返回id
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int AddReturnId(T model, string token)
+        public int AddReturnId(T model, string embedded)
         {
-            return dal.Add(model, token, ERetunType.ReturnLastId);
+            return dal.Add(model, embedded, ERetunType.ReturnLastId);
         }
         /// <summary>
         /// 批量新增
@@ -43,33 +43,33 @@ namespace alvonor
         /// 控制层面需要注意
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool AddList(List<T> list, string token)
+        public bool AddList(List<T> list, string embedded)
         {
-            return dal.AddList(list, token);
+            return dal.AddList(list, embedded);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Update(T model, string token)
+        public bool Update(T model, string embedded)
         {
-            return dal.Update(model, token);
+            return dal.Update(model, embedded);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Update<M>(M model, string token)
+        public bool Update<M>(M model, string embedded)
         {
-            return dal.Update<M>(model, token);
+            return dal.Update<M>(model, embedded);
         }
 
 
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Update(T model, string token, string err_token, params SqlParameter[] paras)
+        public bool Update(T model, string where, string embedded, params SqlParameter[] paras)
         {
-            return dal.Update(model, token, err_token, paras);
+            return dal.Update(model, where, embedded, paras);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Update<M>(M model, string token, string err_token, params SqlParameter[] paras)
+        public bool Update<M>(M model, string where, string embedded, params SqlParameter[] paras)
         {
-            return dal.Update<M>(model, token, err_token, paras);
+            return dal.Update<M>(model, where, embedded, paras);
         }
 
 
@@ -79,9 +79,9 @@ namespace alvonor
         /// 批量更新
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool UpdateList(List<T> list, string token)
+        public bool UpdateList(List<T> list, string embedded)
         {
-            return dal.UpdateList(list, token);
+            return dal.UpdateList(list, embedded);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -19,12 +19,12 @@ namespace alvonor
         internal static object SortProxy;
 
         /// <summary>
-        /// cfg is the embedded prefix; returns the success count, or the new id for ReturnLastId.
+        /// embedded is the embedded prefix; returns the success count, or the new id for ReturnLastId.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int Add(T asset, string cfg, ERetunType third = ERetunType.ReturnNormal)
+        public int Add(T model, string embedded, ERetunType retType = ERetunType.ReturnNormal)
         {
-            return Add<T>(asset, cfg, third);
+            return Add<T>(model, embedded, retType);
         }
 
 
@@ -32,105 +32,105 @@ namespace alvonor
         /// M is not constrained to T, so any type can be passed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int Add<M>(M task, string col, ERetunType field = ERetunType.ReturnNormal)
+        public int Add<M>(M model, string embedded, ERetunType retType = ERetunType.ReturnNormal)
         {
-            SqlModel m = CreateSql.GetInsertSqlModel<M>(task, col, field);
-            return Convert.ToInt32(Execute(new List<SqlModel> { m }, field == ERetunType.ReturnLastId));
+            SqlModel m = CreateSql.GetInsertSqlModel<M>(model, embedded, retType);
+            return Convert.ToInt32(Execute(new List<SqlModel> { m }, retType == ERetunType.ReturnLastId));
         }
 
         /// <summary>
         /// All inserts in one transaction; false (rolled back) when one fails.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool AddList(List<T> init, string second)
+        public bool AddList(List<T> list, string embedded)
         {
-            return Trans(init.Select(t => CreateSql.GetInsertSqlModel<T>(t, second)));
+            return Trans(list.Select(t => CreateSql.GetInsertSqlModel<T>(t, embedded)));
         }
 
         #region IBaseDAL 成员
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Update(T first, string ord)
+        public bool Update(T model, string embedded)
         {
-            return Update<T>(first, ord);
+            return Update<T>(model, embedded);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Update<M>(M item, string pred)
+        public bool Update<M>(M item, string embedded)
         {
-            // 按主键ID更新,pred为嵌入前缀
-            return Update<M>(item, " where ID=@ID", pred, IdParam(item));
+            // 按主键ID更新,embedded为嵌入前缀
+            return Update<M>(item, " where ID=@ID", embedded, IdParam(item));
         }
 
         /// <summary>
-        /// pol is the where text, state the embedded prefix, paras the parameters they need.
+        /// where is the where text, embedded the embedded prefix, paras the parameters they need.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Update(T init, string pol, string state, params SqlParameter[] paras)
+        public bool Update(T model, string where, string embedded, params SqlParameter[] paras)
         {
-            return Update<T>(init, pol, state, paras);
+            return Update<T>(model, where, embedded, paras);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Update<M>(M setup, string caller, string util, params SqlParameter[] paras)
+        public bool Update<M>(M model, string where, string embedded, params SqlParameter[] paras)
         {
-            return Convert.ToInt32(Execute(new List<SqlModel> { UpdateModel(setup, caller, util, paras) }, false)) > 0;
+            return Convert.ToInt32(Execute(new List<SqlModel> { UpdateModel(model, where, embedded, paras) }, false)) > 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool UpdateList(List<T> def, string ord)
+        public bool UpdateList(List<T> list, string embedded)
         {
-            return Trans(def.Select(t => UpdateModel(t, " where ID=@ID", ord, new[] { IdParam(t) })));
+            return Trans(list.Select(t => UpdateModel(t, " where ID=@ID", embedded, new[] { IdParam(t) })));
         }
 
         /// <summary>
         /// The delete type defaults to LogicalDelete. True when a row was deleted.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Delete(int task_size, EDeleteType cfg = EDeleteType.LogicalDelete)
+        public bool Delete(int id, EDeleteType deleteType = EDeleteType.LogicalDelete)
         {
-            SqlModel m = cfg == EDeleteType.LogicalDelete ? Stamp(CreateSql.GetLogicDeleteSqlModel<T>(1, task_size))
-                : new SqlModel("CRUD-004", CreateSql.GetDeleteSql<T>("@ID"), new[] { new SqlParameter("@ID", task_size) });
+            SqlModel m = deleteType == EDeleteType.LogicalDelete ? Stamp(CreateSql.GetLogicDeleteSqlModel<T>(1, id))
+                : new SqlModel("CRUD-004", CreateSql.GetDeleteSql<T>("@ID"), new[] { new SqlParameter("@ID", id) });
             return Convert.ToInt32(Execute(new List<SqlModel> { m }, false)) > 0;
         }
 
         /// <summary>
-        /// The delete type defaults to LogicalDelete here too. setup is the where text, cfg its
+        /// The delete type defaults to LogicalDelete here too. where is the where text, paras its
         /// parameters.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Delete(string setup, SqlParameter[] cfg, EDeleteType dic = EDeleteType.LogicalDelete)
+        public bool Delete(string where, SqlParameter[] paras, EDeleteType deleteType = EDeleteType.LogicalDelete)
         {
             string table = typeof(T).FullName;
-            SqlModel m = dic == EDeleteType.LogicalDelete ? Stamp(new SqlModel("CRUD-003", " ;update " + table + " set [IsDeleted] = 1 ,[DeletedUid]=@accessUid,[DeletedTime]=@nowTime " + setup, cfg))
-                : new SqlModel("CRUD-004", " delete from " + table + " " + setup, cfg);
+            SqlModel m = deleteType == EDeleteType.LogicalDelete ? Stamp(new SqlModel("CRUD-003", " ;update " + table + " set [IsDeleted] = 1 ,[DeletedUid]=@accessUid,[DeletedTime]=@nowTime " + where, paras))
+                : new SqlModel("CRUD-004", " delete from " + table + " " + where, paras);
             return Convert.ToInt32(Execute(new List<SqlModel> { m }, false)) > 0;
         }
         
 
         /// <summary>
-        /// One transaction; ord has no default value.
+        /// One transaction; deleteType has no default value.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool DeleteList(List<int> v, EDeleteType ord)
+        public bool DeleteList(List<int> ids, EDeleteType deleteType)
         {
-            if (ord == EDeleteType.RealDelete)
-                return Trans(v.Select(id => new SqlModel("CRUD-004", CreateSql.GetDeleteSql<T>("@ID"), new[] { new SqlParameter("@ID", id) })));
-            SqlModel m = CreateSql.GetLogicDeleteSqlModel<T>(v.Count);
-            for (int i = 0; i < v.Count; i++)
-                m.ParameterArray[i].Value = v[i];
+            if (deleteType == EDeleteType.RealDelete)
+                return Trans(ids.Select(id => new SqlModel("CRUD-004", CreateSql.GetDeleteSql<T>("@ID"), new[] { new SqlParameter("@ID", id) })));
+            SqlModel m = CreateSql.GetLogicDeleteSqlModel<T>(ids.Count);
+            for (int i = 0; i < ids.Count; i++)
+                m.ParameterArray[i].Value = ids[i];
             return Trans(new[] { Stamp(m) });
         }
 
 
 
         /// <summary>
-        /// idxpred 0 marks the record logically deleted, any other value active again.
+        /// active 0 marks the record logically deleted, any other value active again.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool SetRecordActive(T config, int idxpred)
+        public bool SetRecordActive(T model, int active)
         {
-            SqlParameter[] ps = { IdParam(config), new SqlParameter("@IsDeleted", idxpred == 0) };
+            SqlParameter[] ps = { IdParam(model), new SqlParameter("@IsDeleted", active == 0) };
             return Convert.ToInt32(Execute(new List<SqlModel> { new SqlModel("CRUD-005", " update " + typeof(T).FullName + " set [IsDeleted]=@IsDeleted where ID=@ID", ps) }, false)) > 0;
         }
 
