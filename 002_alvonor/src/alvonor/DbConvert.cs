@@ -23,34 +23,34 @@ namespace alvonor
         /// One model per row, built by DataRowToModel.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<T> DataTableToList<T>(DataTable item, string pol, string template = "")
+        public static List<T> DataTableToList<T>(DataTable table, string fields, string moreFields = "")
         {
-            return item.Rows.Cast<DataRow>().Select(r => DataRowToModel<T>(r, pol, template)).ToList();
+            return table.Rows.Cast<DataRow>().Select(r => DataRowToModel<T>(r, fields, moreFields)).ToList();
         }
 
         /// <summary>
-        /// The selection and pool strings are joined into one state value. Pool defaults to empty,
-        /// so the state is then just the selection: "A" + "" gives "A".
+        /// The fields and moreFields strings are joined into one value. moreFields defaults to empty,
+        /// so the value is then just fields: "A" + "" gives "A".
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static T DataRowToModel<T>(DataRow last, string selection, string pool = "")
+        public static T DataRowToModel<T>(DataRow row, string fields, string moreFields = "")
         {
  
             // This list is passed empty, with nothing added before the call.
             List<string> nsuArr = new List<string>();
 
-            return EnablePool<T>(last, nsuArr, selection + pool);  
+            return CreateModel<T>(row, nsuArr, fields + moreFields);  
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static T EnablePool<T>(object var1, List<string> pol, object state)
+        private static T CreateModel<T>(object row, List<string> pol, object fields)
         {
-            // The cast throws InvalidCastException if var1 is not a DataRow.
-            DataRow values = (DataRow)var1;
+            // The cast throws InvalidCastException if row is not a DataRow.
+            DataRow values = (DataRow)row;
        
             
-            // key is created here and CalculatePool fills it from the row.
-            T key = Activator.CreateInstance<T>();
+            // model is created here and FillModel fills it from the row.
+            T model = Activator.CreateInstance<T>();
             List<string> columns = new List<string>();
 
 
@@ -62,14 +62,14 @@ namespace alvonor
             }
 
 
-            CalculatePool(key, values, SO.Columns(columns, ((string)state).Replace("_", "")));
-            return key;
+            FillModel(model, values, SO.Columns(columns, ((string)fields).Replace("_", "")));
+            return model;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void CalculatePool<T>(T var, object reference, object pool)
+        private static void FillModel<T>(T model, object source, object columns)
         {
-            SO.ClassList_Solution(var, (List<string>)pool, reference, true);
+            SO.ClassList_Solution(model, (List<string>)columns, source, true);
         }
         
         #endregion

@@ -16,13 +16,13 @@ namespace alvonor
         #region mysql数据读取
 
         /// <summary>
-        /// cfg names the fields wanted ("" for all).
+        /// fields names the fields wanted ("" for all).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static T DataRowToModel<T>(DataRow reference, string cfg)
+        public static T DataRowToModel<T>(DataRow row, string fields)
         {
             T model = Activator.CreateInstance<T>();
-            CountPool(model, reference, SO.Columns(reference.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName), cfg));
+            FillModel(model, row, SO.Columns(row.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName), fields));
             return model;
         }
 
@@ -30,31 +30,31 @@ namespace alvonor
         /// One model per row.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<T> DataTableToList<T>(DataTable info, string vis)
+        public static List<T> DataTableToList<T>(DataTable table, string fields)
         {
-            return info.Rows.Cast<DataRow>().Select(r => DataRowToModel<T>(r, vis)).ToList();
+            return table.Rows.Cast<DataRow>().Select(r => DataRowToModel<T>(r, fields)).ToList();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static T MySqlDataReaderToModel<T>(MySqlDataReader param, string ivk)
+        public static T MySqlDataReaderToModel<T>(MySqlDataReader reader, string fields)
         {
            
-                // me is created here and filled from the reader's current row.
-                T me = Activator.CreateInstance<T>();
-                List<string> attr = new List<string>();
+                // model is created here and filled from the reader's current row.
+                T model = Activator.CreateInstance<T>();
+                List<string> columns = new List<string>();
                 
 
                 // Column names are kept exactly as the reader reports them. Unlike DbConvert,
                 // underscores and case are not normalised, so the same column can match
                 // differently in the two converters.
-                for (int j = 0; j < param.FieldCount; j++)
+                for (int j = 0; j < reader.FieldCount; j++)
                 {
-                    attr.Add(param.GetName(j));
+                    columns.Add(reader.GetName(j));
                 }
 
-                SO.ClassList_Solution<T>(me, SO.Columns(attr, ivk), param);
+                SO.ClassList_Solution<T>(model, SO.Columns(columns, fields), reader);
 
 
-                return me;
+                return model;
             
         }
 
@@ -62,19 +62,19 @@ namespace alvonor
         /// Reads the reader to its end, one model per row; the reader is not closed here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<T> MySqlDataReaderToList<T>(MySqlDataReader res, string caller)
+        public static List<T> MySqlDataReaderToList<T>(MySqlDataReader reader, string fields)
         {
             List<T> list = new List<T>();
-            while (res.Read())
-                list.Add(MySqlDataReaderToModel<T>(res, caller));
+            while (reader.Read())
+                list.Add(MySqlDataReaderToModel<T>(reader, fields));
             return list;
         }
 
         #endregion
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void CountPool<T>(T key, object ord, object pool)
+        private static void FillModel<T>(T model, object source, object columns)
         {
-            SO.ClassList_Solution(key, (List<string>)pool, ord);
+            SO.ClassList_Solution(model, (List<string>)columns, source);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -13,13 +13,13 @@ namespace alvonor
         internal static SQLiteDbConvert ReflectProxy;
 
         /// <summary>
-        /// vis names the fields wanted ("" for all).
+        /// fields names the fields wanted ("" for all).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static T DataRowToModel<T>(DataRow first, string vis)
+        public static T DataRowToModel<T>(DataRow row, string fields)
         {
             T model = Activator.CreateInstance<T>();
-            RestartPool(model, first, SO.Columns(first.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName), vis));
+            FillModel(model, row, SO.Columns(row.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName), fields));
             return model;
         }
 
@@ -27,19 +27,19 @@ namespace alvonor
         /// One model per row.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<T> DataTableToList<T>(DataTable item, string col)
+        public static List<T> DataTableToList<T>(DataTable table, string fields)
         {
-            return item.Rows.Cast<DataRow>().Select(r => DataRowToModel<T>(r, col)).ToList();
+            return table.Rows.Cast<DataRow>().Select(r => DataRowToModel<T>(r, fields)).ToList();
         }
 
         /// <summary>
         /// Builds the model from the reader's current row; the reader is not advanced.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static T SQLiteDataReaderToModel<T>(SQLiteDataReader res, string cfg)
+        public static T SQLiteDataReaderToModel<T>(SQLiteDataReader reader, string fields)
         {
             T model = Activator.CreateInstance<T>();
-            RestartPool(model, res, SO.Columns(Enumerable.Range(0, res.FieldCount).Select(res.GetName), cfg));
+            FillModel(model, reader, SO.Columns(Enumerable.Range(0, reader.FieldCount).Select(reader.GetName), fields));
             return model;
         }
 
@@ -47,18 +47,18 @@ namespace alvonor
         /// Reads the reader to its end, one model per row; the reader is not closed here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<T> SQLiteDataReaderToList<T>(SQLiteDataReader last, string connection)
+        public static List<T> SQLiteDataReaderToList<T>(SQLiteDataReader reader, string fields)
         {
             List<T> list = new List<T>();
-            while (last.Read())
-                list.Add(SQLiteDataReaderToModel<T>(last, connection));
+            while (reader.Read())
+                list.Add(SQLiteDataReaderToModel<T>(reader, fields));
             return list;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void RestartPool<T>(T var, object col, object ref_param)
+        private static void FillModel<T>(T model, object source, object columns)
         {
-            SO.ClassList_Solution(var, (List<string>)ref_param, col);
+            SO.ClassList_Solution(model, (List<string>)columns, source);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
