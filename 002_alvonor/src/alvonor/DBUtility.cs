@@ -52,61 +52,61 @@ namespace alvonor
 		/// <summary>
 		/// 是否是空行
 		/// </summary>
-		/// <param name="param"></param>
+		/// <param name="value"></param>
 		/// <returns></returns>
-		public static bool IsDBNull(object param)
+		public static bool IsDBNull(object value)
 		{
-			return param == null || param is System.DBNull;
+			return value == null || value is System.DBNull;
 		}
 		/// <summary>
 		/// 是否不是空行
 		/// </summary>
-		/// <param name="ident"></param>
+		/// <param name="value"></param>
 		/// <returns></returns>
-		public static bool IsNotDBNull(object ident )
+		public static bool IsNotDBNull(object value )
 		{
-			return !IsDBNull(ident);
+			return !IsDBNull(value);
 		}
 
 		/// <summary>
 		/// 取得指定数据
 		/// </summary>
 		/// <param name="value"></param>
-		/// <param name="ivk"></param>
+		/// <param name="defaultValue"></param>
 		/// <returns></returns>
-		public static string GetStringField(object value, string ivk = "")
+		public static string GetStringField(object value, string defaultValue = "")
 		{
-			return IsDBNull(value) ? ivk : "" + value + "";
+			return IsDBNull(value) ? defaultValue : "" + value;
 		}
 
-		public static int GetInt32Field(object def, int b_Low =0)
+		public static int GetInt32Field(object value, int defaultValue =0)
 		{
-			return IsDBNull(def) ? b_Low : int.Parse("" + def + "");
+			return IsDBNull(value) ? defaultValue : int.Parse("" + value);
 		}
 
-		public static string GetPureProcedureText(string config)
+		public static string GetPureProcedureText(string script)
 		{
-			return CreateSql.SqlResplitPureText<int>(config);
+			return CreateSql.SqlResplitPureText<int>(script);
 		}
 
-		public static string GetPureFunctionText(string init)
+		public static string GetPureFunctionText(string script)
 		{
-			return CreateSql.SqlResplitPureText<String>(init);
+			return CreateSql.SqlResplitPureText<String>(script);
 		}
 
 		/// <summary>
 		/// Md5哈希加密
 		/// </summary>
-		/// <param name="spec"></param>
-		/// <param name="explicitresult">默认转换为大写</param>
+		/// <param name="text"></param>
+		/// <param name="upper">默认转换为大写</param>
 		/// <returns></returns>
-		public static string GetContentMd5(string spec, bool explicitresult = true)
+		public static string GetContentMd5(string text, bool upper = true)
 		{
-			var g = new MD5Service().ComputeHashToString(spec);
-			if (explicitresult)
-				return g.ToUpper();
+			var hash = new MD5Service().ComputeHashToString(text);
+			if (upper)
+				return hash.ToUpper();
 
-			return g;
+			return hash;
 		}
 	}
 }
