@@ -64,32 +64,32 @@ namespace alvonor
 			return result;
 		}
 
-		public static string GetLikeParamedSql(string res, string cont, bool isthird = true)
+		public static string GetLikeParamedSql(string field, string paramName, bool isthird = true)
 		{
 			string result =  " {0} like  {1} ";
-			string var = "'%'+" + cont + "+'%'";
+			string val = "'%'+" + paramName + "+'%'";
 			if (isthird)
 			{
-				result = string.Format(result, res, var);
+				result = string.Format(result, field, val);
 			}
 			else
 			{
-				result = string.Format(result, res, var);
+				result = string.Format(result, field, val);
 			}
 			return result;
 		}
 
-		public static string GetRightLikeParamedSql(string i, string cfg, bool isfield =true)
+		public static string GetRightLikeParamedSql(string field, string paramName, bool isfield =true)
 		{
 			string result =  " {0} like  {1} ";
-			string val = "''+" + cfg + "+'%'";
+			string val = "''+" + paramName + "+'%'";
 			if (isfield)
 			{
-				result = string.Format(result, i, val);
+				result = string.Format(result, field, val);
 			}
 			else
 			{
-				result = string.Format(result, i, val);
+				result = string.Format(result, field, val);
 			}
 			return result;
 		}
