@@ -8,7 +8,7 @@ namespace alvonor
 {
     public class MySql_SqlModel
     {
-        private string connection;
+        private string commandText;
         #region properites
         /// <summary>
         /// Holds one statement with its command type and parameters; Setting fills all three at
@@ -16,32 +16,32 @@ namespace alvonor
         /// </summary>
         public string CommandText
         {
-            get { return connection; }
-            set { connection = value; }
+            get { return commandText; }
+            set { commandText = value; }
         }
-        private CommandType m_Code;
+        private CommandType commandType;
         public CommandType CommandType
         {
-            get { return m_Code; }
-            set { m_Code = value; }
+            get { return commandType; }
+            set { commandType = value; }
         }
 
 
-        private MySqlParameter[] broadcaster;
+        private MySqlParameter[] parameterArray;
         public MySqlParameter[] ParameterArray
         {
-            get { return broadcaster; }
-            set { broadcaster = value; }
+            get { return parameterArray; }
+            set { parameterArray = value; }
         }
         #endregion
         #region Method
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Setting(string init, CommandType ivk, params MySqlParameter[] vParams)
+        public void Setting(string cmdText, CommandType cmdType, params MySqlParameter[] vParams)
         {
-            CommandText = init;
-            CommandType = ivk;
+            CommandText = cmdText;
+            CommandType = cmdType;
             // The params array is stored as it is, not copied, so changes made to it later show up
             // in this model.
             ParameterArray = vParams;
