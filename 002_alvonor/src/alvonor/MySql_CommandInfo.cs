@@ -12,20 +12,20 @@ namespace alvonor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MySql_CommandInfo() { }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public MySql_CommandInfo(string i, bool extracttoken)
+        public MySql_CommandInfo(string commandText, bool isProc)
         {
             // Without a parameter array Paras stays null; ExecuteTrans checks for null before
             // adding parameters.
-            CommandText = i;
+            CommandText = commandText;
             // IsProc decides whether ExecuteTrans runs the text as a stored procedure.
-            IsProc = extracttoken;
+            IsProc = isProc;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public MySql_CommandInfo(string key, bool nosecond, MySqlParameter[] pool)
+        public MySql_CommandInfo(string commandText, bool isProc, MySqlParameter[] paras)
         {
-            CommandText = key;
-            IsProc = nosecond;
-            Paras = pool;
+            CommandText = commandText;
+            IsProc = isProc;
+            Paras = paras;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
