@@ -6,16 +6,16 @@ namespace alvonor
 {
     public class Base_X_BLL
     { 
-        private SHeaderCookies _Expression;
+        private SHeaderCookies _HeaderCookies;
         /// <summary>
-        /// The request header cookies, kept in _Expression.
+        /// The request header cookies, kept in _HeaderCookies.
         /// </summary>
         public SHeaderCookies HeaderCookies
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return _Expression; }
+            get { return _HeaderCookies; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { _Expression = value; }
+            set { _HeaderCookies = value; }
         }
 
         /// <summary>
@@ -23,9 +23,9 @@ namespace alvonor
         /// classes can supply their own cookie handling.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bool SetHeadCookies(SHeaderCookies init)
+        public virtual bool SetHeadCookies(SHeaderCookies cookies)
         {
-            HeaderCookies = init;
+            HeaderCookies = cookies;
             return true;
         }
         
@@ -35,7 +35,7 @@ namespace alvonor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearHeaderCookies()
         {
-            _Expression.ClearCookies();
+            _HeaderCookies.ClearCookies();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
