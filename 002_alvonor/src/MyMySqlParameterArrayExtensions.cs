@@ -30,7 +30,7 @@ public static class MyMySqlParameterArrayExtensions
         foreach (MySqlParameter mp in params_list)
         {
             // A null Value concatenates as an empty string, so the line reads "name=".
-            sb.Append("" + mp.ParameterName + "=" + mp.Value + "\n");
+            sb.Append(mp.ParameterName + "=" + mp.Value + "\n");
         }
 
         sb.Append("----" + caller_name + "-----------------------\n");
@@ -68,9 +68,9 @@ public static class MyMySqlParameterArrayExtensions
         ixnotia.LogHelper.Append(caller_name, sb.ToString());
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static bool GetReturnBool(this MySqlParameter[] arms, string param_name = MySqlParameterFactory.ReturnValueParam)
+    public static bool GetReturnBool(this MySqlParameter[] sets, string param_name = MySqlParameterFactory.ReturnValueParam)
     {
-        return Convert.ToBoolean(arms.GetParam(param_name));
+        return Convert.ToBoolean(sets.GetParam(param_name));
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetErrorInfo(this MySqlParameter[] sets, string param_name = MySqlParameterFactory.ErrorInfo)
