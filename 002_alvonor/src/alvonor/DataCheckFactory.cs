@@ -20,7 +20,7 @@ namespace alvonor
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Conditional("DEBUG")]
         [Conditional("TRACE")]
-        public static void DoIdFieldReceved(DataTable first, List<string> b)
+        public static void DoIdFieldReceved(DataTable table, List<string> b)
         {
         }
 
@@ -31,7 +31,7 @@ namespace alvonor
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Conditional("DEBUG")]
         [Conditional("TRACE")]
-        public static void DoIdFieldReceved(SqlDataReader task, List<string> pred)
+        public static void DoIdFieldReceved(SqlDataReader reader, List<string> pred)
         {
         }
 
@@ -62,7 +62,7 @@ namespace alvonor
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Conditional("TRACE"), Conditional("DEBUG")]
-        public static void DoDartyCheck(DataTable info)
+        public static void DoDartyCheck(DataTable table)
         {
         }
 
