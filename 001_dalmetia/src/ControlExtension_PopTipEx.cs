@@ -111,8 +111,7 @@ namespace dalmetia
                 descLabel.Text = text;
                 descLabel.Visible = true;
 
-                string content = text;
-                int newLineIndex = content.IndexOf("\n", StringComparison.Ordinal);
+                int newLineIndex = text.IndexOf("\n", StringComparison.Ordinal);
                 int length = 4;
 
                 // The line length is the position of the first newline when that is past index 0.
@@ -127,7 +126,7 @@ namespace dalmetia
                     length = (int)(80.0 * descLabel.Width / 240.0);
                 }
 
-                var lines = SplitByLength(content, length);
+                var lines = SplitByLength(text, length);
 
                 if (lines != null && lines.Count > 0)
                 {
@@ -135,7 +134,7 @@ namespace dalmetia
 
                     // The label is resized and the flyout fitted to it only when splitting changed
                     // the text.
-                    if (wrappedText != content)
+                    if (wrappedText != text)
                     {
                         descLabel.Text = wrappedText;
                         descLabel.Width = 330;
