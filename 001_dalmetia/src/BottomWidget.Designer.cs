@@ -12,8 +12,8 @@ namespace dalmetia {
             this.versionCaptionLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.versionLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.logLabel = new System.Windows.Forms.ToolStripStatusLabel();
-            this.m_Global = new System.Windows.Forms.ToolStripStatusLabel();
-            this.m_Interpreter = new System.Windows.Forms.ToolStripStatusLabel();
+            this.vipCaptionLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.vipEndTimeLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.separatorLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.urlCaptionLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.urlLabel = new System.Windows.Forms.ToolStripStatusLabel();
@@ -28,8 +28,8 @@ namespace dalmetia {
             this.versionCaptionLabel,
             this.versionLabel,
             this.logLabel,
-            this.m_Global,
-            this.m_Interpreter,
+            this.vipCaptionLabel,
+            this.vipEndTimeLabel,
             this.separatorLabel,
             this.urlCaptionLabel,
             this.urlLabel});
@@ -54,14 +54,14 @@ namespace dalmetia {
             this.logLabel.Spring = true;
             this.logLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // m_Global
+            // vipCaptionLabel
             // 
-            this.m_Global.Name = "m_Global";
-            this.m_Global.Text = "VIP到期：";
+            this.vipCaptionLabel.Name = "vipCaptionLabel";
+            this.vipCaptionLabel.Text = "VIP到期：";
             // 
-            // m_Interpreter
+            // vipEndTimeLabel
             // 
-            this.m_Interpreter.Name = "m_Interpreter";
+            this.vipEndTimeLabel.Name = "vipEndTimeLabel";
             // 
             // separatorLabel
             // 

@@ -16,8 +16,8 @@ namespace dalmetia
         private ToolStripStatusLabel versionCaptionLabel;
         private ToolStripStatusLabel versionLabel;
         private ToolStripStatusLabel logLabel;
-        private ToolStripStatusLabel m_Global;
-        private ToolStripStatusLabel m_Interpreter;
+        private ToolStripStatusLabel vipCaptionLabel;
+        private ToolStripStatusLabel vipEndTimeLabel;
         private ToolStripStatusLabel separatorLabel;
         private ToolStripStatusLabel urlCaptionLabel;
         private ToolStripStatusLabel urlLabel;
@@ -25,13 +25,13 @@ namespace dalmetia
         /// <summary>
         /// Shared handle that lets code in this assembly reach the bar without passing a reference.
         /// </summary>
-        internal static BottomWidget RunProducer;
+        internal static BottomWidget Current;
         public BottomWidget()
         {
             InitializeComponent();
             // Each new instance overwrites the shared reference, so with several bars open it
             // points only at the one constructed last.
-            RunProducer = this;
+            Current = this;
         }
         /// <summary>
         /// This property and the next two have setters only, so callers can push a value but never
@@ -56,7 +56,7 @@ namespace dalmetia
         {
             set
             {
-                m_Interpreter.Text = value;
+                vipEndTimeLabel.Text = value;
             }
         }
         public string OfficeUrl

@@ -14,7 +14,7 @@ namespace dalmetia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void AddLog数据请求中2()
         {
-            BottomWidget.RunProducer?.SetLog("数据请求中", Color.Blue);
+            BottomWidget.Current?.SetLog("数据请求中", Color.Blue);
         }
         /// <summary>
         /// 添加日志 ‘数据加载完成’
@@ -22,7 +22,7 @@ namespace dalmetia
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void AddLog数据加载完成()
         {
-            BottomWidget.RunProducer?.SetLog("数据加载完成", Color.Green);
+            BottomWidget.Current?.SetLog("数据加载完成", Color.Green);
         }
     }
 }
