@@ -270,7 +270,7 @@ public class TreeListTests : IDisposable
         public JArray ResumeConf() => JArrGridConf;
         public void LoadCustomConf() { }
         public System.Threading.Tasks.Task<bool> SaveCustomConfAsync() => System.Threading.Tasks.Task.FromResult(true);
-        public bool UpdateColumnWidthByUser(string setup, int token_amount) => true;
+        public bool UpdateColumnWidthByUser(string fieldName, int width) => true;
         public List<string> GetShownFieldList() => new List<string>();
     }
 
